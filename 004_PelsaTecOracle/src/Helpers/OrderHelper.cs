@@ -1,0 +1,44 @@
+using System;
+using PelsaTec.Languages;
+
+namespace PelsaTec.Oracle.Helpers
+{
+    public static class OrderHelper
+    {
+        /// <summary>
+        /// Returns the order type's label in the current language. Only market orders have a short
+        /// form; count is not used. Unknown types give an empty string, not an exception.
+        /// </summary>
+        public static string OrderTypeToString(Enum.OrderEnums.OrderType orderType, int count = 0, bool shortText = true)
+        {
+            switch (orderType)
+            {
+                case Enum.OrderEnums.OrderType.BuyMarket:
+                    // Short text gives the plain buy label, long text the full buy-at-market
+                    // label.
+                    if (!shortText)
+                    {
+                        return MyLanguage.CurrentLanguage.GeneralMarketLabels.BuyMarket;
+                    }
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.Buy;
+                case Enum.OrderEnums.OrderType.SellMarket:
+                    if (!shortText)
+                    {
+                        return MyLanguage.CurrentLanguage.GeneralMarketLabels.SellMarket;
+                    }
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.Sell;
+                case Enum.OrderEnums.OrderType.BuyLimit:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.BuyLimit;
+                case Enum.OrderEnums.OrderType.SellLimit:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.SellLimit;
+                case Enum.OrderEnums.OrderType.BuyStop:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.BuyStop;
+                case Enum.OrderEnums.OrderType.SellStop:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.SellStop;
+                // Callers should expect an empty label for any type not listed here.
+                default:
+                    return string.Empty;
+            }
+        }
+    }
+}
