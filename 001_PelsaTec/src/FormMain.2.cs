@@ -11,6 +11,7 @@ using PelsaTec.Oracle.Framework.Logger;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.Models;
 using PelsaTec.Properties;
+using PelsaTec.Settings;
 using Markdig;
 using Newtonsoft.Json;
 using NLog;
@@ -37,7 +38,7 @@ namespace PelsaTec
                 {
                     switch (setting)
                     {
-                        case TraderAccountSetLoad.Account:
+                        case (int)TraderAccountSetLoad.Account:
                             {
                                 var lastAccountId = MySettings.CurrentSettings.HomeSettings.lastAccount;
                                 // The last used account is restored only if it still exists and is
@@ -61,7 +62,7 @@ namespace PelsaTec
                                 }
                                 break;
                             }
-                        case TraderAccountSetLoad.BrokerFavorite:
+                        case (int)TraderAccountSetLoad.BrokerFavorite:
                             {
                                 var defaultId = MySettings.CurrentSettings.HomeSettings.DefaultAccountValue;
                                 // Unlike the last-account case, this does not check Enabled, so a
@@ -95,7 +96,7 @@ namespace PelsaTec
             OandaLogBridge.Log = Interop.Logging.MyLogger.CreateLogNotify();
             OandaLogBridge.LogLevel = MySettings.CurrentSettings.ActivitySettings.Settings.LogLevel;
             listview_trades.ShowGroups = MySettings.CurrentSettings.HomeSettings.ListViews.ShowAccountGroups ?? true;
-            if (MySettings.CurrentSettings.HomeSettings.displaySystemTray == TrayActions.Always)
+            if (MySettings.CurrentSettings.HomeSettings.displaySystemTray == (int)TrayActions.Always)
             {
                 tray_mainTrayIcon.Visible = true;
             }
@@ -176,12 +177,12 @@ namespace PelsaTec
             // The last volume is read first because the None restart mode reuses it; the other
             // modes set the field to a configured number or to zero.
             currentVolumeUnits = MySettings.CurrentSettings.HomeSettings.lastVolume ?? 0;
-            if (MySettings.CurrentSettings.HomeSettings.DefaultUnitsRestart == DefaultUnitsRestartValues.None)
+            if (MySettings.CurrentSettings.HomeSettings.DefaultUnitsRestart == (int)DefaultUnitsRestartValues.None)
             {
                 ConfigureOrderVolumeField(currentVolumeUnits, false, false);
             }
             else
-            if (MySettings.CurrentSettings.HomeSettings.DefaultUnitsRestart == DefaultUnitsRestartValues.Per_a_number)
+            if (MySettings.CurrentSettings.HomeSettings.DefaultUnitsRestart == (int)DefaultUnitsRestartValues.Per_a_number)
             {
                 ConfigureOrderVolumeField(MySettings.CurrentSettings.HomeSettings.DefaultUnitsRestartValue ?? 0, false, true);
             }
@@ -214,7 +215,7 @@ namespace PelsaTec
             }
             // PickOne loads the fixed default pair; any other mode resumes the last traded pair.
             // An empty account id is passed when no account is selected.
-            MyCurrencies.SetSelected(MySettings.CurrentSettings.HomeSettings.DefaultPair == DefaultPairLoad.PickOne ?
+            MyCurrencies.SetSelected(MySettings.CurrentSettings.HomeSettings.DefaultPair == (int)DefaultPairLoad.PickOne ?
                 MySettings.CurrentSettings.HomeSettings.DefaultPairInstrument : MySettings.CurrentSettings.HomeSettings.lastInstrument, MyBrokers.SelectedAccount?.Id ?? string.Empty);
             FormHelpers.SetFormOnTop(this, MySettings.CurrentSettings.HomeSettings.Display.TopMost);
             menuItem_resizeMenu_AlwaysOnTop.Checked = MySettings.CurrentSettings.HomeSettings.Display.TopMost;

@@ -44,16 +44,16 @@ namespace PelsaTec.Helpers
                 case "terms":
                     // The path is relative, so it resolves against the process working directory,
                     // not the executable folder.
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.Settings.MySettings.CurrentSettings.GeneralSettings.Language, "legal-terms.md");
+                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-terms.md");
                     break;
                 case "privacy":
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.Settings.MySettings.CurrentSettings.GeneralSettings.Language, "legal-privacy.md");
+                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-privacy.md");
                     break;
                 case "attribution":
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.Settings.MySettings.CurrentSettings.GeneralSettings.Language, "legal-attribute.md");
+                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-attribute.md");
                     break;
                 case "forex":
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.Settings.MySettings.CurrentSettings.GeneralSettings.Language, "legal-forex.md");
+                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-forex.md");
                     break;
                 default:
                     // Any title other than the four known ones is used as a file path as given.

@@ -12,23 +12,26 @@ namespace PelsaTec.Oracle.Enum
         {
             Reduce,
             Close,
-            Modify,
-            Create
+            // REDUCE (dialog_TPS) sends a 0% reduction with new TP/SL actions: a modify.
+            Modify, REDUCE = Modify,
+            // UpdateTradeSetup (FormMain.5 CreateOrder, TargetGroup AddTradeIntoBroker) opens an order.
+            Create, UpdateTradeSetup = Create
         }
 
         public enum TargetGroup
         {
-            InProfit,
-            Active,
-            Selected,
-            Specified,
-            All
+            InProfit, MainTerminated = InProfit,
+            Active, MainActive = Active,
+            Selected, OPEN = Selected,
+            Specified, SpecifiedTrade = Specified,
+            All,
+            AddTradeIntoBroker
         }
 
         public enum Gatekeep
         {
-            Execute,
-            Confirm
+            Execute, None = Execute,
+            Confirm, Dialog = Confirm, ON = Confirm
         }
     }
 }

@@ -46,49 +46,49 @@ namespace renlavik.Icons.App {
                 resourceCulture = value;
             }
         }
-        public static System.Drawing.Bitmap selreria_gameplan_16 {
+        public static System.Drawing.Bitmap fxgp_gameplan_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-gameplan-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_aiSummary {
+        public static System.Drawing.Bitmap fxgp_res_aiSummary {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-aiSummary", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_calculator {
+        public static System.Drawing.Bitmap fxgp_res_calculator {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-calculator", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_gameplan_blue_16 {
+        public static System.Drawing.Bitmap fxgp_res_gameplan_blue_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-gameplan-blue-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_market_research {
+        public static System.Drawing.Bitmap fxgp_res_market_research {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-market-research", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_signal_16 {
+        public static System.Drawing.Bitmap fxgp_res_signal_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-signal-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_timer_gray {
+        public static System.Drawing.Bitmap fxgp_res_timer_gray {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-timer-gray", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_tp_16 {
+        public static System.Drawing.Bitmap fxgp_res_tp_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-tp-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));

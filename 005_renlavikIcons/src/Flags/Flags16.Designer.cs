@@ -49,391 +49,391 @@ namespace renlavik.Icons.Flags {
                 resourceCulture = value;
             }
         }
-        public static System.Drawing.Bitmap selreria_aud_16 {
+        public static System.Drawing.Bitmap fxgp_aud_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-aud-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_bch_16 {
+        public static System.Drawing.Bitmap fxgp_bch_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-bch-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_btc_16 {
+        public static System.Drawing.Bitmap fxgp_btc_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-btc-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_cad_16 {
+        public static System.Drawing.Bitmap fxgp_cad_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-cad-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_chf_16 {
+        public static System.Drawing.Bitmap fxgp_chf_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-chf-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_cny_16 {
+        public static System.Drawing.Bitmap fxgp_cny_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-cny-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_czk_16 {
+        public static System.Drawing.Bitmap fxgp_czk_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-czk-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_de_16 {
+        public static System.Drawing.Bitmap fxgp_de_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-de-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_dkk_16 {
+        public static System.Drawing.Bitmap fxgp_dkk_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-dkk-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_esp_16 {
+        public static System.Drawing.Bitmap fxgp_esp_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-esp-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_eth_16 {
+        public static System.Drawing.Bitmap fxgp_eth_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-eth-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_eur_16 {
+        public static System.Drawing.Bitmap fxgp_eur_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-eur-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_fin_16 {
+        public static System.Drawing.Bitmap fxgp_fin_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-fin-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_ar_16 {
+        public static System.Drawing.Bitmap fxgp_flag_ar_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-ar-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_gr_16 {
+        public static System.Drawing.Bitmap fxgp_flag_gr_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-gr-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_hk_16 {
+        public static System.Drawing.Bitmap fxgp_flag_hk_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-hk-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_id_16 {
+        public static System.Drawing.Bitmap fxgp_flag_id_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-id-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_kr_16 {
+        public static System.Drawing.Bitmap fxgp_flag_kr_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-kr-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_tw_16 {
+        public static System.Drawing.Bitmap fxgp_flag_tw_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-tw-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_ua_16 {
+        public static System.Drawing.Bitmap fxgp_flag_ua_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-ua-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_flag_vn_16 {
+        public static System.Drawing.Bitmap fxgp_flag_vn_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-flag-vn-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_fra_16 {
+        public static System.Drawing.Bitmap fxgp_fra_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-fra-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_gbp_16 {
+        public static System.Drawing.Bitmap fxgp_gbp_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-gbp-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_hkd_16 {
+        public static System.Drawing.Bitmap fxgp_hkd_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-hkd-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_huf_16 {
+        public static System.Drawing.Bitmap fxgp_huf_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-huf-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_ita_16 {
+        public static System.Drawing.Bitmap fxgp_ita_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-ita-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_jpy_16 {
+        public static System.Drawing.Bitmap fxgp_jpy_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-jpy-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_ltc_16 {
+        public static System.Drawing.Bitmap fxgp_ltc_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-ltc-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_mxn_16 {
+        public static System.Drawing.Bitmap fxgp_mxn_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-mxn-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_nld_16 {
+        public static System.Drawing.Bitmap fxgp_nld_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-nld-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_nok_16 {
+        public static System.Drawing.Bitmap fxgp_nok_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-nok-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_nzd_16 {
+        public static System.Drawing.Bitmap fxgp_nzd_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-nzd-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_pln_16 {
+        public static System.Drawing.Bitmap fxgp_pln_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-pln-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_prt_16 {
+        public static System.Drawing.Bitmap fxgp_prt_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-prt-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_ada_16 {
+        public static System.Drawing.Bitmap fxgp_res_ada_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-ada-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_bgr_16 {
+        public static System.Drawing.Bitmap fxgp_res_bgr_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-bgr-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_bnb_16 {
+        public static System.Drawing.Bitmap fxgp_res_bnb_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-bnb-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_brent_16 {
+        public static System.Drawing.Bitmap fxgp_res_brent_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-brent-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_brl_16 {
+        public static System.Drawing.Bitmap fxgp_res_brl_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-brl-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_coffee_16 {
+        public static System.Drawing.Bitmap fxgp_res_coffee_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-coffee-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_corn_16 {
+        public static System.Drawing.Bitmap fxgp_res_corn_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-corn-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_cotton_16 {
+        public static System.Drawing.Bitmap fxgp_res_cotton_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-cotton-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_doge_16 {
+        public static System.Drawing.Bitmap fxgp_res_doge_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-doge-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_dot_16 {
+        public static System.Drawing.Bitmap fxgp_res_dot_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-dot-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_ils_16 {
+        public static System.Drawing.Bitmap fxgp_res_ils_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-ils-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_inr_16 {
+        public static System.Drawing.Bitmap fxgp_res_inr_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-inr-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_matic_16 {
+        public static System.Drawing.Bitmap fxgp_res_matic_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-matic-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_natgas_16 {
+        public static System.Drawing.Bitmap fxgp_res_natgas_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-natgas-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_oil_16 {
+        public static System.Drawing.Bitmap fxgp_res_oil_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-oil-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_sol_16 {
+        public static System.Drawing.Bitmap fxgp_res_sol_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-sol-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_wheat_16 {
+        public static System.Drawing.Bitmap fxgp_res_wheat_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-wheat-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_xrp_16 {
+        public static System.Drawing.Bitmap fxgp_res_xrp_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-xrp-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_rou_16 {
+        public static System.Drawing.Bitmap fxgp_rou_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-rou-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_rub_16 {
+        public static System.Drawing.Bitmap fxgp_rub_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-rub-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_sek_16 {
+        public static System.Drawing.Bitmap fxgp_sek_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-sek-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_sgd_16 {
+        public static System.Drawing.Bitmap fxgp_sgd_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-sgd-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_thb_16 {
+        public static System.Drawing.Bitmap fxgp_thb_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-thb-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_try_16 {
+        public static System.Drawing.Bitmap fxgp_try_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-try-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_usd_16 {
+        public static System.Drawing.Bitmap fxgp_usd_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-usd-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xag_16 {
+        public static System.Drawing.Bitmap fxgp_xag_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xag-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xau_16 {
+        public static System.Drawing.Bitmap fxgp_xau_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xau-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xcu_16 {
+        public static System.Drawing.Bitmap fxgp_xcu_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xcu-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xpd_16 {
+        public static System.Drawing.Bitmap fxgp_xpd_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xpd-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xpt_16 {
+        public static System.Drawing.Bitmap fxgp_xpt_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xpt-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_zar_16 {
+        public static System.Drawing.Bitmap fxgp_zar_16 {
             get {
                 object obj = ResourceManager.GetObject("selreria-zar-16", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));

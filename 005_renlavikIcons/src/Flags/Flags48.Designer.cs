@@ -49,337 +49,337 @@ namespace renlavik.Icons.Flags {
                 resourceCulture = value;
             }
         }
-        public static System.Drawing.Bitmap selreria_aud_48 {
+        public static System.Drawing.Bitmap fxgp_aud_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-aud-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_bch_48 {
+        public static System.Drawing.Bitmap fxgp_bch_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-bch-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_bgr_48 {
+        public static System.Drawing.Bitmap fxgp_bgr_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-bgr-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_btc_48 {
+        public static System.Drawing.Bitmap fxgp_btc_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-btc-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_cad_48 {
+        public static System.Drawing.Bitmap fxgp_cad_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-cad-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_chf_48 {
+        public static System.Drawing.Bitmap fxgp_chf_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-chf-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_cny_48 {
+        public static System.Drawing.Bitmap fxgp_cny_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-cny-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_czk_48 {
+        public static System.Drawing.Bitmap fxgp_czk_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-czk-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_de_48 {
+        public static System.Drawing.Bitmap fxgp_de_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-de-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_dkk_48 {
+        public static System.Drawing.Bitmap fxgp_dkk_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-dkk-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_esp_48 {
+        public static System.Drawing.Bitmap fxgp_esp_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-esp-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_eth_48 {
+        public static System.Drawing.Bitmap fxgp_eth_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-eth-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_eur_48 {
+        public static System.Drawing.Bitmap fxgp_eur_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-eur-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_fin_48 {
+        public static System.Drawing.Bitmap fxgp_fin_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-fin-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_fra_48 {
+        public static System.Drawing.Bitmap fxgp_fra_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-fra-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_gbp_48 {
+        public static System.Drawing.Bitmap fxgp_gbp_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-gbp-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_hkd_48 {
+        public static System.Drawing.Bitmap fxgp_hkd_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-hkd-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_huf_48 {
+        public static System.Drawing.Bitmap fxgp_huf_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-huf-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_ita_48 {
+        public static System.Drawing.Bitmap fxgp_ita_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-ita-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_jpy_48 {
+        public static System.Drawing.Bitmap fxgp_jpy_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-jpy-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_ltc_48 {
+        public static System.Drawing.Bitmap fxgp_ltc_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-ltc-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_mxn_48 {
+        public static System.Drawing.Bitmap fxgp_mxn_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-mxn-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_nld_48 {
+        public static System.Drawing.Bitmap fxgp_nld_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-nld-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_nok_48 {
+        public static System.Drawing.Bitmap fxgp_nok_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-nok-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_nzd_48 {
+        public static System.Drawing.Bitmap fxgp_nzd_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-nzd-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_pln_48 {
+        public static System.Drawing.Bitmap fxgp_pln_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-pln-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_prt_48 {
+        public static System.Drawing.Bitmap fxgp_prt_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-prt-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_ada_48 {
+        public static System.Drawing.Bitmap fxgp_res_ada_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-ada-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_bnb_48 {
+        public static System.Drawing.Bitmap fxgp_res_bnb_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-bnb-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_brent_48 {
+        public static System.Drawing.Bitmap fxgp_res_brent_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-brent-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_brl_48 {
+        public static System.Drawing.Bitmap fxgp_res_brl_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-brl-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_coffee_48 {
+        public static System.Drawing.Bitmap fxgp_res_coffee_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-coffee-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_corn_48 {
+        public static System.Drawing.Bitmap fxgp_res_corn_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-corn-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_cotton_48 {
+        public static System.Drawing.Bitmap fxgp_res_cotton_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-cotton-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_doge_48 {
+        public static System.Drawing.Bitmap fxgp_res_doge_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-doge-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_dot_48 {
+        public static System.Drawing.Bitmap fxgp_res_dot_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-dot-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_ils_48 {
+        public static System.Drawing.Bitmap fxgp_res_ils_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-ils-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_matic_48 {
+        public static System.Drawing.Bitmap fxgp_res_matic_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-matic-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_natgas_48 {
+        public static System.Drawing.Bitmap fxgp_res_natgas_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-natgas-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_oil_48 {
+        public static System.Drawing.Bitmap fxgp_res_oil_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-oil-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_sol_48 {
+        public static System.Drawing.Bitmap fxgp_res_sol_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-sol-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_wheat_48 {
+        public static System.Drawing.Bitmap fxgp_res_wheat_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-wheat-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_res_xrp_48 {
+        public static System.Drawing.Bitmap fxgp_res_xrp_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-res-xrp-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_rou_48 {
+        public static System.Drawing.Bitmap fxgp_rou_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-rou-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_rub_48 {
+        public static System.Drawing.Bitmap fxgp_rub_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-rub-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_sek_48 {
+        public static System.Drawing.Bitmap fxgp_sek_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-sek-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_sgd_48 {
+        public static System.Drawing.Bitmap fxgp_sgd_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-sgd-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_thb_48 {
+        public static System.Drawing.Bitmap fxgp_thb_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-thb-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_try_48 {
+        public static System.Drawing.Bitmap fxgp_try_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-try-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_usd_48 {
+        public static System.Drawing.Bitmap fxgp_usd_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-usd-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xag_48 {
+        public static System.Drawing.Bitmap fxgp_xag_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xag-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xau_48 {
+        public static System.Drawing.Bitmap fxgp_xau_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xau-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xcu_48 {
+        public static System.Drawing.Bitmap fxgp_xcu_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xcu-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xpd_48 {
+        public static System.Drawing.Bitmap fxgp_xpd_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xpd-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_xpt_48 {
+        public static System.Drawing.Bitmap fxgp_xpt_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-xpt-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-        public static System.Drawing.Bitmap selreria_zar_48 {
+        public static System.Drawing.Bitmap fxgp_zar_48 {
             get {
                 object obj = ResourceManager.GetObject("selreria-zar-48", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));

@@ -2178,6 +2178,28 @@ namespace PelsaTec.Oracle.Interop
         #endregion
         #endregion
         #region Streaming
+        private static readonly Dictionary<string, CancellationTokenSource> PriceStreams = new Dictionary<string, CancellationTokenSource>();
+
+        /// <summary>
+        /// Starts StartPricingStream in the background for the account's pairs and returns. One
+        /// stream runs per account: a new call cancels the previous one.
+        /// </summary>
+        public static Task GetCurrencyStream(BrokerAccount brokerAccount, CurrencyPairInfo[] pairs)
+        {
+            var instruments = pairs.Select(x => x.instrument?.name ?? x.displayName.Replace("/", "_")).Distinct().ToList();
+            var cancellation = new CancellationTokenSource();
+            lock (PriceStreams)
+            {
+                if (PriceStreams.TryGetValue(brokerAccount.Id, out var previous))
+                    previous.Cancel();
+                PriceStreams[brokerAccount.Id] = cancellation;
+            }
+            if (instruments.Count > 0)
+                Task.Run(() => StartPricingStream(brokerAccount, instruments, cancellation.Token)).ContinueWith(t =>
+                    MyLogger.WriteLog(MyLogger.LogAction.Error, MyLogger.LogActionType.AppNotice, "Price stream failed: '" + brokerAccount.Alias + "': " + t.Exception.GetBaseException().Message), TaskContinuationOptions.OnlyOnFaulted);
+            return Task.CompletedTask;
+        }
+
         /// <summary>
         /// The stream sends a snapshot first and then one JSON object per line. Heartbeat lines are
         /// skipped. Each price updates the matching pair for this account until the stream ends or
