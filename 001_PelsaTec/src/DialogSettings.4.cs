@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using PelsaTec.Languages;
 using PelsaTec.Models;
 using go.ui.Forms;
-using BetterListViewExpress;
 using renlavik.Icons.Prompts;
 using System.Collections.Generic;
 using PelsaTec.Interop.Helpers;
@@ -11,30 +10,16 @@ using System.Net.Http;
 using System.Linq;
 using go.ui.Controls;
 using PelsaTec.Helpers;
-using go.ui.Elements;
 using PelsaTec.Settings;
 using System.Linq.Expressions;
-using PelsaTec.UI.ThemeTemp;
 using PelsaTec.Interop;
 using System.Drawing;
-using ImageListView.Native;
-using PelsaTec.Structs;
 using PelsaTec.Oracle.Models;
-using PelsaTec.UI.Dialogs;
 using System.Timers;
 using System.Runtime.CompilerServices;
 using PelsaTec.Oracle.Helpers;
-using go.ui.Text;
-using PelsaTec.Classes;
-using PelsaTec.Controls;
 using PelsaTec.Themes;
-using PelsaTec.UI.ThemeTemp.Components;
-using go.ui.Native;
-using PelsaTec.Properties;
 using System.Security.Policy;
-using PelsaTec.Interop.Docks;
-using PelsaTec.UI.ThemeNew.Components;
-using OandaV2.Streams;
 
 namespace PelsaTec
 {

@@ -13,24 +13,10 @@ using go.ui.Forms;
 using PelsaTec.Updates;
 using PelsaTec.Interop.Helpers;
 using Newtonsoft.Json;
-using PelsaTec.Interop.TradingPlans;
-using PelsaTec.Views;
-using PelsaTec.UI;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.Models;
 using PelsaTec.Interop.Logging;
-using BetterListView;
-using PelsaTec.Interop.Strategies;
-using PelsaTec.Interop.LanguageParser;
-using PelsaTec.UI.Hotkeys;
-using PelsaTec.Utilities;
-using PelsaTec.Interop.TradingBrokers;
-using PelsaTec.ConfigurationExchange;
 using System.IO;
-using PelsaTec.Forms;
-using static PelsaTec.Interop.Brokers.BrokerDefinitions;
-using PelsaTec.Interop.TerminalBrokers;
-using PelsaTec.Interop.Brokers.Statistics.Oanda;
 using Microsoft.Web.WebView2.Core;
 
 namespace PelsaTec

@@ -1,8 +1,3 @@
-using BetterListViewExpress;
-using FXDatasourceProgram;
-using FXDatasourceProgram.Packets;
-using PelsaTec.Code_Snippets;
-using PelsaTec.Misc;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;

@@ -2,23 +2,11 @@ using System.Net.Http;
 
 using System.Windows.Forms;
 
-using PelsaTec.Adapters;
-using PelsaTec.BaseFX;
-using PelsaTec.Collections;
-using PelsaTec.Formula;
 using PelsaTec.Interop;
-using PelsaTec.LanguagePack;
 using PelsaTec.Models;
-using PelsaTec.Models.AppAi;
-using PelsaTec.Models.FX;
 using PelsaTec.Oracle.Models;
-using PelsaTec.UI;
-using PelsaTec.UI.Controls;
 
 using go;
-using go.Interop;
-using go.ListViewExpress;
-using go.ui.Collections.BasicList;
 using go.ui.Controls;
 
 using Microsoft.Web.WebView2.Core;

@@ -3,11 +3,6 @@ namespace PelsaTec;
 public partial class FormMain : go.ui.Forms.DarkForm
 {
     private const string RegistrationPassphrase = "<registration-passphrase>";
-    private List<(string, FormWithBrowser)> openCharts = new();
-    private Size? _previousSize = null;
-    private Point? _previousLoc = null;
-    private EventHandler _myLocHandler;
-    private EventHandler _myResHandler;
     private string ReturnVars(string input, string currencyPair)
     {
         if (currencyPair != null)

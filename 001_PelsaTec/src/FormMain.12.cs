@@ -2,27 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using go.lang;
 using NLog;
 using NLog.Targets;
 using NLog.Layouts;
-using fxgp.lib;
-using fxgp.lib.agents.migration;
-using fxgp.term;
-using fxgp.utils;
-using fxgp.uinterop;
-using fxgp.uinterop.setting;
-using fxgp.broker;
-using fxgp.broker.oanda.http;
-using fxgp.gameplan;
-using fxgp.term.agents;
-using fxgp.term.agents.orders;
-using fxgp.term.defaults;
-using fxgp.uinterop.setting.persistence;
-using PelsaTec.Components;
-using PelsaTec.Components.Settings;
 using PelsaTec.Models;
-using go.ui.lang;
 
 namespace PelsaTec
 {

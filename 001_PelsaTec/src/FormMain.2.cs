@@ -1,16 +1,8 @@
-using PelsaTec.Constants;
 using PelsaTec.Helpers;
 using PelsaTec.Helpers.Forms;
-using PelsaTec.Oracle.Api.App;
-using PelsaTec.Oracle.Api.Broker;
-using PelsaTec.Oracle.Api.Broker.Account;
-using PelsaTec.Oracle.Api.Broker.Trade;
-using PelsaTec.Oracle.Api.External;
-using PelsaTec.Oracle.Framework.Error;
 using PelsaTec.Oracle.Framework.Logger;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.Models;
-using PelsaTec.Properties;
 using PelsaTec.Settings;
 using Markdig;
 using Newtonsoft.Json;

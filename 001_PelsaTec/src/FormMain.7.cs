@@ -11,37 +11,20 @@ using go.ui.Controls;
 using go.ui.Forms;
 
 using BriveBex.Properties;
-using BriveBex.Execute;
-using BriveBex.Helpers.Broker;
 
-using PelsaTec.Actions.Ctrader;
-using PelsaTec.Actions.Oanda;
-using PelsaTec.Client;
-using PelsaTec.Controls;
-using PelsaTec.Controls.Listview;
-using PelsaTec.Enum;
 using PelsaTec.Helpers;
 using PelsaTec.Helpers.Brokers;
 using PelsaTec.Helpers.Forms;
-using PelsaTec.Interfaces;
 using PelsaTec.Languages;
-using PelsaTec.Network;
-using PelsaTec.Objects;
 using PelsaTec.Themes;
-using PelsaTec.XMLParser;
 using PelsaTec.Oracle.Models;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.Enum;
-using PelsaTec.Oracle.Network.Entity;
 using PelsaTec.Oracle.TradeLibrary.Order;
 using PelsaTec.Oracle.Interop.Helpers;
 
-using POpenBrokerApi;
-using POpenBrokerApi.Trading;
 
-using BriveBex.Gameplan;
 using Newtonsoft.Json;
-using FXLanguage = FXGPLang.FXLanguage;
 
 
 

@@ -13,40 +13,20 @@ using PelsaTec.Settings;
 using ComponentOwl.BetterListView;
 using PelsaTec.Languages;
 using PelsaTec.Helpers;
-using PelsaTec.Communication;
 using PelsaTec.Models;
-using PelsaTec.Services;
 using PelsaTec.Oracle.TradeLibrary.Transaction;
-using PelsaTec.Data_Sources;
-using PelsaTec.Oracle.Providers;
 using PelsaTec.Oracle.TradeLibrary.Pricing;
-using PelsaTec.Oracle.ProviderServices;
-using PelsaTec.Oracle.Helpers.WinHelpers;
 using PelsaTec.Oracle.TradeLibrary.Instrument;
-using PelsaTec.Oracle.TradeLibrary.Order.Requests;
 using System.Diagnostics;
 using Newtonsoft.Json.Linq;
-using BetterListview.Examples.Basic;
-using go.ui.Themes;
-using go.ui.Common.Enums;
-using BriveBex.Common;
-using PelsaTec.Helpers.DpiAware;
 using System.Text.RegularExpressions;
 using BriveBex;
-using PelsaTec.Helpers.ImageListStuff;
-using CalcEngine;
-using PelsaTec.Helpers.SQLite;
 using PelsaTec.Oracle.Enum;
-using PelsaTec.Languages.Cultures;
-using renlavik.Flags.Size16;
-using renlavik.Icons.Currency;
 using renlavik.Icons.Action;
 using renlavik.Icons.App;
 using PelsaTec.Oracle.Interop;
 using PelsaTec.Oracle.Interop.Helpers;
 
-using PelsaTec.Data_Sources.SQL;
-using ProjectExecute;
 
 namespace PelsaTec
 {

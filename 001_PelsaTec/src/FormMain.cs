@@ -1,26 +1,16 @@
-using BetterListViewExpress;
-using Com.SELRERIA.Research.BrowserFeatures;
 using ComponentOwl.BetterListView;
 using Dark.Net;
 using PelsaTec.Interop;
-using SELRERIA.Res;
 using PelsaTec.Languages;
 using PelsaTec.Oracle;
-using PelsaTec.Oracle.AiFeatures;
-using PelsaTec.Oracle.BrokerServer;
 using PelsaTec.Oracle.TradeLibrary.Order;
-using PelsaTec.Properties;
-using PelsaTec.Router;
 using go.ui;
 using go.ui.Controls;
 using go.ui.Forms;
 using go.ui.Renderers;
-using go.ui.Theming;
 using Markdig;
 using Markdig.Syntax;
 using Newtonsoft.Json;
-using Org.SELRERIA.BriveBex.BrokerRest;
-using Org.SELRERIA.BriveBex.StreamingAs;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -37,7 +27,6 @@ using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using static System.Net.WebRequestMethods;
 using System.Drawing.Drawing2D;
-using FXM.Sound;
 using System.Runtime.CompilerServices;
 
 namespace PelsaTec

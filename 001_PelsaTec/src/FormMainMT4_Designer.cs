@@ -1,5 +1,3 @@
-using PelsaTec.Controls;
-using PelsaTec.UI;
 using go.ui.Controls;
 using go.ui.Forms;
 using System.Windows.Forms;

@@ -1,32 +1,16 @@
-using BetterListViewExpress;
 using ComponentOwl.BetterListView;
-using PelsaTec.Api.Helpers.Enums;
-using PelsaTec.Api.Helpers.Models;
-using PelsaTec.Api.Helpers.Models.Helpers;
-using PelsaTec.Api.Helpers.Models.Interfaces;
-using PelsaTec.Common.Desktop.Extensions;
-using PelsaTec.Common.Desktop.Helpers.Models;
-using PelsaTec.Common.Interfaces;
 using PelsaTec.Helpers;
 using PelsaTec.Helpers.Brokers;
 using PelsaTec.Helpers.Forms;
-using PelsaTec.Helpers.Genesis;
-using PelsaTec.Helpers.Peripheral;
-using PelsaTec.Helpers.Themes.Models;
 using PelsaTec.Languages;
 using PelsaTec.Models;
 using PelsaTec.Oracle;
-using PelsaTec.Oracle.AppManagement;
 using PelsaTec.Oracle.Enum;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.Interop;
-using PelsaTec.Oracle.Managers.Filters;
 using PelsaTec.Oracle.Models;
-using PelsaTec.Oracle.Tags;
-using PelsaTec.Oracle.TradeLibrary.Helpers;
 using PelsaTec.Oracle.TradeLibrary.Order;
 using PelsaTec.Themes;
-using MetaQuotes.MT5Manager;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -36,7 +20,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using XMTrading;
 
 namespace PelsaTec
 {

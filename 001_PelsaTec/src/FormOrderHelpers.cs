@@ -5,7 +5,6 @@ using PelsaTec.Oracle.Enum;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.Models;
 using PelsaTec.Oracle.TradeLibrary.Order;
-using PelsaTec.Oracle.TradeLibrary.Orders;
 
 namespace PelsaTec
 {

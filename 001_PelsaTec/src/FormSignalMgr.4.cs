@@ -9,13 +9,11 @@ using go.ui.Controls;
 using renlavik.Icons;
 using PelsaTec.Helpers;
 using PelsaTec.Oracle.TradeLibrary;
-using PelsaTec.Classes;
 using PelsaTec.Themes;
 using PelsaTec.Languages;
 using PelsaTec.Oracle.Enum;
 using ComponentOwl.BetterListView;
 using PelsaTec.Models;
-using PelsaTec.Oracle.Interface;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.TradeLibrary.Order;
 

@@ -1,6 +1,5 @@
 using go.ui.Controls;
 using go.ui.Forms;
-using go.ui.Helpers;
 using ComponentOwl.BetterListView;
 using System;
 using System.Collections.Generic;
@@ -11,29 +10,20 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using PelsaTec.Helpers;
-using PelsaTec.Helpers.JavaScript;
-using PelsaTec.Interops;
 using PelsaTec.Languages;
-using PelsaTec.Lib;
 using PelsaTec.Models;
 using PelsaTec.Oracle;
 using PelsaTec.Oracle.Helpers;
-using PelsaTec.Oracle.OANDA;
-using PelsaTec.Oracle.OANDA.Responses;
 using PelsaTec.Oracle.TradeLibrary.Order;
 using PelsaTec.Settings;
-using PelsaTec.UI.Dialogs;
 using Markdig;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NLog;
-using renlavik.Domain;
 using renlavik.Icons.App;
-using renlavik.Icons.Instrument;
 using renlavik;
 using renlavik.Icons.Action;
-using go.ui.Extensions.Net;
 
 namespace PelsaTec
 {

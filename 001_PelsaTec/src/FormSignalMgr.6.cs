@@ -17,7 +17,6 @@ using PelsaTec.Signals;
 using PelsaTec.Oracle;
 using System.ComponentModel;
 using PelsaTec.Models;
-using PelsaTec.Brokers;
 using static PelsaTec.Oracle.Enum.OrderEnums;
 
 namespace PelsaTec

@@ -5,7 +5,7 @@ using PelsaTec.Updates;
 using Newtonsoft.Json;
 using System.Linq;
 
-namespace PelsaTec
+namespace PelsaTec.Updates
 {
 	public static class UpdateManager
 	{

@@ -10,9 +10,7 @@ using go.ui.Forms;
 
 using System.Security.Cryptography;
 
-using go.lang.collections;
 using PelsaTec.Themes;
-using fxgp.ui.Themes;
 using System.Net.NetworkInformation;
 
 namespace PelsaTec

@@ -1,6 +1,3 @@
-using FXGPLanguage.Properties;
-using FXGP_RES.Properties;
-using FXGP_UI.Forms;
 using go.ui.Controls;
 using go.ui.Forms;
 using System;

@@ -1,6 +1,4 @@
 using PelsaTec;
-using PelsaTec.Helpers.Formatting;
-using PelsaTec.Helpers.Logging;
 using PelsaTec.Interop.Logging;
 using PelsaTec.Languages;
 using PelsaTec.Oracle.Enum;

@@ -1,8 +1,4 @@
-using BriveBex.Forms.account;
-using BriveBex.Forms.brokers;
 using BriveBex.Forms.main;
-using BriveBex.Prompt;
-using BriveBex.Prompt.Brokers;
 using PelsaTec.Helpers;
 using PelsaTec.Oracle.Models;
 using PelsaTec.Oracle.TradeLibrary.Order;
@@ -16,7 +12,6 @@ using System.Drawing;
 using PelsaTec.Languages;
 using PelsaTec.Oracle;
 using go.ui.Forms;
-using static fxgp_interop.InteropManager;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 

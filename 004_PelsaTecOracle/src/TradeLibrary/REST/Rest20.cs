@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using PelsaTec.Oracle.Framework;
 using PelsaTec.Oracle.Framework.JsonConverters;
 using PelsaTec.Oracle.Models;
 using PelsaTec.Oracle.TradeLibrary.Account;
@@ -30,9 +31,25 @@ namespace PelsaTec.Oracle.TradeLibrary.REST
             NullValueHandling = NullValueHandling.Ignore,
             // Times stay the broker's strings instead of being reformatted as DateTime.
             DateParseHandling = DateParseHandling.None,
-            Converters = { new OrderConverter(), new PriceObjectConverter(), new TransactionConverter() }
+            Converters = { new OrderConverter(), new PriceConverter(), new TransactionConverter() }
         };
         private static readonly JsonSerializer Serializer = JsonSerializer.Create(Settings);
+        private static readonly JsonSerializer Plain = JsonSerializer.Create(new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
+
+        /// <summary>
+        /// Details made without an instrument (e.g. new TakeProfitDetails()) have no
+        /// priceInformation; PriceObjectConverter would loop on them, so they go out as plain objects.
+        /// </summary>
+        private class PriceConverter : PriceObjectConverter
+        {
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                if (((IHasPrices)value).priceInformation != null)
+                    base.WriteJson(writer, value, serializer);
+                else
+                    JObject.FromObject(value, Plain).WriteTo(writer);
+            }
+        }
 
         static Rest20()
         {
