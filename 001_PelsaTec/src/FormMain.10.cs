@@ -33,6 +33,7 @@ using PelsaTec.Oracle.TradeLibrary.Account;
 using PelsaTec.Oracle.TradeLibrary.Order;
 using PelsaTec.Oracle.TradeLibrary.Pricing;
 using PelsaTec.Oracle.TradeLibrary.REST;
+using PelsaTec.Oracle.TradeLibrary.REST.Rest20Credentials;
 using PelsaTec.Oracle.TradeLibrary.Trade;
 using PelsaTec.Settings;
 using PelsaTec.Themes;

@@ -23,6 +23,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using UpdateStatus = PelsaTec.Oracle.TradeLibrary.Order.UpdateStatus;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;

@@ -8,6 +8,7 @@ using PelsaTec.Oracle;
 using PelsaTec.Oracle.Enum;
 using PelsaTec.Oracle.Helpers;
 using PelsaTec.Oracle.Interop;
+using PelsaTec.Oracle.Interop.Helpers;
 using PelsaTec.Oracle.Models;
 using PelsaTec.Oracle.TradeLibrary.Order;
 using PelsaTec.Themes;
@@ -57,7 +58,7 @@ namespace PelsaTec
 
         private async void timer_MarketUpdateUI_Tick(object sender, EventArgs e)
         {
-            if (MarketHours.MarketState.ForexMarketCheckLocal() == true)
+            if (Oracle.Interop.MarketHours.MarketState.ForexMarketCheckLocal() == true)
             {
                 await LoadInitialBrokerAccountSync();
                 BrokerSynchronizationStartStop(false);

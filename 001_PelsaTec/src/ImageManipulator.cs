@@ -4,12 +4,12 @@ using System.Drawing.Imaging;
 using System.IO;
 using renlavik.Properties;
 
-namespace PelsaTec
+namespace PelsaTec.Helpers
 {
     /// <summary>
     /// Manipulator of Avatar Images and Icon Images
     /// </summary>
-    public static class ImageManipulator
+    public static class ImageHelper
     {
         /// <summary>
         /// Wraps the PNG bytes in a single-image ICO container. Width and height are written as
@@ -60,7 +60,7 @@ namespace PelsaTec
         /// </summary>
         /// <param name="byteArray"></param>
         /// <returns></returns>
-        public static Image ByteArrayToImage(byte[] byteArray)
+        public static Image ByteArrayToImage(this byte[] byteArray)
         {
             // Null input gives the default user picture, not an exception.
             if (byteArray == null)
@@ -235,9 +235,9 @@ namespace PelsaTec
         /// <param name="overlayPercentage"></param>
         /// <returns></returns>
         /// <exception cref="ArgumentNullException"></exception>
-        public static Image MergeImagesWithFullUnderlay(Image firstImage, Image secondImage, double overlayPercentage)
+        public static Image MergeImagesWithFullUnderlay(Image firstImage, Image secondImage, double overlayPercentage, int imageWidth = 48, int imageHeight = 48)
         {
-            if (firstImage == null || secondImage == null)
+            if (firstImage == null)
             {
                 throw new ArgumentNullException("Images cannot be null");
             }
@@ -247,9 +247,7 @@ namespace PelsaTec
                 throw new ArgumentOutOfRangeException("Overlay percentage must be between 0 and 100");
             }
 
-            // Both images are always drawn at 48×48, whatever their real size.
-            int imageWidth = 48;
-            int imageHeight = 48;
+            // Both images are drawn at imageWidth×imageHeight (48×48 unless given), whatever their real size.
 
             // The second image is shifted left by the overlap. E.g. 25% gives a 12-pixel overlap
             // and an 84-pixel-wide result.
@@ -259,7 +257,8 @@ namespace PelsaTec
 
             using (Graphics graphics = Graphics.FromImage(resultImage))
             {
-                graphics.DrawImage(secondImage, new Rectangle(imageWidth - overlayWidth, 0, imageWidth, imageHeight));
+                if (secondImage != null)
+                    graphics.DrawImage(secondImage, new Rectangle(imageWidth - overlayWidth, 0, imageWidth, imageHeight));
                 // The first image is drawn last, so it covers the overlapping part of the second.
                 graphics.DrawImage(firstImage, new Rectangle(0, 0, imageWidth, imageHeight));
             }

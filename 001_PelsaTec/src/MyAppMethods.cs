@@ -3,7 +3,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace PelsaTec
+namespace PelsaTec.Helpers
 {
     public class MyAppMethods
     {

@@ -8,7 +8,7 @@ using PelsaTec.Interop.Strings;
 using PelsaTec.Interop.Helpers;
 using PelsaTec.Languages;
 
-namespace PelsaTec
+namespace PelsaTec.Helpers
 {
     public static class MyDocumentationHelper
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-namespace PelsaTec
+namespace PelsaTec.Helpers
 {
     public class MyMethods
     {

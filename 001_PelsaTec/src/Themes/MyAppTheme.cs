@@ -21,6 +21,7 @@ namespace PelsaTec.Themes
             public static Font SegoeUI975 = new Font("Segoe UI", 9.75f, FontStyle.Regular);
             public static Font SegoeUI975Semi = new Font("Segoe UI Semibold", 9.75f, FontStyle.Regular);
             public static Font SegoeUI9 = new Font("Segoe UI", 9f, FontStyle.Regular);
+            public static Font SegoeUI975Italic = new Font("Segoe UI", 9.75f, FontStyle.Italic);
 
         }
 
@@ -49,6 +50,7 @@ namespace PelsaTec.Themes
             public static Color Shaded = Color.FromArgb(221, 221, 221);
             public static Color Dark = Color.Gray;
             public static Color Black = Color.Black;
+            public static Color Hot = Color.FromArgb(255, 140, 0);
 
             /// <summary>
             /// SuccessDark suits light backgrounds, while Success is a light green that is readable

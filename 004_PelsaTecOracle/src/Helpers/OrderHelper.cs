@@ -40,5 +40,16 @@ namespace PelsaTec.Oracle.Helpers
                     return string.Empty;
             }
         }
+
+        /// <summary>
+        /// The order type named by the text: the exact name first, since several names differ
+        /// only in case (MARKET and Market), then any case.
+        /// </summary>
+        public static Enum.OrderEnums.OrderType StringToOrderType(string orderType)
+        {
+            if (System.Enum.IsDefined(typeof(Enum.OrderEnums.OrderType), orderType))
+                return (Enum.OrderEnums.OrderType)System.Enum.Parse(typeof(Enum.OrderEnums.OrderType), orderType);
+            return (Enum.OrderEnums.OrderType)System.Enum.Parse(typeof(Enum.OrderEnums.OrderType), orderType, true);
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace PelsaTec.Helpers.Market
         {
             var win = MyLanguage.CurrentLanguage.WindowHome; // cache frequently used object
 
-            bool isOpen = MarketHours.MarketState.ForexMarketStatus(out span);
+            bool isOpen = Oracle.Interop.MarketHours.MarketState.ForexMarketStatus(out span);
 
             // Convert current UTC time to user's local time
             DateTime nowLocal = TimeZoneInfo.ConvertTime(DateTime.UtcNow, userTimeZone);

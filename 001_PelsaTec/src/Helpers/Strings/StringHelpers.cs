@@ -4,13 +4,13 @@ using System.Linq;
 
 namespace PelsaTec.Helpers.Strings
 {
-    internal class StringHelpers
+    internal static class StringHelpers
     {
         /// <summary>
         /// Replaces each invalid file-name character with an underscore; null or whitespace input
         /// becomes "Export".
         /// </summary>
-        public static string MakeFileNameSafe(string name)
+        public static string MakeFileNameSafe(this string name)
         {
             if (string.IsNullOrWhiteSpace(name))
                 return "Export";
