@@ -508,6 +508,8 @@ namespace PelsaTec.Oracle.Interop
             }, MyLogger.LogActionType.OrderModify);
 
             var parameters = new Rest20.TradeOrdersParameters();
+            orderDetail.TakeProfitDetails = orderDetail.TakeProfitDetails ?? new TakeProfitDetails(); // FormMain UpdateTrade sends null for an unchanged leg
+            orderDetail.StopLossDetails = orderDetail.StopLossDetails ?? new StopLossDetails();
             TakeProfitDetails emptyTP = new TakeProfitDetails(instrument.instrument);
             StopLossDetails emptSL = new StopLossDetails(instrument.instrument);
 
