@@ -227,43 +227,43 @@ namespace PelsaTec
 			}
 			// Cleared before any page is docked, so only edits made after the dialog opens count
 			// as broker changes.
-			this.brokerChanges = false;
+			brokerChanges = false;
 			// Only one page is opened, chosen by a fixed priority: safeguards-style FIFO rules,
 			// then brokers, main, warnings, about and display. If several flags are set, the
 			// earliest in this chain wins; if none is set, no page is docked here.
-			if (this.loadFifo)
+			if (loadFifo)
 			{
-				this.DockFifo(this.loadFifo);
+				this.DockFifo(loadFifo);
 			}
 			else
 			{
-				if (this.loadBroker)
+				if (loadBroker)
 				{
-					this.DockBroker(this.loadBroker);
+					this.DockBroker(loadBroker);
 				}
 				else
 				{
-					if (this.loadAdvanced)
+					if (loadAdvanced)
 					{
-						this.DockMain(this.loadAdvanced);
+						this.DockMain(loadAdvanced);
 					}
 					else
 					{
-						if (this.loadWarnings)
+						if (loadWarnings)
 						{
-							this.DockSafeguard(this.loadWarnings);
+							this.DockSafeguard(loadWarnings);
 						}
 						else
 						{
-							if (this.loadAbout)
+							if (loadAbout)
 							{
-								this.DockAbout(this.loadAbout);
+								this.DockAbout(loadAbout);
 							}
 							else
 							{
-								if (this.loadDisplay)
+								if (loadDisplay)
 								{
-									this.DockDisplay(this.loadDisplay);
+									this.DockDisplay(loadDisplay);
 								}
 							}
 						}

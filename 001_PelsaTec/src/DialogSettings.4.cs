@@ -343,7 +343,7 @@ namespace PelsaTec
                     // The old list is cleared first, and then the field is replaced by the new
                     // sorted list.
                     AppAi.availableModels.Clear();
-                    AppAi.availableModels = (await AppAi.ListModelsAsync(CryptographyHelpers.Decrypt(MySettings.CurrentSettings.AISettings.JwtToken, "YOUR_ENCRYPTION_KEY"), MySettings.CurrentSettings.AISettings.Endpoint, MySettings.CurrentSettings.AISettings.EndpointType)).OrderBy(x => x.Name).ToList();
+                    AppAi.availableModels = (await AppAi.ListModelsAsync(CryptographyHelpers.Decrypt(MySettings.CurrentSettings.AISettings.JwtToken, "password"), MySettings.CurrentSettings.AISettings.Endpoint, MySettings.CurrentSettings.AISettings.EndpointType)).OrderBy(x => x.Name).ToList();
 
                     // An empty reply leaves the combo with its current items.
                     if (AppAi.availableModels.Count > 0)

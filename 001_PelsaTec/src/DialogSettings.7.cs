@@ -298,25 +298,25 @@ namespace PelsaTec
             // Requires the split button's text to equal a broker name in TempBrokers. With no
             // match, FirstOrDefault returns null and reading .Broker throws
             // NullReferenceException.
-            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text).Broker;
+            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text)?.Broker;
             ShowProviderDialog(theBroker, "");
         }
 
         private void menu_providers_AddBroker_Click(object sender, EventArgs e)
         {
-            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text).Broker;
+            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text)?.Broker;
             ShowProviderDialog(theBroker, "");
         }
 
         private void toolButton_provider_newBroker_Click(object sender, EventArgs e)
         {
-            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text).Broker;
+            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text)?.Broker;
             ShowProviderDialog(theBroker, "Broker");
         }
 
         private void toolButton_provider_newSignalProvider_Click(object sender, EventArgs e)
         {
-            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text).Broker;
+            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text)?.Broker;
             ShowProviderDialog(theBroker, "Signal Provider");
         }
 
@@ -356,7 +356,7 @@ namespace PelsaTec
 
         private void darkLink3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text).Broker;
+            Broker theBroker = MyBrokers.TempBrokers.FirstOrDefault(x => x.Broker.Name == toolSplit_brokers_selectProvider.Text)?.Broker;
             ShowProviderDialog(theBroker, "");
         }
 

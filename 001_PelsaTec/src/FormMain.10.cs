@@ -204,8 +204,8 @@ namespace PelsaTec
             {
                 // Summary must be a CalculatedAccountState. This cast runs outside the try block
                 // below, so any other type throws out of the method.
-                totalNAV += ((CalculatedAccountState)account.Summary).NAV;
-                totalMarginAvailable += ((CalculatedAccountState)account.Summary).marginAvailable;
+                totalNAV += account.Summary.balance + account.Summary.unRealizedPL;
+                totalMarginAvailable += account.Summary.marginAvailable;
             }
 
             NumberFormatInfo customFormat = (NumberFormatInfo)System.Globalization.CultureInfo.GetCultureInfo("en-US").NumberFormat.Clone();
@@ -431,7 +431,7 @@ namespace PelsaTec
             // entry on every call.
             if (MySettings.CurrentSettings.HomeSettings.lastVolume == currentVolumeUnits)
                 return;
-            MySettings.CurrentSettings.HomeSettings.lastVolume = new Decimal?(this.currentVolumeUnits);
+            MySettings.CurrentSettings.HomeSettings.lastVolume = new Decimal?(currentVolumeUnits);
             MyLogger.CreateLogChange("lastVolume", (object)MySettings.CurrentSettings.HomeSettings.lastVolume);
             MySettingsHelpers.Save();
         }
@@ -623,7 +623,7 @@ namespace PelsaTec
                 BrokerAccount broker = MyBrokers.CurrentBrokers.FirstOrDefault(x => x.Broker.Name == MyEnvConfig.Current.Name);
                 // This sets the shared credentials object of the broker account to production, not
                 // a copy of it.
-                broker.Broker.Credentials.Environment = Rest20Credentials.EEnvironment.PRODUCTION;
+                broker.Broker.Credentials.Environment = EEnvironment.PRODUCTION;
                 
                 await MyDailyDeal.RefreshAsync(broker.Broker.Credentials.GetServer(Rest20Credentials.EServer.REST) + broker.Broker.Credentials.AccountId);
                 var daily = MyDailyDeal.Today;

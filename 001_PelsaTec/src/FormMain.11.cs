@@ -1,3 +1,5 @@
+using PelsaTec.Extensions;
+
 namespace PelsaTec;
 
 public partial class FormMain : go.ui.Forms.DarkForm
@@ -56,7 +58,7 @@ public partial class FormMain : go.ui.Forms.DarkForm
             }
             return;
         }
-        FormWithBrowser newForm = new(url: url, pair: url.currencyPair)
+        FormWithBrowser newForm = new(url: url, currencyPair: url.currencyPair)
         {
             StartPosition = FormStartPosition.Manual
         };

@@ -11,6 +11,7 @@ namespace PelsaTec {
             this.listview_trades.Size = new System.Drawing.Size(891, 557);
             this.listview_trades.SubItemFocusBehavior = ComponentOwl.BetterListView.BetterListViewSubItemFocusBehavior.Select;
             this.listview_trades.TabIndex = 49;
+            this.listview_trades.ColumnsVisible = false; // the first refresh builds the columns (uiUpdateTradeList)
             this.listview_trades.ColumnClicked += new ComponentOwl.BetterListView.BetterListViewColumnClickedEventHandler(this.listview_trades_ColumnClicked);
             this.listview_trades.ColumnReordered += new ComponentOwl.BetterListView.BetterListViewColumnReorderedEventHandler(this.listview_trades_ColumnReordered);
             this.listview_trades.ItemChecked += new ComponentOwl.BetterListView.BetterListViewItemCheckedEventHandler(this.listview_trades_ItemChecked);
@@ -75,6 +76,7 @@ namespace PelsaTec {
             this.listview_accounts.Size = new System.Drawing.Size(1060, 130);
             this.listview_accounts.SubItemFocusBehavior = ComponentOwl.BetterListView.BetterListViewSubItemFocusBehavior.Select;
             this.listview_accounts.TabIndex = 6;
+            this.listview_accounts.ColumnsVisible = false; // the first refresh builds the columns (uiUpdateAccountList)
             this.listview_accounts.ColumnClicked += new ComponentOwl.BetterListView.BetterListViewColumnClickedEventHandler(this.listview_accounts_ColumnClicked);
             this.listview_accounts.ColumnReordered += new ComponentOwl.BetterListView.BetterListViewColumnReorderedEventHandler(this.listview_accounts_ColumnReordered);
             this.listview_accounts.ItemChecked += new ComponentOwl.BetterListView.BetterListViewItemCheckedEventHandler(this.listview_accounts_ItemChecked);

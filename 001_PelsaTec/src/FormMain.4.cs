@@ -515,7 +515,14 @@ namespace PelsaTec
             MyCurrencies.SuspendUpdates = true;
             await CallAPIWithErrorHandling(async () =>
             {
-                await Operations.GetCurrencyPrices(brokerAccount, allCurrencies);
+                var pairs = MyCurrencies.CurrencyList.FindAll(x => x.BrokerAccount.Id == brokerAccount.Id && (allCurrencies || MySettings.CurrentSettings.GeneralSettings.FavoritePairs.Contains(x.displayName)));
+                foreach (var priced in await Operations.GetCurrencyPrices(brokerAccount, pairs.Select(x => x.instrument?.name ?? x.displayName.Replace("/", "_")).ToList()))
+                {
+                    var pair = pairs.Find(x => (x.instrument?.name ?? x.displayName.Replace("/", "_")) == priced.displayName);
+                    if (pair == null) continue;
+                    pair.price = priced.price;
+                    pair.LastPriceRefresh = DateTime.UtcNow;
+                }
             }, brokerAccount, MyLogger.LogActionType.Debug);
             MyCurrencies.SuspendUpdates = false;
 

@@ -604,7 +604,7 @@ namespace PelsaTec
         {
             // Broker synchronization is restarted, then all enabled accounts are retried after 5
             // seconds.
-            BrokerSynchronizationStartStop(start: true);
+            BrokerSynchronizationStartStop(forceDown: false);
 
             toolstrip_OrderMain_Accounts.Image = renlavik.Icons.Prompts.Prompts16.fxgp_warning_16;
             toolstrip_OrderMain_Accounts.Text = MyLanguage.CurrentLanguage.WindowHome.UnableToContactBrokers;

@@ -664,7 +664,7 @@ namespace PelsaTec
                 MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs = 0;
                 MyLogger.CreateLogChange("displayTradeSizeAs", 0);
                 MySettingsHelpers.Save();
-                ConfigureOrderVolumeField(CalculationHelper.GetOrderUnitsFromLots(numeric_orders_Volume.Value), refreshControlPairs: true, justLock: true);
+                ConfigureOrderVolumeField(CalculationHelper.GetOrderUnitsFromLots(numeric_orders_Volume.Value), save: true, isloadValueUnits: true);
                 return;
             }
             MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs = MySettings.CurrentSettings.HomeSettings.displayTradeSizeAsToggle;
@@ -673,7 +673,7 @@ namespace PelsaTec
             decimal orderLotsFromUnits = numeric_orders_Volume.Value;
             num_rows = MySettings.CurrentSettings.HomeSettings.displayTradeSizeAsToggle;
             // If the toggle is null, -1 is passed as the mode.
-            ConfigureOrderVolumeField(CalculationHelper.GetOrderLotsFromUnits(orderLotsFromUnits, num_rows.GetValueOrDefault(-1)), refreshControlPairs: true, justLock: false);
+            ConfigureOrderVolumeField(CalculationHelper.GetOrderLotsFromUnits(orderLotsFromUnits, num_rows.GetValueOrDefault(-1)), save: true, isloadValueUnits: false);
         }
 
         #endregion

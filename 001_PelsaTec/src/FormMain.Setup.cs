@@ -84,7 +84,7 @@ namespace PelsaTec
         {
             //Load initial broker data
             LoadInitialBrokerData();
-            CreateLogNotify("LoadInitialBrokerData");
+            MyLogger.CreateLogNotify("LoadInitialBrokerData");
 
             //Update the progress bar
             toolStripProgressBar1.Value = 35;

@@ -381,6 +381,13 @@ namespace PelsaTec
 
 
 			InitializeComponent();
+
+			// Start-up chain: settings (10), logger and maintenance (15), images (25), brokers (35), then the form texts.
+			SetupSettingsandDefaults();
+			SetupGeneral();
+			SetupImagesColorsFonts();
+			SetupBrokerData();
+			SetupForm();
 		}
 		#endregion
 
@@ -393,7 +400,7 @@ namespace PelsaTec
 
 			// The UI stays locked from here until the sync and final setup finish, so user input
 			// cannot act on partly loaded state.
-			LockUI(locked : true);
+			LockUI(isLocked : true);
 
 			// run this first.  populate completely the settings into the GameplanMaster
 			// everything going forward must be configured against that object's eyeball
@@ -409,7 +416,7 @@ namespace PelsaTec
 
 			SetupFinally();
 
-			LockUI(locked : false);
+			LockUI(isLocked : false);
 
 			isLoading = false;
 		}
@@ -421,7 +428,7 @@ namespace PelsaTec
 		/// </summary>
 		void FormOnClosing(object sender, FormClosingEventArgs e)
 		{
-			LockUI(locked : true);
+			LockUI(isLocked : true);
 
 			PelsaTec.Interop.Logging.MyLogger.CreateLogNotify("Saving configuration", PelsaTec.Interop.Logging.MyLogger.LogActionType.AlwaysDisplay);
 

@@ -523,7 +523,7 @@ namespace PelsaTec
 
         private void menu_tps_clearTrailing_Click(object sender, EventArgs e)
         {
-            List<OrderDetail> _orders = this.ReturnSelectedOrders();
+            List<OrderDetail> _orders = this.ReturnSelectedOrders().ToList();
 
             foreach (OrderDetail _order in _orders)
             {
@@ -620,7 +620,7 @@ namespace PelsaTec
             menu_volume_DisplayUnits.Checked = true;
             MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs = 0;
 
-            ConfigureOrderVolumeField(currentVolumeUnits);
+            ConfigureOrderVolumeField(currentVolumeUnits, false);
 
             // log change
             PelsaTec.Interop.Logging.MyLogger.CreateLogChange("displayTradeSizeAs", MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs);
@@ -634,7 +634,7 @@ namespace PelsaTec
 
             menu_volume_DisplayLots.Checked = true;
             MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs = 1;
-            ConfigureOrderVolumeField(currentVolumeUnits);
+            ConfigureOrderVolumeField(currentVolumeUnits, false);
             // log change
             PelsaTec.Interop.Logging.MyLogger.CreateLogChange("displayTradeSizeAs", MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs);
             MySettingsHelpers.Save();
@@ -647,7 +647,7 @@ namespace PelsaTec
             menu_volume_DisplayMicro.Checked = true;
             MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs = 3;
 
-            ConfigureOrderVolumeField(currentVolumeUnits);
+            ConfigureOrderVolumeField(currentVolumeUnits, false);
 
             // log change
             PelsaTec.Interop.Logging.MyLogger.CreateLogChange("displayTradeSizeAs", MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs);
@@ -661,7 +661,7 @@ namespace PelsaTec
 
             menu_volume_DisplayMini.Checked = true;
             MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs = 2;
-            ConfigureOrderVolumeField(currentVolumeUnits);
+            ConfigureOrderVolumeField(currentVolumeUnits, false);
             // log change
             PelsaTec.Interop.Logging.MyLogger.CreateLogChange("displayTradeSizeAs", MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs);
             MySettingsHelpers.Save();
@@ -674,7 +674,7 @@ namespace PelsaTec
             menu_volume_DisplayNano.Checked = true;
             MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs = 4;
 
-            ConfigureOrderVolumeField(currentVolumeUnits);
+            ConfigureOrderVolumeField(currentVolumeUnits, false);
 
             // log change
             PelsaTec.Interop.Logging.MyLogger.CreateLogChange("displayTradeSizeAs", MySettings.CurrentSettings.HomeSettings.displayTradeSizeAs);

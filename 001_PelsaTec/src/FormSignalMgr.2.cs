@@ -279,11 +279,11 @@ namespace PelsaTec
                 // every icon ends up the same 16x16 size.
                 if (gameplan.Events.Count > 0)
                 {
-                    gpImage = gpImage.MergeImagesWithFullUnderlay(renlavik.Icons.App.App16.fxgp_res_timer_gray, 45, 16, 16);
+                    gpImage = ImageHelper.MergeImagesWithFullUnderlay(gpImage, renlavik.Icons.App.App16.fxgp_res_timer_gray, 45, 16, 16);
                 }
                 else
                 {
-                    gpImage = gpImage.MergeImagesWithFullUnderlay(null, 45, 16, 16);
+                    gpImage = ImageHelper.MergeImagesWithFullUnderlay(gpImage, null, 45, 16, 16);
                 }
 
                 var listItem = new DarkCheckedImageListBox.ListBoxItemWithImage(gameplan.Name, gpImage);
@@ -409,7 +409,7 @@ namespace PelsaTec
         {
             var selected = new List<ColumnOrder>();
 
-            foreach (var column in listview_events.Columns)
+            foreach (BetterListViewColumnHeader column in listview_events.Columns)
             {
                 selected.Add(new ColumnOrder
                 {

@@ -494,7 +494,7 @@ namespace PelsaTec
                     if ((string)menu_sendEvents.Tag == "menuItem_export_toClipboard")
                     {
                         //loop through all selected items
-                        foreach (var item in listview_events.SelectedItems)
+                        foreach (BetterListViewItem item in listview_events.SelectedItems)
                         {
                             //get item object
                             var tag = item.Tag;
@@ -525,7 +525,7 @@ namespace PelsaTec
                     }
                     else if ((string)menu_sendEvents.Tag == "menuItem_export_toCSV")
                     {
-                        foreach (var item in listview_events.SelectedItems)
+                        foreach (BetterListViewItem item in listview_events.SelectedItems)
                         {
                             //get item object
                             var tag = item.Tag;

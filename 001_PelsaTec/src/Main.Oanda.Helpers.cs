@@ -502,10 +502,10 @@ namespace PelsaTec
                         case "listview_accounts_columnFreeMargin":
                             // Summary is cast to CalculatedAccountState, which throws
                             // InvalidCastException if the summary is any other type.
-                            text = ((CalculatedAccountState)brokerAccount.Summary).marginAvailable.FormatAsCurrency(brokerAccount.BaseCurrency);
+                            text = brokerAccount.Summary.marginAvailable.FormatAsCurrency(brokerAccount.BaseCurrency);
                             break;
                         case "listview_accounts_columnUnrealizedPL":
-                            text = ((CalculatedAccountState)brokerAccount.Summary).unRealizedPL.FormatAsCurrency(brokerAccount.BaseCurrency);
+                            text = brokerAccount.Summary.unRealizedPL.FormatAsCurrency(brokerAccount.BaseCurrency);
                             break;
                         case "listview_accounts_columnTradeCount":
                             text = brokerAccount.Summary.openTradeCount.ToString();

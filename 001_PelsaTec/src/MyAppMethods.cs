@@ -11,6 +11,26 @@ namespace PelsaTec.Helpers
         {
         }
 
+        /// <summary>
+        /// True when the stored key equals the key generated from the lower-cased stored e-mail
+        /// (both decrypted as the other registration checks do). Unregistered or unreadable gives false.
+        /// </summary>
+        public static bool registerCheck()
+        {
+            var general = PelsaTec.MySettings.CurrentSettings.GeneralSettings;
+            if (string.IsNullOrEmpty(general.register))
+                return false;
+            try
+            {
+                var email = PelsaTec.Interop.Helpers.CryptographyHelpers.Decrypt(general.registerEmail, "password").ToLower();
+                return PelsaTec.Interop.Helpers.CryptographyHelpers.Decrypt(general.register, "password") == KeyGenerator.GenerateKey(email);
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
         public static class KeyGenerator
         {
             /// <summary>
