@@ -22,7 +22,7 @@ namespace PelsaTec
             Text = MyLanguage.CurrentLanguage.WindowAIContext.ManageAIHeader;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(420, 140);
 
             // The names AppAi tells apart when it builds the request paths.

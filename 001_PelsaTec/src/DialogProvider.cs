@@ -27,7 +27,7 @@ namespace PelsaTec
             Text = _broker == null ? "Add " + (action == "" ? "Broker" : action) : "Edit " + _broker.Name;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(420, 200);
 
             combo_type.Items.AddRange(new object[] { "Broker", "Signal Provider" });

@@ -15,7 +15,6 @@ namespace PelsaTec
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormActivity));
             this.panel_logs = new System.Windows.Forms.Panel();
             this.splitter_logs_Main = new System.Windows.Forms.SplitContainer();
             this.panel_logs_Settings = new System.Windows.Forms.Panel();
@@ -566,7 +565,6 @@ namespace PelsaTec
             this.toolstripbutton_logsMain_refresh.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(63)))), ((int)(((byte)(65)))));
             this.toolstripbutton_logsMain_refresh.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             this.toolstripbutton_logsMain_refresh.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(220)))), ((int)(((byte)(220)))), ((int)(((byte)(220)))));
-            this.toolstripbutton_logsMain_refresh.Image = ((System.Drawing.Image)(resources.GetObject("toolstripbutton_logsMain_refresh.Image")));
             this.toolstripbutton_logsMain_refresh.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolstripbutton_logsMain_refresh.Name = "toolstripbutton_logsMain_refresh";
             this.toolstripbutton_logsMain_refresh.Size = new System.Drawing.Size(32, 32);

@@ -319,7 +319,7 @@ namespace PelsaTec
             MySettings.CurrentSettings.ActivitySettings.ViewFilters.ViewDebug = toolstripbutton_logsMain_showDebug.Checked;
             MySettingsHelpers.Save();
 
-            MyLogger.CreateLogChange("logViewCreate", toolstripbutton_logsMain_showDebug.Checked.ToString());
+            MyLogger.CreateLogChange("logViewDebug", toolstripbutton_logsMain_showDebug.Checked.ToString());
 
             await LogUpdateAndRefresh();
         }
@@ -487,50 +487,56 @@ namespace PelsaTec
                 saveFileDialog.AddExtension = true;
 
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                    SaveSelectedLogEntriesAsCSV(saveFileDialog.FileName);
+            }
+        }
+        /// <summary>
+        /// Writes the selected rows to the file (the Save button's job once a file is chosen).
+        /// </summary>
+        public void SaveSelectedLogEntriesAsCSV(string fileName)
+        {
+            StringBuilder csvBuilder = new StringBuilder();
+
+            csvBuilder.AppendLine(MyLanguage.CurrentLanguage.WindowActivity.CSVHeaders);
+
+            // Rows are written in the list view's selection order.
+            foreach (BetterListViewItem item in listview_logs.SelectedItems)
+            {
+                string time = EscapeCsvField(item.Text);
+                string type = item.SubItems.Count > 1 ? EscapeCsvField(item.SubItems[1].Text) : "";
+                string activity = item.SubItems.Count > 2 ? EscapeCsvField(item.SubItems[2].Text) : "";
+                string message = item.SubItems.Count > 3 ? EscapeCsvField(item.SubItems[3].Text) : "";
+                csvBuilder.AppendLine($"{time},{type},{activity},{message}");
+            }
+
+            try
+            {
+                // Encoding.UTF8 makes File.WriteAllText start the file with a UTF-8 byte
+                // order mark.
+                File.WriteAllText(fileName, csvBuilder.ToString(), Encoding.UTF8);
+                MyLogger.CreateLogNotify($"Saved to {fileName}", MyLogger.LogActionType.None);
+
+                this.toolstripbutton_logsMain_Save.Text = MyLanguage.CurrentLanguage.WindowHome.Saved;
+                this.toolstripbutton_logsMain_Save.Image = renlavik.Icons.Prompts.Prompts16.fxgp_res_check_square_green;
+
+                // A WinForms Timer ticks on the UI thread, so the Tick handler can touch
+                // the toolbar. It stops and disposes itself on the first tick, about 5.1
+                // seconds after saving.
+                Timer copyTimer = new Timer();
+                copyTimer.Interval = 5100;
+                copyTimer.Tick += (s, args) =>
                 {
-                    StringBuilder csvBuilder = new StringBuilder();
-
-                    csvBuilder.AppendLine(MyLanguage.CurrentLanguage.WindowActivity.CSVHeaders);
-
-                    // Rows are written in the list view's selection order.
-                    foreach (BetterListViewItem item in listview_logs.SelectedItems)
-                    {
-                        string time = EscapeCsvField(item.Text);
-                        string type = item.SubItems.Count > 1 ? EscapeCsvField(item.SubItems[1].Text) : "";
-                        string activity = item.SubItems.Count > 2 ? EscapeCsvField(item.SubItems[2].Text) : "";
-                        csvBuilder.AppendLine($"{time},{type},{activity}");
-                    }
-
-                    try
-                    {
-                        // Encoding.UTF8 makes File.WriteAllText start the file with a UTF-8 byte
-                        // order mark.
-                        File.WriteAllText(saveFileDialog.FileName, csvBuilder.ToString(), Encoding.UTF8);
-                        MyLogger.CreateLogNotify($"Saved to {saveFileDialog.FileName}", MyLogger.LogActionType.None);
-
-                        this.toolstripbutton_logsMain_Save.Text = MyLanguage.CurrentLanguage.WindowHome.Saved;
-                        this.toolstripbutton_logsMain_Save.Image = renlavik.Icons.Prompts.Prompts16.fxgp_res_check_square_green;
-
-                        // A WinForms Timer ticks on the UI thread, so the Tick handler can touch
-                        // the toolbar. It stops and disposes itself on the first tick, about 5.1
-                        // seconds after saving.
-                        Timer copyTimer = new Timer();
-                        copyTimer.Interval = 5100;
-                        copyTimer.Tick += (s, args) =>
-                        {
-                            this.toolstripbutton_logsMain_Save.Text = MyLanguage.CurrentLanguage.WindowActivity.SaveLogEntriesCSV;
-                            this.toolstripbutton_logsMain_Save.Image = renlavik.Icons.Action.Action16.fxgp_res_save_blue;
-                            copyTimer.Stop();
-                            copyTimer.Dispose();
-                        };
-                        copyTimer.Start();
-                    }
-                    catch (IOException ex)
-                    {
-                        MyLogger.CreateLogError(ex.Message, MyLogger.LogActionType.None);
-                        DarkMessageBox.ShowError(this, $"Error saving file: {ex.Message}", "Save Error");
-                    }
-                }
+                    this.toolstripbutton_logsMain_Save.Text = MyLanguage.CurrentLanguage.WindowActivity.SaveLogEntriesCSV;
+                    this.toolstripbutton_logsMain_Save.Image = renlavik.Icons.Action.Action16.fxgp_res_save_blue;
+                    copyTimer.Stop();
+                    copyTimer.Dispose();
+                };
+                copyTimer.Start();
+            }
+            catch (IOException ex)
+            {
+                MyLogger.CreateLogError(ex.Message, MyLogger.LogActionType.None);
+                DarkMessageBox.ShowError(this, $"Error saving file: {ex.Message}", "Save Error");
             }
         }
         public void CopySelectedLogEntriesToClipboard()
@@ -548,7 +554,7 @@ namespace PelsaTec
                 string time = EscapeCsvField(item.Text);
                 string type = item.SubItems.Count > 1 ? EscapeCsvField(item.SubItems[1].Text) : "";
                 string activity = item.SubItems.Count > 2 ? EscapeCsvField(item.SubItems[2].Text) : "";
-                string message = item.SubItems.Count > 2 ? EscapeCsvField(item.SubItems[3].Text) : "";
+                string message = item.SubItems.Count > 3 ? EscapeCsvField(item.SubItems[3].Text) : "";
                 csvBuilder.AppendLine($"{time},{type},{activity},{message}");
             }
 
@@ -652,13 +658,14 @@ namespace PelsaTec
                 if (view.ViewClose == true) allowedTypes.Add(MyLogger.LogActionType.Close);
                 if (view.ViewAppNotice == true) allowedTypes.Add(MyLogger.LogActionType.None);
 
-                // Change entries are always shown, whatever the view filters say.
+                // Change entries, and the kinds no view filter names (AlwaysDisplay, Debug, OnlyLog,
+                // Error, Warning), are shown whatever the type filters say.
                 allowedTypes.Add(MyLogger.LogActionType.Change);
 
                 // At most 1250 rows are added after filtering. The status bar's total still counts
                 // every parsed entry.
                 foreach (var log in filteredLogs
-                    .Where(log => allowedLevels.Contains(log.Level) && allowedTypes.Contains(log.Type))
+                    .Where(log => allowedLevels.Contains(log.Level) && (allowedTypes.Contains(log.Type) || log.Type > MyLogger.LogActionType.Change))
                     .Skip(0)
                     .Take(1250))
                 {
@@ -667,8 +674,8 @@ namespace PelsaTec
                         Text = log.Timestamp.ToString(MySettings.CurrentSettings.GeneralSettings.DateFormat + " h:mm:ss.ffff tt")
                     };
 
-                    listItem.SubItems.Add((object)log.Level);
-                    listItem.SubItems.Add((object)log.Type);
+                    listItem.SubItems.Add(MyLogger.NameOf(log.Level));
+                    listItem.SubItems.Add(MyLogger.NameOf(log.Type));
                     listItem.SubItems.Add(log.Message);
 
                     var logAge = DateTime.Now - log.Timestamp;
@@ -786,11 +793,11 @@ namespace PelsaTec
             {
                 clickedItem.Checked = true;
                 // Tag keeps the clicked item's display text.
-                this.toolstripbutton_logsMain_TimeframeBar.Text = $"Timeframe ({clickedItem.Text})";
+                this.toolstripbutton_logsMain_TimeframeBar.Text = $"{MyLanguage.CurrentLanguage.WindowActivity.Timeframe} ({clickedItem.Text})";
                 this.toolstripbutton_logsMain_TimeframeBar.Tag = clickedItem.Text;
             }
 
-            if (clickedItem.Text == "Custom")
+            if (clickedItem.Name == "logsMain_TimeframeCustom")
             {
                 this.splitter_logs_Main.Panel1Collapsed = false;
                 this.toolstripbutton_logsMain_SettingsView.Checked = true;

@@ -202,8 +202,7 @@ namespace PelsaTec
             decimal totalNAV = 0, totalMarginAvailable = 0, totalMarginUsed = 0;
             foreach (var account in summaries)
             {
-                // Summary must be a CalculatedAccountState. This cast runs outside the try block
-                // below, so any other type throws out of the method.
+                // NAV is the balance plus the unrealized P/L of the account summary.
                 totalNAV += account.Summary.balance + account.Summary.unRealizedPL;
                 totalMarginAvailable += account.Summary.marginAvailable;
             }

@@ -370,6 +370,10 @@ namespace PelsaTec
 		#region constructor
 		public FormMain()
 		{
+			// Loading lasts from here to the end of FormLoad: handlers that fire while the controls are
+			// built and the settings load (splitters, columns) must not save the settings yet.
+			isLoading = true;
+
 			// Subscribe before the first render so a theme switch that lands during startup is not
 			// lost. The lambda captures this form, so the handler lives as long as the DarkNet
 			// instance.
@@ -382,11 +386,12 @@ namespace PelsaTec
 
 			InitializeComponent();
 
-			// Start-up chain: settings (10), logger and maintenance (15), images (25), brokers (35), then the form texts.
+			// Start-up chain: settings (10), logger and maintenance (15), images (25), brokers (35), language texts, then the form.
 			SetupSettingsandDefaults();
 			SetupGeneral();
 			SetupImagesColorsFonts();
 			SetupBrokerData();
+			SetupLanguage();
 			SetupForm();
 		}
 		#endregion

@@ -460,7 +460,7 @@ namespace PelsaTec
 
             return new OrderDetail
             {
-                BrokerAccountId = BrokerHelperz.BrokerAccountFromName(toolButton_planner_accountSelect.Text).Id,
+                BrokerAccountId = BrokerHelperz.BrokerAccountFromName(toolButton_planner_accountSelect.Text)?.Id,
                 Sequence = listview_events.Items.Count + 1,
                 CreatedOn = DateTime.Now,
                 Id = GetNextGameplanId(),

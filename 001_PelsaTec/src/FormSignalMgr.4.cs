@@ -512,9 +512,9 @@ namespace PelsaTec
             {
                 toolButton_planner_saveGameplan.Visible = !is_exists;
                 toolStripSeparator2.Visible = !is_exists;
-                // This test is always true, since the text cannot equal both placeholders at once,
-                // so the selected row is renamed on every keystroke while editing.
-                if (textbox_searchInstruments.Text != ("Search Gameplans") || textbox_searchInstruments.Text != ("Name your Gameplan"))
+                // The selected row is renamed on every keystroke while editing, but not to a
+                // placeholder (the save resets the box to "Search Gameplans" while still editing).
+                if (textbox_searchInstruments.Text != ("Search Gameplans") && textbox_searchInstruments.Text != ("Name your Gameplan"))
                 {
                     var index = listChecked_planner_gameplanList.SelectedIndex;
                     if (index >= 0)

@@ -146,12 +146,13 @@ namespace PelsaTec
                 mergedImage
             );
 
-            // Slot 0 is replaced unconditionally. This assumes the plan being saved sits at index
-            // 0, and the list must not be empty or RemoveAt throws.
-            listChecked_planner_gameplanList.Items.RemoveAt(0);
-            listChecked_planner_gameplanList.Items.Insert(0, gameplan);
+            // A new plan sits in slot 0; a renamed one in the selected slot. The list must not be
+            // empty or RemoveAt throws.
+            int at = isEditing ? Math.Max(0, listChecked_planner_gameplanList.SelectedIndex) : 0;
+            listChecked_planner_gameplanList.Items.RemoveAt(at);
+            listChecked_planner_gameplanList.Items.Insert(at, gameplan);
 
-            listChecked_planner_gameplanList.SelectedIndex = 0;
+            listChecked_planner_gameplanList.SelectedIndex = at;
             listview_events.Enabled = true;
             toolstrip_planner_subHeader.Enabled = true;
             listChecked_planner_gameplanList.Enabled = true;

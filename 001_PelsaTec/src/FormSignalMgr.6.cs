@@ -62,7 +62,7 @@ namespace PelsaTec
                             CreatedOn = o.CreatedOn,
                             ExpiresOn = o.ExpiresOn,
                             VolumeSize = o.VolumeSize,
-                            ProviderId = MyBrokerHelper.FindBrokerAccounts(o.BrokerAccountId).Alias,
+                            ProviderId = MyBrokerHelper.FindBrokerAccounts(o.BrokerAccountId)?.Alias,
                             Note = o.TradeNotes,
                             EntryPrice = o.EntryPrice,
                             TradeNotes = o.TradeNotes
@@ -449,10 +449,10 @@ namespace PelsaTec
 
         private void link_signal_EntryPrice_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // Copies the displayed entry price into the order price field only if the link text
-            // parses as a decimal in the current culture. Setting Value outside the numeric
-            // control's range throws.
-            if (Decimal.TryParse(link_signal_EntryPrice.Text, out decimal _value))
+            // Copies the displayed entry price (the link part of "Current: x") into the order
+            // price field if it parses as a decimal in the current culture. Setting Value outside
+            // the numeric control's range throws.
+            if (Decimal.TryParse(link_signal_EntryPrice.Text.Substring(link_signal_EntryPrice.Text.IndexOf(':') + 1), out decimal _value))
             {
                 numeric_orders_PairPrice.Value = _value;
             }

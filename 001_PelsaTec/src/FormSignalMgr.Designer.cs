@@ -200,7 +200,8 @@ namespace PelsaTec
             toolButton_header_showFinancials.Name = "toolButton_header_showFinancials";
             toolButton_header_showFinancials.Text = "Financials";
             toolButton_header_showFinancials.CheckOnClick = true;
-            toolButton_header_showFinancials.Checked = true;
+            // hidden at first; showing them widens the window to 1030 (showFinancials_Click)
+            toolButton_header_showFinancials.Checked = false;
             toolButton_header_showFinancials.Click += toolButton_header_showFinancials_Click;
             toolstripbutton_logsMain_help.Name = "toolstripbutton_logsMain_help";
             toolstripbutton_logsMain_help.Alignment = ToolStripItemAlignment.Right;
@@ -277,7 +278,6 @@ namespace PelsaTec
             textbox_searchInstruments.Enter += darkTextBox1_Enter;
             textbox_searchInstruments.Leave += darkTextBox1_Leave;
             textbox_searchInstruments.MouseDown += textbox_searchInstruments_MouseDown;
-            textbox_searchInstruments.TextChanged += textbox_searchInstruments_TextChanged;
             textbox_searchInstruments.TextChanged += darkTextBox1_TextChanged;
             toolstrip_planner_searchGameplans.Name = "toolstrip_planner_searchGameplans";
             toolstrip_planner_searchGameplans.Dock = DockStyle.Right;
@@ -645,6 +645,7 @@ namespace PelsaTec
             panel_planner_financialAccount.Name = "panel_planner_financialAccount";
             panel_planner_financialAccount.Dock = DockStyle.Right;
             panel_planner_financialAccount.Width = 180;
+            panel_planner_financialAccount.Visible = false;
             panel_planner_financialAccount.Controls.AddRange(new Control[] {
                 label_manager_balance, numeric_accountBalance, label_manager_equity, numeric_accountEquity,
                 label_manager_totalMargin, numeric_accountMargin, label_manager_freeMargin, numeric_accountFreeMargin,
@@ -662,6 +663,7 @@ namespace PelsaTec
             panel_planner_financialAllAccounts.Name = "panel_planner_financialAllAccounts";
             panel_planner_financialAllAccounts.Dock = DockStyle.Right;
             panel_planner_financialAllAccounts.Width = 180;
+            panel_planner_financialAllAccounts.Visible = false;
             panel_planner_financialAllAccounts.Controls.AddRange(new Control[] {
                 label_manager_balanceCombined, numeric_accountBalanceCombined, label_manager_equityCombined, numeric_accountEquityCombined,
                 label_manager_totalMarginCombined, numeric_accountMarginCombined, label_manager_freeMarginCombined, numeric_accountFreeMarginCombined,
@@ -670,6 +672,9 @@ namespace PelsaTec
             toolstrip_planner_allFinancials.GripStyle = ToolStripGripStyle.Hidden;
             toolstrip_planner_allFinancials.Items.AddRange(new ToolStripItem[] { toolButton_planner_accountCombined });
             toolButton_planner_accountCombined.Name = "toolButton_planner_accountCombined";
+            // fixed width: a long "n of m accounts selected" would otherwise go to the overflow
+            toolButton_planner_accountCombined.AutoSize = false;
+            toolButton_planner_accountCombined.Size = new Size(166, 22);
             toolButton_planner_accountCombined.DropDown = menu_combinedAccounts;
 
             SetupFinancialRow(label_manager_balance, nameof(label_manager_balance), "Balance", numeric_accountBalance, nameof(numeric_accountBalance), 0);
@@ -721,6 +726,9 @@ namespace PelsaTec
             menuItem_push_allExport.Name = "menuItem_push_allExport";
             menuItem_push_allExport.DropDown = menu_export;
             menu_sendEvents.Name = "menu_sendEvents";
+            // Mono does not make the opening item the shared drop-down's OwnerItem; set it here
+            foreach (var item in new[] { menuItem_push_selectedStage, menuItem_push_allStage, menuItem_push_selectedExecute, menuItem_push_allExecute })
+                item.DropDownOpening += (s, e) => menu_sendEvents.OwnerItem = (ToolStripItem)s;
             menu_sendEvents.Opening += menu_sendEvents_Opening;
             menu_export.Name = "menu_export";
             menu_export.Items.AddRange(new ToolStripItem[] { menuItem_export_toClipboard, menuItem_export_toCSV });

@@ -50,7 +50,9 @@ namespace PelsaTec.Helpers
                     // header byte.
                     iconStream.Position = 0; // Reset stream position for reading
 
-                    return new Icon(iconStream);
+                    try { return new Icon(iconStream); }
+                    // Mono reads only bitmap icons, not PNG ones.
+                    catch (ArgumentException) { return Icon.FromHandle(pngBitmap.GetHicon()); }
                 }
             }
         }

@@ -500,8 +500,6 @@ namespace PelsaTec
                             text = brokerAccount.Summary.balance.FormatAsCurrency(brokerAccount.BaseCurrency);
                             break;
                         case "listview_accounts_columnFreeMargin":
-                            // Summary is cast to CalculatedAccountState, which throws
-                            // InvalidCastException if the summary is any other type.
                             text = brokerAccount.Summary.marginAvailable.FormatAsCurrency(brokerAccount.BaseCurrency);
                             break;
                         case "listview_accounts_columnUnrealizedPL":

@@ -253,6 +253,9 @@ namespace PelsaTec
                     numeric_orders_SLPrice.Value = SelectedTradeListItems[0].StopLossDetails.price;
                     checkbox_orders_SLPrice.Checked = true;
                 }
+                // An existing trailing stop is shown in pips too (its ValueChanged checks the box), so Apply all keeps it.
+                if (SelectedTradeListItems[0].TrailingStopLossDetails?.distance > 0)
+                    numeric_trailingStop.Value = SelectedTradeListItems[0].TrailingStopLossDetails.distance / (decimal)Math.Pow(10, -selectedCurrency.instrument.displayPrecision + 1);
                 #endregion
 
                 #region Toolstrip Reaction Buttons
@@ -523,8 +526,8 @@ namespace PelsaTec
         /// </summary>
         private void button_saveWindow_Click(object? sender, EventArgs e)
         {
+            if (!UpdateTPs()) return;
             UiLockedDown(true);
-            UpdateTPs();
             UpdateSLs(true);
             UpdateTSs(true);
 
@@ -653,13 +656,13 @@ namespace PelsaTec
         /// the same absolute price. Pips mode computes each order's level from its own current
         /// price.
         /// </summary>
-        private void UpdateTPs(bool suppressWarning = false)
+        private bool UpdateTPs(bool suppressWarning = false)
         {
             string updateWarningReason = string.Empty;
             if (!suppressWarning && !BriveBex.OrderWarnings.OrderWarnings.OrderUpdateUserWarning(this, out updateWarningReason))
             {
                 ExecuteTradeAsyncResponseTimer(updateWarningReason);
-                return;
+                return false;
             }
 
             foreach (var order in SelectedTradeListItems)
@@ -761,18 +764,19 @@ namespace PelsaTec
 
                 order.OrderAction = newOrderAction;
             }
+            return true;
         }
 
         /// <summary>
         /// Same structure as UpdateTPs, applied to the stop loss.
         /// </summary>
-        private void UpdateSLs(bool suppressWarning = false)
+        private bool UpdateSLs(bool suppressWarning = false)
         {
             string updateWarningReason = string.Empty;
             if (!suppressWarning && !BriveBex.OrderWarnings.OrderWarnings.OrderUpdateUserWarning(this, out updateWarningReason))
             {
                 ExecuteTradeAsyncResponseTimer(updateWarningReason);
-                return;
+                return false;
             }
 
             foreach (var order in SelectedTradeListItems)
@@ -864,19 +868,20 @@ namespace PelsaTec
 
                 order.OrderAction = newOrderAction;
             }
+            return true;
         }
         /// <summary>
         /// Builds trailing-stop details for every selected order. An existing trailing stop is
         /// recognised by a non-zero trailingStopValue.
         /// </summary>
-        private void UpdateTSs(bool suppressWarning = false)
+        private bool UpdateTSs(bool suppressWarning = false)
         {
             string updateWarningReason = string.Empty;
 
             if (!suppressWarning && !BriveBex.OrderWarnings.OrderWarnings.OrderUpdateUserWarning(this, out updateWarningReason))
             {
                 ExecuteTradeAsyncResponseTimer(updateWarningReason);
-                return;
+                return false;
             }
 
             foreach (var order in SelectedTradeListItems)
@@ -957,11 +962,12 @@ namespace PelsaTec
                 order.OrderAction = newOrderAction;
 
             }
+            return true;
         }
         
         private void tp_toolstripButton_applyTP_Click(object sender, EventArgs e)
         {
-            UpdateTPs();
+            if (!UpdateTPs()) return;
             OmniExecute();
         }
      
@@ -1034,13 +1040,13 @@ namespace PelsaTec
 
         private void tp_toolstripButton_applySL_Click(object sender, EventArgs e)
         {
-            UpdateSLs();
+            if (!UpdateSLs()) return;
             OmniExecute();
         }
 
         private async void tp_toolstripButton_applyTrailing_Click(object sender, EventArgs e)
         {
-            UpdateTSs();
+            if (!UpdateTSs()) return;
             OmniExecute();
         }
 

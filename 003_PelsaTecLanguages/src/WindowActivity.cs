@@ -12,7 +12,7 @@ namespace PelsaTec.Languages
         /// the same order as the columns written below them, and a translated name must not contain
         /// a comma.
         /// </summary>
-        public string CSVHeaders { get; set; } = "Timestamp,Level,Message";
+        public string CSVHeaders { get; set; } = "Timestamp,Level,Type,Message";
         public string SaveLogEntriesCSV { get; set; } = "Save Selected Log Entries as CSV";
         public string NoItemsSelectedToSave { get; set; } = "No items selected to save.";
         public string NoItemsSelectedToCopy { get; set; } = "No items selected to copy.";

@@ -86,16 +86,24 @@ namespace PelsaTec.StandIn
                 {
                     try
                     {
-                        using (var p = new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1))
+                        // Each client is answered on its own thread, so a slow client does not hold up the next.
+                        var p = new NamedPipeServerStream(pipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances);
+                        pipe = p;
+                        p.WaitForConnection();
+                        new Thread(() =>
                         {
-                            pipe = p;
-                            p.WaitForConnection();
-                            var reader = new StreamReader(p, Encoding.UTF8);
-                            string address = reader.ReadLine();
-                            var writer = new StreamWriter(p, new UTF8Encoding(false));
-                            writer.WriteLine(broker.BridgeAnswer(address).ToString(Formatting.None));
-                            writer.Flush();
-                        }
+                            using (p)
+                            {
+                                try
+                                {
+                                    string address = new StreamReader(p, Encoding.UTF8).ReadLine();
+                                    var writer = new StreamWriter(p, new UTF8Encoding(false));
+                                    writer.WriteLine(broker.BridgeAnswer(address).ToString(Formatting.None));
+                                    writer.Flush();
+                                }
+                                catch (IOException) { }
+                            }
+                        }) { IsBackground = true }.Start();
                     }
                     catch (Exception) { if (running) Thread.Sleep(100); }
                 }

@@ -17,7 +17,8 @@ namespace PelsaTec.Tests
 {
     // The trading jobs of Operations against the stand-in broker; what the broker then holds is read back
     // through the program's own syncs (open trades, pending orders) or the stand-in.
-    public class OperationsTests : IClassFixture<StandInFixture>
+    [Collection("stand-in")]
+    public class OperationsTests
     {
         readonly StandInFixture fx;
         public OperationsTests(StandInFixture fx) { this.fx = fx; }

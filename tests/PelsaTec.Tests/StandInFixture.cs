@@ -10,6 +10,9 @@ namespace PelsaTec.Tests
 {
     // One stand-in broker on 127.0.0.1 with still prices; the program's servers point at it through the
     // PELSATEC_SERVER_* variables, and its MetaTrader bridge answers on the program's fixed pipe name.
+    [Xunit.CollectionDefinition("stand-in")]
+    public class StandInCollection : Xunit.ICollectionFixture<StandInFixture> { }
+
     public class StandInFixture : IDisposable
     {
         public const string Token = "ops-token", BridgeAccount = "101-001-0000000-001";

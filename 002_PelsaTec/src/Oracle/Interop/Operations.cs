@@ -567,6 +567,7 @@ namespace PelsaTec.Oracle.Interop
             // The action is reset before sending, so a failed call does not resend the same change
             // the next time through.
             orderDetail.StopLossDetails.action = UpdateStatus.None;  //Reset after processing
+            orderDetail.TakeProfitDetails.action = UpdateStatus.None;
 
             switch (orderDetail.TrailingStopLossDetails.action)
             {
@@ -632,9 +633,9 @@ namespace PelsaTec.Oracle.Interop
                             orderDetail.ResponseCode = transaction.type;
                             orderDetail.ResponseReason = transaction.reason;
                             orderDetail.Status = OrderEnums.OrderStatus.Executed;
-                            // After the take-profit is cancelled the details become null. Later
-                            // code that reads TakeProfitDetails must handle null.
-                            orderDetail.TakeProfitDetails = null;
+                            // After the take-profit is cancelled the details are emptied; a
+                            // replaced take-profit keeps its new details.
+                            if (summary.takeProfitOrderTransaction == null) orderDetail.TakeProfitDetails = new TakeProfitDetails();
                             results.Add(orderDetail);
                         }
 
@@ -1540,6 +1541,8 @@ namespace PelsaTec.Oracle.Interop
 
                         pendingOrder.ResponseCode = transaction.type;
                         pendingOrder.Status = OrderEnums.OrderStatus.Executed;
+                        pendingOrder.TakeProfitDetails = TP ?? new TakeProfitDetails(); // the new order holds only what was sent
+                        pendingOrder.StopLossDetails = SL ?? new StopLossDetails();
                         results.Add(pendingOrder);
 
                     }

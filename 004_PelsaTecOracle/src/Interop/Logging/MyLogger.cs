@@ -101,8 +101,8 @@ namespace PelsaTec.Interop.Logging
         {
             var entry = new LogEntry { Timestamp = DateTime.Now, Level = level, Type = type, Message = message ?? string.Empty };
             var logEvent = new LogEventInfo(ToNLogLevel(level), logger.Name, entry.Message) { TimeStamp = entry.Timestamp };
-            logEvent.Properties["Level"] = level.ToString();
-            logEvent.Properties["Type"] = type.ToString();
+            logEvent.Properties["Level"] = NameOf(level);
+            logEvent.Properties["Type"] = NameOf(type);
             logger.Log(logEvent);
             LogWritten?.Invoke(null, entry);
         }
@@ -204,6 +204,15 @@ namespace PelsaTec.Interop.Logging
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// The first declared name of a value (Info, not Exchange); ToString may give any alias.
+        /// </summary>
+        public static string NameOf(System.Enum value)
+        {
+            return value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                .FirstOrDefault(f => f.GetValue(null).Equals(value))?.Name ?? value.ToString();
         }
 
         static LogLevel ToNLogLevel(LogAction level)

@@ -1,0 +1,51 @@
+using System.IO;
+using System.Linq;
+using ComponentOwl.BetterListView;
+using Newtonsoft.Json;
+using PelsaTec.Interop.Strings;
+using Xunit;
+
+namespace PelsaTec.Tests
+{
+    // J2: the program's main window starts against the stand-in broker, filled from the brokers file.
+    [Collection("stand-in")]
+    public class MainWindowTests
+    {
+        readonly StandInFixture fx;
+        public MainWindowTests(StandInFixture fx) { this.fx = fx; }
+
+        static string[] Texts(BetterListViewItem item) => Enumerable.Range(0, item.SubItems.Count).Select(i => item.SubItems[i].Text).ToArray();
+
+        [Fact]
+        public void StartsWithTheAccountsBalanceAndItsPairsPrices()
+        {
+            const string id = "101-001-0000099-001";
+            fx.Server.AddAccount("main-token", id, 25000m, "Main");
+            Directory.CreateDirectory(AppStrings.roamingPathFXGP);
+            File.WriteAllText(Path.Combine(AppStrings.roamingPathFXGP, AppStrings.brokerFilename), JsonConvert.SerializeObject(new[]
+            {
+                new
+                {
+                    Id = "standin_" + id, Alias = "Main", BaseCurrency = "USD", Enabled = true, Favorite = true,
+                    Broker = new { Id = "standin", Name = "Stand-in", Provider = "OANDA", ProviderType = "OANDA",
+                        Credentials = new { AccountToken = "main-token", AccountId = id, Environment = "Paper" } }
+                }
+            }));
+
+            FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
+            try
+            {
+                var accounts = Ui.Field<BetterListView>(form, "listview_accounts");
+                var pairs = Ui.Field<BetterListView>(form, "listview_pairs");
+                Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => Texts(i).Any(t => t.Contains("25,000.00"))));
+                Ui.WaitFor(() => pairs.Items.Cast<BetterListViewItem>().Any(i => Texts(i)[0].Contains("EUR/USD") && Texts(i).Skip(1).Any(t => decimal.TryParse(t, out var p) && p > 1)));
+            }
+            finally
+            {
+                Ui.Run(() => form.Dispose());
+                // The window listens to the log for its lifetime, which in the program is the process's.
+                typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            }
+        }
+    }
+}
