@@ -14,44 +14,21 @@ namespace go.ui.Extensions {
 	}
 }
 
-namespace go.ui {
-
-	/// <summary>Small glyphs drawn in code, created once.</summary>
-	internal static class Glyphs {
-		/// <summary>Downward triangle, light grey, w by h.</summary>
-		internal static Bitmap Arrow (int w, int h) {
-			Bitmap b = new Bitmap(w, h);
-			for (int y = 0; y < h; y++)
-				for (int x = y; x < w - y; x++)
-					b.SetPixel(x, y, ForeColors.standardLighest_text);
-			return b;
-		}
-	}
-}
-
+// The renderer's icons: blank placeholders of the right size.
 namespace fxgpui.Icons {
 
 	public static class ComboBoxIcons {
-		public static Bitmap control_arrow_down { get; } = go.ui.Glyphs.Arrow(7, 4);
+		public static Bitmap control_arrow_down { get; } = new Bitmap(7, 4);
 	}
 }
 
 namespace DarkUI {
 
 	public static class MenuIcons {
-		/// <summary>Toolbar grip: a column of 2x2 dots.</summary>
-		public static Bitmap grip { get; } = MakeGrip();
-
-		static Bitmap MakeGrip () {
-			Bitmap b = new Bitmap(4, 22);
-			for (int y = 3; y < 20; y += 4)
-				for (int i = 0; i < 4; i++)
-					b.SetPixel(1 + i % 2, y + i / 2, Color.Black);
-			return b;
-		}
+		public static Bitmap grip { get; } = new Bitmap(4, 22);
 	}
 
 	public static class DropdownIcons {
-		public static Bitmap small_arrow { get; } = go.ui.Glyphs.Arrow(5, 3);
+		public static Bitmap small_arrow { get; } = new Bitmap(5, 3);
 	}
 }
