@@ -14,7 +14,8 @@ namespace PelsaTec.Updates
             public DateTime? ReleasedDate { get; set; }
             public string AboutMarkdown { get; set; }
             public bool Newer { get; set; }
-            public DateTime CheckedDate { get; set; }
+            /// <summary>The year 1950 means no check has run in this session (DialogSettings.UpdateCheck).</summary>
+            public DateTime CheckedDate { get; set; } = new DateTime(1950, 1, 1);
             public string ClientVersion { get; set; }
         }
 

@@ -52,9 +52,9 @@ namespace PelsaTec
 
             darkLabel5.Text = brokerAccount.Alias;
             this.numeric_accountBalance.Value = brokerAccount.Summary.balance;
-            // Equity is shown as balance minus unrealized P/L, and margin as available plus used;
+            // Equity is shown as balance plus unrealized P/L, and margin as available plus used;
             // for example 1000 available and 250 used shows 1250.
-            this.numeric_accountEquity.Value = brokerAccount.Summary.balance - brokerAccount.Summary.unRealizedPL;
+            this.numeric_accountEquity.Value = brokerAccount.Summary.balance + brokerAccount.Summary.unRealizedPL;
             this.numeric_accountMargin.Value = (brokerAccount.Summary.marginAvailable + brokerAccount.Summary.marginUsed);
             this.numeric_accountFreeMargin.Value = (brokerAccount.Summary.marginAvailable);
 
@@ -110,7 +110,7 @@ namespace PelsaTec
 
         private void darkLink1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            FormHelpers.LaunchUrlWithPrompt(this, "", "about-header");
+            FormHelpers.LaunchUrlWithPrompt(this, "", "about-header", "");
         }
 
         private void darkLink4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -145,7 +145,7 @@ namespace PelsaTec
 
         private void darkLink2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            text_displaySettings_DateFormat.Text = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
+            text_displaySettings_DateFormat.Text = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
         }
 
         private void brokers_link_credentialLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -239,7 +239,7 @@ namespace PelsaTec
                     MySettings.CurrentSettings.GeneralSettings.CustomLinks.Remove(link);
                     MySettingsHelpers.Save();
                     //reset to Pre-loaded options
-                    combo_otherSettings_CustomMenu.SelectedIndex = 0;
+                    combo_otherSettings_CustomMenu.SelectedIndex = combo_otherSettings_CustomMenu.Items.Count > 0 ? 0 : -1;
                     break;
                 }
             }
@@ -371,7 +371,14 @@ namespace PelsaTec
         private void main_toolstripButton_setup_Click(object sender, EventArgs e)
         {
             using (var dlg = new DialogConfigOpenAi())
-                dlg.ShowDialog();
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    // The AI controls come back on and the page is filled again from the new
+                    // endpoint, as the broker page is after the provider dialog.
+                    main_toolstripButton_clear.Enabled = main_toolstripButton_status.Enabled = combo_otherSettings_aiModels.Enabled = true;
+                    LoadedMain = false;
+                    SetupMainSettingsTab();
+                }
         }
 
         private void link_subAccountIcon_Click(object sender, EventArgs e)
@@ -552,9 +559,7 @@ namespace PelsaTec
         private void display_toolstripButton_shortVariables_Click(object sender, EventArgs e)
         {
             _variableTargetControl = main_textbox_statusbarShortTemplate;
-            // The variables menu is anchored under the long template box even when it inserts into
-            // the short one.
-            menu_variables.Show(main_textbox_statusbarTemplate, new Point(0, main_textbox_statusbarTemplate.Height));
+            menu_variables.Show(main_textbox_statusbarShortTemplate, new Point(0, main_textbox_statusbarShortTemplate.Height));
         }
 
 

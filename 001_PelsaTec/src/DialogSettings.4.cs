@@ -335,6 +335,14 @@ namespace PelsaTec
 
             LoadedMain = true;
 
+            // The default-account list offers the temp copies, made here as on the broker page
+            // when this page is the first one shown.
+            if (MyBrokers.TempBrokers.Count == 0)
+            {
+                MyBrokers.TempBrokers = MyBrokers.CurrentBrokers.Select(b => ObjectHelper.DeepClone(b)).ToList();
+                MyBrokers.SelectedTempAccountId = MyBrokers.SelectedAccountId;
+            }
+
             // The models are requested only when both the endpoint and the token are non-empty.
             if (MySettings.CurrentSettings.AISettings.Endpoint != string.Empty && MySettings.CurrentSettings.AISettings.JwtToken != string.Empty)
             {
@@ -364,10 +372,8 @@ namespace PelsaTec
                 catch (Exception)
                 {
                     UseWaitCursor = false;
-                    // On failure, a warning is shown and the method returns before the rest of the
-                    // page is filled.
+                    // On failure, a warning is shown and the rest of the page is still filled.
                     DarkMessageBox.ShowWarning(this, MyLanguage.CurrentLanguage.WindowAIContext.InvalidEntry, MyLanguage.CurrentLanguage.GeneralAppLabels.InvalidSelection, DarkDialogButton.Ok);
-                    return;
                 }
             }
             else
@@ -382,6 +388,8 @@ namespace PelsaTec
                 combo_otherSettings_aiModels.Items.Add(MyLanguage.CurrentLanguage.GeneralAppLabels.NotConfigured);
                 combo_otherSettings_aiModels.SelectedIndex = 0;
             }
+            // Raised again: the dialog's load has lowered it while the model list was awaited.
+            isLoading = true;
 
             // Unset nullable settings become 0 through GetValueOrDefault, so each combo falls back
             // to its first entry.
@@ -474,6 +482,7 @@ namespace PelsaTec
             text_displaySettings_DateFormat.Text = MySettings.CurrentSettings.GeneralSettings.DateFormat;
             text_displaySettings_TimeFormat.Text = MySettings.CurrentSettings.GeneralSettings.TimeFormat;
             // When the system tray setting is unset, it defaults to index 2.
+            combo_displaySettings_DisplayTradeSize.SelectedIndex = MySettings.CurrentSettings.HomeSettings.displayTradeSizeAsToggle.GetValueOrDefault();
             combo_displaySettings_systemTray.SelectedIndex = MySettings.CurrentSettings.HomeSettings.displaySystemTray.GetValueOrDefault(2);
             // Index 0 disables the hide-taskbar option. It also writes 0 back into the current
             // settings, not only into the control.

@@ -54,8 +54,8 @@ namespace PelsaTec
                 }
             }
 
-            MySettings.CurrentSettings.HomeSettings.ShortStatus = this.main_textbox_statusbarTemplate.Text;
-            MySettings.CurrentSettings.HomeSettings.LongStatus = this.main_textbox_statusbarShortTemplate.Text;
+            MySettings.CurrentSettings.HomeSettings.LongStatus = this.main_textbox_statusbarTemplate.Text;
+            MySettings.CurrentSettings.HomeSettings.ShortStatus = this.main_textbox_statusbarShortTemplate.Text;
             MySettingsHelpers.Save();
             UpdateUISavedSettingHeader("");
         }

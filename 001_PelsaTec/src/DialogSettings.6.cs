@@ -311,6 +311,9 @@ namespace PelsaTec
 
             MySettings.CurrentSettings.HomeSettings.DefaultAccount = combo_otherSettings_DefaultSelectedAccount.SelectedIndex;
             MySettingsHelpers.Save();
+            // The account the list shows is the one recalled, also when the user keeps it.
+            if (combo_otherSettings_DefaultSelectedAccount.SelectedIndex == 1)
+                combo_otherSettings_DefaultSelectedAccountList_SelectedIndexChanged(sender, e);
 
             UpdateUISavedSettingHeader();
         }
@@ -438,10 +441,9 @@ namespace PelsaTec
             bool systrayEnabled = combo_displaySettings_systemTray.SelectedIndex == 2;
             bool systrayHideMin = combo_displaySettings_systemTray.SelectedIndex == 1;
 
-            // Owner is cast to FormMain, so this dialog must be opened with the main form as its
-            // owner or the cast throws.
-            bool sysTrayIconVisiblity = systrayEnabled || (systrayHideMin && ((FormMain)this.Owner).WindowState == FormWindowState.Minimized);
-            ((FormMain)this.Owner).SetTrayIconVisible(sysTrayIconVisiblity);
+            // The main window's tray icon, also when the gameplan manager opened this dialog.
+            bool sysTrayIconVisiblity = systrayEnabled || (systrayHideMin && _mainForm.WindowState == FormWindowState.Minimized);
+            _mainForm.SetTrayIconVisible(sysTrayIconVisiblity);
 
             // Without a tray icon the taskbar entry cannot be hidden, so the option is disabled
             // and its setting is reset to 0.

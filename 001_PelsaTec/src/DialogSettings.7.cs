@@ -222,13 +222,12 @@ namespace PelsaTec
             MySettings.CurrentSettings.HomeSettings.displayTaskbar = (int)checkbox_displaySettings_hideTaskbar.CheckState;
 
             bool TaskVis = checkbox_displaySettings_hideTaskbar.Checked;
-            // Owner must be FormMain here, or the cast throws InvalidCastException.
-            bool WindowMini = ((FormMain)this.Owner).WindowState == FormWindowState.Minimized;
+            bool WindowMini = _mainForm.WindowState == FormWindowState.Minimized;
             // The taskbar entry is hidden only when the option is checked and the owner is
             // minimized. In every other case it stays visible.
             bool TaskCurrently = (TaskVis & WindowMini) ? false : true;
 
-            ((FormMain)this.Owner).SetTaskbarVisible(TaskCurrently);
+            _mainForm.SetTaskbarVisible(TaskCurrently);
 
 
             MySettingsHelpers.Save();
@@ -470,6 +469,14 @@ namespace PelsaTec
         }
         void CloseDialog()
         {
+            // Opened from the gameplan manager, the dialog commits its broker edits itself, as the
+            // main window does after it closes, and the main window's lists follow.
+            if (_signalForm != null && resultAction == DialogResult.OK)
+            {
+                FormMain.CommitTempBrokers();
+                _mainForm?.ApplyNewBrokerAccountsUI();
+                PelsaTec.Helpers.Brokers.MyBrokerHelper.SaveBrokerAccounts(MyBrokers.CurrentBrokers);
+            }
             // The caller receives OK only if some handler set resultAction. Otherwise it gets
             // resultAction's starting value.
             DialogResult = resultAction;

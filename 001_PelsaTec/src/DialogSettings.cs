@@ -5,6 +5,8 @@ using go.ui.Forms;
 using ComponentOwl.BetterListView;
 using System;
 using System.ComponentModel;
+using System.Linq;
+using PelsaTec.Oracle.Helpers;
 using System.Windows.Forms;
 
 namespace PelsaTec
@@ -252,6 +254,12 @@ namespace PelsaTec
         {
             InitializeComponent();
             _signalForm = signalForm;
+            // The broker page, on fresh temp copies as from the main window; page flags an
+            // earlier opening left are cleared, and the main window is the one the pages change.
+            loadFifo = loadAdvanced = loadWarnings = loadAbout = loadDisplay = false;
+            MyBrokers.TempBrokers = new System.Collections.Generic.List<BrokerAccount>();
+            MyBrokers.SelectedTempAccountId = MyBrokers.SelectedAccountId;
+            _mainForm = Application.OpenForms.OfType<FormMain>().FirstOrDefault();
         }
 
         public DialogSettings(FormMain mainForm, BrokerAccount brokerAccount)

@@ -19,10 +19,8 @@ public partial class FormMain : go.ui.Forms.DarkForm
     {
         var uniqueKey = $"{url.title}_{DateTime.Now:HHmmss}";
         var timefrieldly = DateTime.Now.FriendlyTime();
-        if (url.currencyPair == string.Empty)
-        {
-            url.currencyPair = MyCurrencies.SelectedCurrency.displayName;
-        }
+        // A link without a pair of its own opens on the selected pair (EUR/USD when none is, as in the menu).
+        var pair = string.IsNullOrEmpty(url.currencyPair) ? MyCurrencies.SelectedCurrency?.displayName ?? "EUR/USD" : url.currencyPair;
         if (!string.IsNullOrEmpty(url.url) && url.url[0] == '%')
         {
             var result = WindowEmbedder.ListWindowTitles().FirstOrDefault(t => t.Contains(url.url.Replace("%", "")));
@@ -58,7 +56,7 @@ public partial class FormMain : go.ui.Forms.DarkForm
             }
             return;
         }
-        FormWithBrowser newForm = new(url: url, currencyPair: url.currencyPair)
+        FormWithBrowser newForm = new(url: url, currencyPair: pair)
         {
             StartPosition = FormStartPosition.Manual
         };
@@ -141,13 +139,13 @@ public partial class FormMain : go.ui.Forms.DarkForm
         };
         openCharts.Add((url.title, newForm));
         newForm.Show();
-        var title = ReturnVars(url.title, url.currencyPair);
+        var title = ReturnVars(url.title, pair);
         var menuItem = new ToolStripMenuItem(title);
         menuItem.Font = MyAppTheme.Fonts.SegoeUI975;
         string path = url.image_path?.Replace("\\\\", "\\").Replace("\\", Path.DirectorySeparatorChar.ToString());
         if (string.IsNullOrEmpty(path))
         {
-            menuItem.Image = CurrencyImageHelper.GetCurrencyImage(url.currencyPair, 16);
+            menuItem.Image = CurrencyImageHelper.GetCurrencyImage(pair, 16);
         }
         else if (File.Exists(path))
         {
@@ -211,7 +209,7 @@ public partial class FormMain : go.ui.Forms.DarkForm
     }
     private void ShrinkMainTradeWindowCompact()
     {
-        if (Width != this.MinimumSize.Width)
+        if (Width > this.MinimumSize.Width)
         {
             _previousSize = this.Size;
             _previousLoc = Location;

@@ -514,7 +514,7 @@ namespace PelsaTec
 				this.terminal_toolstripButton_volumeCalculate.ShowDropDownArrow = false;
 				this.terminal_toolstripButton_volumeCalculate.Size = new Size(32, 29);
 				this.terminal_toolstripButton_volumeCalculate.Text = "Position calculator";
-				this.terminal_toolstripButton_volumeCalculate.Visible = false;
+				this.terminal_toolstripButton_volumeCalculate.Visible = true;
 				this.terminal_toolstripButton_volumeCalculate.Click += new EventHandler(this.terminal_toolstripButton_volumeCalculate_Click);
 				this.terminal_toolstripButton_volumeCalculate.MouseDown += new MouseEventHandler(this.orderPanel_toolstripButton_calculateVolume_MouseDown);
 				this.menu_help.BackColor = Color.FromArgb(60, 63, 65);
@@ -569,6 +569,7 @@ namespace PelsaTec
 				this.toolStripMenuItem4.Size = new Size(191, 22);
 				this.toolStripMenuItem4.Text = "Sign in";
 				this.toolStripMenuItem4.Visible = false;
+				this.toolStripMenuItem4.Click += new EventHandler(this.toolStripMenuItem4_Click);
 				this.toolstrip_OrderMain_HelpDocumentation.BackColor = Color.FromArgb(60, 63, 65);
 				this.toolstrip_OrderMain_HelpDocumentation.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
 				this.toolstrip_OrderMain_HelpDocumentation.ForeColor = Color.FromArgb(220, 220, 220);

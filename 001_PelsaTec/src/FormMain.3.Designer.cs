@@ -607,7 +607,7 @@ namespace PelsaTec {
             this.toolstrip_trades_signalManager.Name = "toolstrip_trades_signalManager";
             this.toolstrip_trades_signalManager.Size = new System.Drawing.Size(32, 32);
             this.toolstrip_trades_signalManager.Text = "AI Interaction";
-            this.toolstrip_trades_signalManager.Visible = false;
+            this.toolstrip_trades_signalManager.Visible = true;
             this.toolstrip_trades_signalManager.Click += new System.EventHandler(this.toolstrip_trades_signalManager_Click);
             // 
             // menu_PairView

@@ -170,7 +170,7 @@ namespace PelsaTec
 
         async Task StartupCheckForUpdatesFull()
         {
-            var now = DateTime.UtcNow;
+            var now = DateTime.Now;
             var last = MySettings.CurrentSettings.GeneralSettings.UpdaterSettings.CheckUpdatesLast;
 
             // 0 checks on every start. Options 1 to 4 check only when more than 12 hours, 7, 14 or
@@ -178,8 +178,8 @@ namespace PelsaTec
             switch (MySettings.CurrentSettings.GeneralSettings.UpdaterSettings.CheckUpdates)
             {
                 case 0: await CheckForLatestVersion(false); break;
-                // Compares with UtcNow, so CheckUpdatesLast must be stored as UTC. A future
-                // timestamp gives a negative span and no check.
+                // CheckUpdatesLast is stored in local time (DateTime.Now). A future timestamp
+                // gives a negative span and no check.
                 case 1: if ((now - last).TotalHours > 12) await CheckForLatestVersion(false); break;
                 case 2: if ((now - last).TotalDays > 7) await CheckForLatestVersion(false); break;
                 case 3: if ((now - last).TotalDays > 14) await CheckForLatestVersion(false); break;
@@ -249,6 +249,7 @@ namespace PelsaTec
 
         private void SetStartupFormXYandSize()
         {
+            Size = MySettings.CurrentSettings.HomeSettings.Display.Size;
             // Point.Empty (0,0) means no saved position, so the window is centred on the primary
             // screen's working area. A window really saved at 0,0 is also re-centred.
             if (MySettings.CurrentSettings.HomeSettings.Display.XY == Point.Empty)

@@ -127,10 +127,9 @@ namespace PelsaTec
                                     {
                                         orderDetail.TakeProfitDetails = limitOrder.takeProfitOnFill;
                                         orderDetail.StopLossDetails = limitOrder.stopLossOnFill;
-                                        // A created limit order takes the id of the order it
-                                        // replaces, or zero when there is none. The lookup above
-                                        // used the new id.
-                                        orderDetail.Id = limitOrder.replacesOrderID.GetValueOrDefault();
+                                        // The order keeps the created order's id (the one the
+                                        // lookup above used), not that of the order it replaced.
+                                        orderDetail.Id = limitOrder.id;
                                         orderDetail.EntryPrice = limitOrder.price;
                                         orderDetail.VolumeSize = limitOrder.units;
                                         // https://developer.oanda.com/rest-live-v20/primitives-df/#DateTime
@@ -144,8 +143,6 @@ namespace PelsaTec
                                         orderDetail.TakeProfitDetails = stopOrder.takeProfitOnFill;
                                         orderDetail.StopLossDetails = stopOrder.stopLossOnFill;
                                         orderDetail.EntryPrice = stopOrder.price;
-                                        // A created stop order keeps its own id, unlike the limit
-                                        // order branch above.
                                         orderDetail.Id = stopOrder.id;
                                         orderDetail.VolumeSize = stopOrder.units;
                                         // https://developer.oanda.com/rest-live-v20/primitives-df/#DateTime

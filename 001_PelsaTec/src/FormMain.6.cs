@@ -166,6 +166,7 @@ namespace PelsaTec
             {
                 foreach (OrderDetail orderDetail in brokerAccount.Orders.FindAll((OrderDetail x) => x.OrderType != OrderEnums.OrderType.STOP_LOSS && x.OrderType != OrderEnums.OrderType.TAKE_PROFIT && x.OrderType != OrderEnums.OrderType.TRAILING_STOP_LOSS))
                 {
+                    if (orderDetail.Instrument?.displayName == null) continue;
                     string text = "";
                     // Zero volume counts as long, because only negative sizes are short.
                     if (orderDetail.VolumeSize < 0m)
@@ -343,10 +344,9 @@ namespace PelsaTec
                     case OrderActionEnums.TargetGroup.SpecifiedTrade:
                         {
                             BrokerAccount brokerAccount = OperationHelpers.BrokerAccountFromID(orderAction.SpecifiedAction.SpecifiedAccount);
-                            // Positions are matched by comparing the stored label with this
-                            // literal. Any other label, including a translated one, falls through
-                            // to the short branch, which takes only negative volumes.
-                            if (orderAction.SpecifiedAction.SpecifiedPosition == "Long Position")
+                            // Positions are matched by the label PopulateCloseMenu stored, in the
+                            // current language; the other label takes only negative volumes.
+                            if (orderAction.SpecifiedAction.SpecifiedPosition == MyLanguage.CurrentLanguage.GeneralMarketLabels.LongPosition)
                             {
                                 targetOrders = brokerAccount.Orders.FindAll((OrderDetail x) => x.BrokerAccountId == brokerAccount.Id && x.Instrument.displayName == orderAction.SpecifiedAction.SpecifiedPair && x.VolumeSize > 0m);
                             }
@@ -396,9 +396,11 @@ namespace PelsaTec
                 orderAction2.Gatekeep = orderAction.Gatekeep;
                 orderAction2.TargetGroup = orderAction.TargetGroup;
                 orderAction2.PercentReduction = percentReduction;
-                // Open trades and their stops are always sent as the Stops group, whatever group
-                // the clicked action named.
-                if (orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.OpenTrades || orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.Stops)
+                // Open trades and their stops are sent as the Stops group. The synced orders leave
+                // their group unset, which is the same value: pending orders and position-wide
+                // actions (All) go on to the branches below.
+                if ((orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.OpenTrades || orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.Stops)
+                    && orderAction.OrderTypeGroup != OrderEnums.OrderTypeGroup.All && !OperationHelpers.isPendingOrder(orderDetail2.OrderType))
                 {
                     orderAction2.OrderTypeGroup = new OrderEnums.OrderTypeGroup?(OrderEnums.OrderTypeGroup.Stops);
                 }
@@ -422,6 +424,10 @@ namespace PelsaTec
                         orderAction2.OrderTypeGroup = new OrderEnums.OrderTypeGroup?(OrderEnums.OrderTypeGroup.Trades);
                     }
                 }
+                // A staged signal is no broker order: it keeps its own group, by which the
+                // execution layer removes it locally.
+                if (orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.StagedSignal || orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.StagedSignalOrphaned)
+                    orderAction2.OrderTypeGroup = orderDetail2.OrderTypeGroup;
                 orderAction2.VolumeReduction = orderAction.VolumeReduction;
                 orderDetail2.OrderAction = orderAction2;
             }

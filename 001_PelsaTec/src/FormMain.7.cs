@@ -60,8 +60,10 @@ namespace PelsaTec
                 this.picturebox__ordersFirstFlag48.Image = PelsaTec.Helpers.ImageHelper.MergeImagesWithFullUnderlay(CurrentFirstCurrencyImage, CurrentSecondCurrencyImage, 33, 48, 48);
 
                 // Set the quick pairs combobox to the current currency quickPairs represent the one you need in trading
-                if (this.combobox_orders_QuickPair.Items.Contains(CurrentCurrency.displayName))
-                    this.combobox_orders_QuickPair.SelectedItem = CurrentCurrency.displayName;
+                // (its items are ComboBoxItemWithImage, found by their text).
+                var quickPairItem = this.combobox_orders_QuickPair.Items.Cast<object>().FirstOrDefault(i => i.ToString() == CurrentCurrency.displayName);
+                if (quickPairItem != null)
+                    this.combobox_orders_QuickPair.SelectedItem = quickPairItem;
 
                 //Don't allow too small or too high values
                 int precision = Math.Max(0, Math.Min(CurrentCurrency.precision, 28));
@@ -494,7 +496,7 @@ namespace PelsaTec
         /// async void, so callers continue before the refresh finishes. The wait cursor and
         /// progress bar stay on until every step below has run.
         /// </summary>
-        private async void ApplyNewBrokerAccountsUI()
+        internal async void ApplyNewBrokerAccountsUI()
         {
             //Get NEW broker account
             loadBrokerAccount(MyBrokers.SelectedAccount, true);
@@ -505,6 +507,8 @@ namespace PelsaTec
             this.UseWaitCursor = true;
             //Reload the account(s) info (balance etc.)
             //So we can also refresh the UI
+            // The sync ends by toggling polling; stopped first, polling runs again afterwards.
+            timer_accounts.Stop();
             await LoadInitialBrokerAccountSync();
             ResetAccountListview();
             ReloadMainBrokerMenu();

@@ -252,12 +252,19 @@ namespace PelsaTec
 
             // Market and trailing-stop orders are listed as trades, the other types as pending
             // orders. Keep these two arrays in step with the order types the list should show.
+            // The syncs type trades Long/Short and pending orders by side (LimitBuy...).
             OrderEnums.OrderType[] specialOrders = {
                 OrderEnums.OrderType.market,
-                OrderEnums.OrderType.trailingStop
+                OrderEnums.OrderType.trailingStop,
+                OrderEnums.OrderType.Long,
+                OrderEnums.OrderType.Short
             };
 
             OrderEnums.OrderType[] pendingOrders = {
+                OrderEnums.OrderType.LimitBuy,
+                OrderEnums.OrderType.LimitSell,
+                OrderEnums.OrderType.StopBuy,
+                OrderEnums.OrderType.StopSell,
                 OrderEnums.OrderType.limit,
                 OrderEnums.OrderType.stop,
                 OrderEnums.OrderType.marketIfTouched,
@@ -295,7 +302,8 @@ namespace PelsaTec
 
                     foreach (var order in orders)
                     {
-                        if (order.Instrument == null) continue;
+                        // The broker's own TP/SL orders carry an instrument without a name.
+                        if (order.Instrument?.displayName == null) continue;
 
                         var existingItem = returnTradeItem(order);
                         order.Instrument.displayName = order.Instrument.displayName;
@@ -483,13 +491,14 @@ namespace PelsaTec
         #region Columns storage
 
         /// <summary>
-        /// Stores each column's name and width in its current collection order, then writes the
-        /// settings at once. The setter decides which list of the settings receives the layout.
+        /// Stores each column's name and width in the order shown on screen (a dragged column keeps
+        /// its place when the list is rebuilt from the settings), then writes the settings at once.
+        /// The setter decides which list of the settings receives the layout.
         /// </summary>
         private void SaveColumnSettings(BetterListView listView, Action<List<ColumnOrder>> saveTarget)
         {
             var columnOrderList = new List<ColumnOrder>();
-            foreach (BetterListViewColumnHeader col in listView.Columns)
+            foreach (BetterListViewColumnHeader col in listView.Columns.Cast<BetterListViewColumnHeader>().OrderBy(c => c.DisplayIndex))
             {
                 columnOrderList.Add(new ColumnOrder
                 {

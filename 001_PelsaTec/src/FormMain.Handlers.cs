@@ -62,6 +62,8 @@ namespace PelsaTec
             toolstrip_trades_MainReduce.Tag = new OrderAction { Activity = OrderActionEnums.Activity.Reduce, Gatekeep = OrderActionEnums.Gatekeep.Dialog };
             toolstrip_trades_MainExitTrade.Tag = new OrderAction { Activity = OrderActionEnums.Activity.Close, Gatekeep = OrderActionEnums.Gatekeep.Dialog, PercentReduction = 100 };
             UpdateMainTradeMenu();
+            // The totals label is hidden until there is a selection to total (it then keeps the last totals).
+            if (SelectedTradeListItems.Count > 0) statusTemplate.Visible = true;
             updateStatus();
         }
 
@@ -102,13 +104,9 @@ namespace PelsaTec
             if (e.Button == MouseButtons.Left) ShowCustomManageTPWindow();
         }
 
+        // The designer makes these headers non-clickable (no sorting), so this never runs.
         private void listview_trades_ColumnClicked(object sender, BetterListViewColumnClickedEventArgs eventArgs)
         {
-            SaveListSort(listview_trades, (column, ascending) =>
-            {
-                MySettings.CurrentSettings.HomeSettings.Lists.TradeListSortColumn = column;
-                MySettings.CurrentSettings.HomeSettings.Lists.TradeListSortAscending = ascending;
-            });
         }
 
         // Rows are written by column name, so after a reorder the list is rebuilt from the saved layout.
@@ -132,24 +130,35 @@ namespace PelsaTec
             item.Selected = true;
         }
 
-        private void SaveListSort(BetterListView listView, Action<int, bool> saveTarget)
-        {
-            if (listView.SortList.Count == 0) return;
-            saveTarget(listView.SortList[0].ColumnIndex, listView.SortList[0].OrderAscending);
-            MySettingsHelpers.Save();
-        }
-
         #endregion
 
         #region Trade menus
 
+        /// <summary>
+        /// Reduce offers the percentages for the selected trades, Reduce Position the same for
+        /// their whole positions.
+        /// </summary>
         private void contextmenu_MainTrade_Opening(object sender, CancelEventArgs e)
         {
             UpdateMainTradeMenu();
+            contextmenu_MainTrade_ReduceTrade.DropDownItems.Clear();
+            contextmenu_MainTrade_ReduceTrade.DropDownItems.AddRange(PopulatePercentagesToMenu(new OrderAction
+            {
+                Activity = OrderActionEnums.Activity.Reduce,
+                TargetGroup = OrderActionEnums.TargetGroup.All
+            }));
+            contextmenu_MainTrade_ReducePosition.DropDownItems.Clear();
+            contextmenu_MainTrade_ReducePosition.DropDownItems.AddRange(PopulatePercentagesToMenu(new OrderAction
+            {
+                Activity = OrderActionEnums.Activity.Reduce,
+                OrderTypeGroup = OrderEnums.OrderTypeGroup.All,
+                TargetGroup = OrderActionEnums.TargetGroup.All
+            }));
             int count = SelectedTradeListItems.Count;
             contextmenu_MainTrade_Duplicate.Enabled = count == 1;
             contextmenu_MainTrade_modifyInTerminal.Enabled = count == 1 && !OrderEditMode;
             contextmenu_MainTrade_Close.Enabled = count > 0;
+            contextmenu_MainTrade_ReduceTrade.Enabled = contextmenu_MainTrade_ReducePosition.Enabled = count > 0;
             menu_mainTrade_aiSummary.Enabled = count > 0;
         }
 
@@ -407,13 +416,9 @@ namespace PelsaTec
             menu_PairView.Show(listview_pairs, e.Location);
         }
 
+        // The designer makes these headers non-clickable (no sorting), so this never runs.
         private void listview_pairs_ColumnClicked(object sender, BetterListViewColumnClickedEventArgs eventArgs)
         {
-            SaveListSort(listview_pairs, (column, ascending) =>
-            {
-                MySettings.CurrentSettings.HomeSettings.Lists.PairListSortColumn = column;
-                MySettings.CurrentSettings.HomeSettings.Lists.PairListSortAscending = ascending;
-            });
         }
 
         private void listview_pairs_ColumnReordered(object sender, BetterListViewColumnReorderedEventArgs eventArgs)
@@ -533,13 +538,9 @@ namespace PelsaTec
             menu_accounts.Show(listview_accounts, e.Location);
         }
 
+        // The designer makes these headers non-clickable (no sorting), so this never runs.
         private void listview_accounts_ColumnClicked(object sender, BetterListViewColumnClickedEventArgs eventArgs)
         {
-            SaveListSort(listview_accounts, (column, ascending) =>
-            {
-                MySettings.CurrentSettings.HomeSettings.Lists.AccountListSortColumn = column;
-                MySettings.CurrentSettings.HomeSettings.Lists.AccountListSortAscending = ascending;
-            });
         }
 
         private void listview_accounts_ColumnReordered(object sender, BetterListViewColumnReorderedEventArgs eventArgs)

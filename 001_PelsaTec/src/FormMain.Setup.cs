@@ -97,8 +97,8 @@ namespace PelsaTec
             // not the tooltips.
             RegisterToolTips();
 
-            // The window title always starts in the unregistered form; any registered title has to
-            // be set after this runs.
+            // The window title starts in the unregistered form; the registration check at the end
+            // shows a registered copy as such (also after a language change).
             Text = AppStrings.AppName + @" - " + MyLanguage.CurrentLanguage.GeneralAppLabels.Unregistered;
             toolstrip_TradesMain_ViewDropdown.Text = MyLanguage.CurrentLanguage.GeneralAppLabels.View;
 
@@ -272,6 +272,7 @@ namespace PelsaTec
             //Status and News
             statusSync.Text = MyLanguage.CurrentLanguage.GeneralAppLabels.Cancel;
             statusstrip_statusList.Text = MyLanguage.CurrentLanguage.WindowHome.Activity;
+            CreateLogNotify();
         }
 
         //Images and Colors

@@ -131,21 +131,22 @@ namespace PelsaTec
 
             // pair an broker results
 
-            // currency pair
+            // currency pair, on the trade's account
+            MyBrokers.SelectedAccountId = _order.BrokerAccountId;
             SetTerminalMarketCurrency(_order);
             loadBrokerAccount(MyBrokerHelper.FindBrokerAccounts(_order.BrokerAccountId));
 
 
             SetTerminalOrderType(_order.OrderType);
 
-            // volume size
+            // volume size (short trades carry negative units)
             if (numeric_orders_Volume.DecimalPlaces == 0)
             {
-                numeric_orders_Volume.Value = _order.VolumeSize;
+                numeric_orders_Volume.Value = Math.Abs(_order.VolumeSize);
             }
             else
             {
-                numeric_orders_Volume.Value = CalculationHelper.GetOrderLotsFromUnits(_order.VolumeSize, numeric_orders_Volume.DecimalPlaces);
+                numeric_orders_Volume.Value = CalculationHelper.GetOrderLotsFromUnits(Math.Abs(_order.VolumeSize), numeric_orders_Volume.DecimalPlaces);
             }
 
 
@@ -189,7 +190,8 @@ namespace PelsaTec
 
         private void headerNav_toolstripButton_modifyTerminal_Click(object sender, EventArgs e)
         {
-            SetTerminalEditMode();
+            // Loads the selected trade into the terminal before it switches to edit mode.
+            contextmenu_MainTrade_modifyInTerminal_Click(sender, e);
         }
 
 
@@ -201,8 +203,18 @@ namespace PelsaTec
                 return;
             }
 
+            bool create = button_orders_update.Text.Contains(MyLanguage.CurrentLanguage.GeneralAppLabels.CreateOrderShort);
+            // The create lock (Settings > Lock order create, or the lock picture) refuses new orders
+            // as the instant lock refuses instant ones (PlaceInstantOrderCheck).
+            if (create && MySettings.CurrentSettings.HomeSettings.OrderTerminal.lockOrderCreate == true)
+            {
+                go.ui.Forms.DarkMessageBox.ShowError(this, "You have lock protection on", "Did not create order");
+                PelsaTec.Interop.Logging.MyLogger.CreateLogError("Order creation blocked by lock protection");
+                return;
+            }
+
             this.UiLockedDown(true);
-            if (button_orders_update.Text.Contains(MyLanguage.CurrentLanguage.GeneralAppLabels.CreateOrderShort))
+            if (create)
             {
                 // create new order then.
                 this.CreateOrder(MyCurrencies.SelectedCurrency.instrument, MyBrokers.SelectedAccount, this.GetCheckedOrderTypeLocal());
@@ -226,6 +238,12 @@ namespace PelsaTec
 
         private void toolstrip_trades_MainEdit_ButtonClick(object sender, EventArgs e)
         {
+            // While the terminal edits a trade this button reads Cancel (SetTerminalEditState).
+            if (OrderEditMode)
+            {
+                SetTerminalEditMode();
+                return;
+            }
             ShowCustomManageTPWindow();
         }
 
@@ -811,6 +829,25 @@ namespace PelsaTec
             }
         }
 
+        // Sign in: the dialogs answer Retry to switch between sign-in and sign-up, and Abort to leave.
+        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        {
+            Form dialog = new dialog_signIn();
+            while (true)
+            {
+                DialogResult result;
+                using (dialog)
+                {
+                    result = dialog.ShowDialog(this);
+                }
+                if (result != DialogResult.Retry)
+                {
+                    return;
+                }
+                dialog = dialog is dialog_signIn ? new dialog_signUp() : new dialog_signIn();
+            }
+        }
+
         private void toolStripMenuItem2_Click_1(object sender, EventArgs e)
         {
             PelsaTec.Helpers.Forms.FormHelpers.LaunchUrlWithPrompt(this, "", "homepage-menu", "");
@@ -829,6 +866,7 @@ namespace PelsaTec
 
         }
 
+        // Wired to the Ask button ("Buy at Ask"): buys. The Bid button ("Sell at Bid") sells.
         private async void link_orders_SellPrice_Click(object sender, EventArgs e)
         {
             if (MyBrokers.SelectedAccount == null)
@@ -839,7 +877,7 @@ namespace PelsaTec
 
             if (this.PlaceInstantOrderCheck() == true)
             {
-                this.CreateOrder(MyCurrencies.SelectedCurrency.instrument, MyBrokers.SelectedAccount, OrderEnums.OrderType.Sell);
+                this.CreateOrder(MyCurrencies.SelectedCurrency.instrument, MyBrokers.SelectedAccount, OrderEnums.OrderType.Buy);
             }
         }
 
@@ -853,7 +891,7 @@ namespace PelsaTec
 
             if (this.PlaceInstantOrderCheck() == true)
             {
-                this.CreateOrder(MyCurrencies.SelectedCurrency.instrument, MyBrokers.SelectedAccount, OrderEnums.OrderType.Buy);
+                this.CreateOrder(MyCurrencies.SelectedCurrency.instrument, MyBrokers.SelectedAccount, OrderEnums.OrderType.Sell);
             }
         }
 

@@ -656,6 +656,9 @@ namespace PelsaTec
                 toolStripLabel1, toolStripSeparator14, toolButton_planner_accountSelect });
             toolStripLabel1.Name = "toolStripLabel1";
             toolStripLabel1.Text = "Target";
+            // the link to the broker settings, where the target accounts are managed
+            toolStripLabel1.IsLink = true;
+            toolStripLabel1.Click += toolbutton_targetAccount_Click;
             toolButton_planner_accountSelect.Name = "toolButton_planner_accountSelect";
             toolButton_planner_accountSelect.Text = "Select Account";
             toolButton_planner_accountSelect.DropDown = menu_accounts;

@@ -213,6 +213,9 @@ namespace PelsaTec
             SetupGeneral();
 
             isLoading = false;
+            // The plan selected while loading takes effect now (buttons by its source, its name, its events).
+            if (listChecked_planner_gameplanList.SelectedItem != null)
+                listChecked_planner_gameplanList_SelectedIndexChanged(this, EventArgs.Empty);
         }
 
         private void FormResizeEnd(object sender, EventArgs e)
@@ -412,7 +415,9 @@ namespace PelsaTec
                 // Setting Owner keeps the dialog tied to this form while it is shown modally; the
                 // using block disposes it after it closes.
                 frm.Owner = this;
-                frm.ShowDialog();
+                // The dialog commits broker edits itself; the account menus here follow them.
+                if (frm.ShowDialog() == DialogResult.OK)
+                    PopulateBrokerMenus();
             }
         }
 

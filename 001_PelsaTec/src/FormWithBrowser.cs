@@ -528,9 +528,7 @@ namespace PelsaTec
             };
             MySettings.CurrentSettings.GeneralSettings.CustomLinks.Add(link);
             MySettingsHelpers.Save();
-            // Assumes the main form is open under the name "frm_Main". If it is missing, the cast
-            // gives null and the next call throws after the link has already been saved.
-            var fm = (FormMain)Application.OpenForms["frm_Main"];
+            var fm = (FormMain)Application.OpenForms["FormMain"];
             fm.LoadCustomLinksIntoMenu();
         }
 

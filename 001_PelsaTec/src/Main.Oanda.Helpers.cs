@@ -57,8 +57,9 @@ namespace PelsaTec
 
         private OrderEnums.OrderType GetCheckedOrderTypeLocal()
         {
-            // The first checked box in this order decides the type. If none of these five is
+            // The first checked box in this order decides the type. If none of these six is
             // checked, the result is Unknown.
+            if (checkbox_order_BuyMarket.Checked) return OrderEnums.OrderType.Buy_Market;
             if (checkbox_order_BuyLimit.Checked) return OrderEnums.OrderType.Buy_Limit;
             if (checkbox_order_BuyStop.Checked) return OrderEnums.OrderType.Buy_Stop;
             if (checkbox_order_SellMarket.Checked) return OrderEnums.OrderType.Sell_Market;

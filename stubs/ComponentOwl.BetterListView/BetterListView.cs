@@ -144,6 +144,7 @@ namespace ComponentOwl.BetterListView
             base.View = System.Windows.Forms.View.Details;
             OwnerDraw = true;
             AllowColumnReorder = true;
+            FullRowSelect = true;
             base.HideSelection = false;
             SmallImageList = new ImageList { ImageSize = new Size(1, 18) }; // row height for 16 px images
             Items = new BetterListViewItemCollection(base.Items, false);

@@ -37,23 +37,23 @@ namespace PelsaTec.Helpers
         public static string LoadMarkdownPrompt(string promptTitle)
         {
             string markdownPath = string.Empty;
+            // The prompts ship in the program's folder, wherever it is started from.
+            string prompts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Assets", "Prompts");
             // ToLower makes the four known titles case-insensitive; a null promptTitle throws
             // here.
             switch (promptTitle.ToLower())
             {
                 case "terms":
-                    // The path is relative, so it resolves against the process working directory,
-                    // not the executable folder.
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-terms.md");
+                    markdownPath = Path.Combine(prompts, PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-terms.md");
                     break;
                 case "privacy":
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-privacy.md");
+                    markdownPath = Path.Combine(prompts, PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-privacy.md");
                     break;
                 case "attribution":
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-attribute.md");
+                    markdownPath = Path.Combine(prompts, PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-attribute.md");
                     break;
                 case "forex":
-                    markdownPath = Path.Combine("Assets", "Prompts", PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-forex.md");
+                    markdownPath = Path.Combine(prompts, PelsaTec.MySettings.CurrentSettings.GeneralSettings.Language, "legal-forex.md");
                     break;
                 default:
                     // Any title other than the four known ones is used as a file path as given.
@@ -68,16 +68,16 @@ namespace PelsaTec.Helpers
                 switch (promptTitle.ToLower())
                 {
                     case "terms":
-                        markdownPath = Path.Combine("Assets", "Prompts", "en\\legal-terms.md");
+                        markdownPath = Path.Combine(prompts, "en", "legal-terms.md");
                         break;
                     case "privacy":
-                        markdownPath = Path.Combine("Assets", "Prompts", "en\\legal-privacy.md");
+                        markdownPath = Path.Combine(prompts, "en", "legal-privacy.md");
                         break;
                     case "attribution":
-                        markdownPath = Path.Combine("Assets", "Prompts", "en\\legal-attribute.md");
+                        markdownPath = Path.Combine(prompts, "en", "legal-attribute.md");
                         break;
                     case "forex":
-                        markdownPath = Path.Combine("Assets", "Prompts", "en\\legal-forex.md");
+                        markdownPath = Path.Combine(prompts, "en", "legal-forex.md");
                         break;
                     default:
                         markdownPath = promptTitle; // Assume the supplied title is a full path to the file

@@ -35,6 +35,19 @@ namespace PelsaTec.Oracle.Helpers
                     return MyLanguage.CurrentLanguage.GeneralMarketLabels.BuyStop;
                 case Enum.OrderEnums.OrderType.SellStop:
                     return MyLanguage.CurrentLanguage.GeneralMarketLabels.SellStop;
+                // The gameplan event types, which have no side.
+                case Enum.OrderEnums.OrderType.MARKET:
+                    return MyLanguage.CurrentLanguage.WindowHome.Market;
+                case Enum.OrderEnums.OrderType.LIMIT:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.Limit;
+                case Enum.OrderEnums.OrderType.marketClose:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.CloseOrder;
+                case Enum.OrderEnums.OrderType.marketClosePosition:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.CloseEntirePosition;
+                case Enum.OrderEnums.OrderType.marketModify:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.ModifyOrder;
+                case Enum.OrderEnums.OrderType.marketModifyTPSL:
+                    return MyLanguage.CurrentLanguage.GeneralMarketLabels.ModifyOrder + " " + MyLanguage.CurrentLanguage.GeneralMarketLabels.TP + "/" + MyLanguage.CurrentLanguage.GeneralMarketLabels.SL;
                 // Callers should expect an empty label for any type not listed here.
                 default:
                     return string.Empty;

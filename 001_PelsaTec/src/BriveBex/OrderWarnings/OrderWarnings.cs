@@ -187,7 +187,7 @@ namespace BriveBex.OrderWarnings
 						}
 						// Leaves the switch and reaches the final return true.
 						break;
-					case 3: // Hotkey
+					case 2: // Hotkey, as the Safeguards page stores it
 						string modifyHotkeyCombo = MySettings.CurrentSettings.MarketActivityWarnings.WarnOnTradeModifyHotkey;
 						if (string.IsNullOrEmpty(modifyHotkeyCombo))
 						{
@@ -361,12 +361,25 @@ namespace BriveBex.OrderWarnings
 
 		/// <summary>
 		/// Reads the physical key state at the moment of the call, not the state carried by the
-		/// message queue.
+		/// message queue. Where user32 has no such entry (mono outside Windows) no key counts as
+		/// held, so the hotkey checks fall back to their prompts.
 		/// </summary>
-		[DllImport("user32.dll")]
-		public static extern short GetAsyncKeyState(Keys vKey);
-		[DllImport("user32.dll")]
-		public static extern short GetKeyState(int keyCode);
+		public static short GetAsyncKeyState(Keys vKey)
+		{
+			try { return NativeGetAsyncKeyState(vKey); }
+			catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) { return 0; }
+		}
+
+		public static short GetKeyState(int keyCode)
+		{
+			try { return NativeGetKeyState(keyCode); }
+			catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) { return 0; }
+		}
+
+		[DllImport("user32.dll", EntryPoint = "GetAsyncKeyState")]
+		static extern short NativeGetAsyncKeyState(Keys vKey);
+		[DllImport("user32.dll", EntryPoint = "GetKeyState")]
+		static extern short NativeGetKeyState(int keyCode);
 
 		public static bool ctrlDown = false;
 		public static bool altDown = false;

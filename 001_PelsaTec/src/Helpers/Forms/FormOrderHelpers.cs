@@ -21,14 +21,14 @@ namespace PelsaTec.Helpers.Forms
             var cursorPos = tpTextBox?.SelectionStart ?? 0;
 
             decimal price = numericPairPrice.Value;
-            int pips = (int)numericTPPips.Value;
+            int pips = (int)numericTPPips.Value + (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumTakeProfitPips ?? 1);
 
             if (orderType == OrderEnums.OrderType.SELL_MARKET ||
                 orderType == OrderEnums.OrderType.SELL_LIMIT ||
                 orderType == OrderEnums.OrderType.SELL_STOP)
             {
-                // For sell orders the take-profit lies below the price, so the pip offset is
-                // negated before the minimum pips are added.
+                // For sell orders the take-profit lies below the price, so the pip offset (with
+                // the minimum pips already added) is negated.
                 pips = -pips;
             }
 
@@ -38,7 +38,7 @@ namespace PelsaTec.Helpers.Forms
             {
                 // If no minimum take-profit is set, 1 pip is assumed. For example, a buy with 10
                 // pips and a minimum of 2 adjusts the price by 12 pips.
-                decimal result = CalculationHelper.AdjustPrice(price, pips + (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumTakeProfitPips ?? 1));
+                decimal result = CalculationHelper.AdjustPrice(price, pips);
                 // The result is clamped to the control's range first, because assigning a Value
                 // outside Minimum..Maximum throws.
                 numericTP.Value = Math.Min(Math.Max(result, numericTP.Minimum), numericTP.Maximum);
@@ -66,7 +66,7 @@ namespace PelsaTec.Helpers.Forms
             // With no pair price yet, the stop-loss is left untouched.
             if (price <= 0) return;
 
-            int pips = (int)numericSLPips.Value;
+            int pips = (int)numericSLPips.Value + (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumStopLossPips ?? 1);
 
             if (orderType == OrderEnums.OrderType.SELL_MARKET ||
                 orderType == OrderEnums.OrderType.SELL_LIMIT ||
@@ -79,7 +79,7 @@ namespace PelsaTec.Helpers.Forms
             {
                 // The stop-loss sits on the opposite side from the take-profit, so both the pip
                 // offset and the minimum are subtracted. A null minimum counts as 1 pip.
-                decimal result = CalculationHelper.AdjustPrice(price, -pips - (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumStopLossPips ?? 1));
+                decimal result = CalculationHelper.AdjustPrice(price, -pips);
                 numericSL.Value = Math.Min(Math.Max(result, numericSL.Minimum), numericSL.Maximum);
             }
 

@@ -80,9 +80,8 @@ namespace PelsaTec.Helpers.Passwords
         {
             var bytes = new byte[4];
             rng.GetBytes(bytes);
-            // Maps four random bytes into [0, maxExclusive). When the value is int.MinValue,
-            // Math.Abs throws OverflowException.
-            return Math.Abs(BitConverter.ToInt32(bytes, 0)) % maxExclusive;
+            // Maps four random bytes into [0, maxExclusive).
+            return (int)(BitConverter.ToUInt32(bytes, 0) % (uint)maxExclusive);
         }
     }
 }

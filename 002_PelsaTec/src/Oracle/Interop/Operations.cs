@@ -1987,8 +1987,9 @@ namespace PelsaTec.Oracle.Interop
 
                     }
                 }
-                //REMOVE ORDERS THAT ARENT FOUND.
-                foreach (var orderDetail in brokerAccount.Orders.FindAll(x => x.OrderType != OrderEnums.OrderType.Long && x.OrderType != OrderEnums.OrderType.Short))
+                //REMOVE ORDERS THAT ARENT FOUND. Staged signals are kept locally and are never at the broker.
+                foreach (var orderDetail in brokerAccount.Orders.FindAll(x => x.OrderType != OrderEnums.OrderType.Long && x.OrderType != OrderEnums.OrderType.Short
+                    && x.OrderTypeGroup != OrderEnums.OrderTypeGroup.StagedSignal && x.OrderTypeGroup != OrderEnums.OrderTypeGroup.StagedSignalOrphaned))
                 {
                     if (pendingOrders.Find(x => x.id == orderDetail.Id) == null)
                     {

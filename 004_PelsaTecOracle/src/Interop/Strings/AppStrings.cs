@@ -7,7 +7,7 @@ namespace PelsaTec.Interop.Strings
     /// <summary>
     /// Names, file names, folders and links shared by the programs. The URLs a server answers
     /// (the update feeds) are read from PELSATEC_URL_&lt;FIELD NAME UPPER&gt; (e.g.
-    /// PELSATEC_URL_URLUPDATE); their defaults use the reserved .invalid domain, so nothing is
+    /// PELSATEC_URL_URLUPDATE) each time they are used; their defaults use the reserved .invalid domain, so nothing is
     /// called until a server is set.
     /// </summary>
     public static class AppStrings
@@ -30,9 +30,9 @@ namespace PelsaTec.Interop.Strings
         public const string mainFilename = "PelsaTec.exe";
 
         // Update feeds (answered by a server).
-        public static readonly string urlUpdate = FromEnvironment(nameof(urlUpdate), "https://updates.example.invalid/stable");
-        public static readonly string urlUpdateBeta = FromEnvironment(nameof(urlUpdateBeta), "https://updates.example.invalid/beta");
-        public static readonly string urlUpdateAlpha = FromEnvironment(nameof(urlUpdateAlpha), "https://updates.example.invalid/alpha");
+        public static string urlUpdate => FromEnvironment(nameof(urlUpdate), "https://updates.example.invalid/stable");
+        public static string urlUpdateBeta => FromEnvironment(nameof(urlUpdateBeta), "https://updates.example.invalid/beta");
+        public static string urlUpdateAlpha => FromEnvironment(nameof(urlUpdateAlpha), "https://updates.example.invalid/alpha");
 
         // Site and help links (opened for the user).
         public const string urlSite = "https://www.example.com";

@@ -20,21 +20,22 @@ namespace PelsaTec.Oracle.TradeLibrary.REST.Rest20Credentials
 
         /// <summary>
         /// The address comes from the environment variable PELSATEC_SERVER_&lt;SERVER&gt;
-        /// (e.g. PELSATEC_SERVER_REST = "http://127.0.0.1:5123/v3/"); without it the broker's
-        /// practice or live base is used, and the other servers have no default.
+        /// (e.g. PELSATEC_SERVER_REST = "http://127.0.0.1:5123/v3/"). Without it the REST and
+        /// stream bases are on the reserved .invalid domain, so nothing is called until a server
+        /// is set, and the other servers have no default.
         /// </summary>
         public string GetServer(Rest20Credentials.EServer server)
         {
             var setting = System.Environment.GetEnvironmentVariable("PELSATEC_SERVER_" + server.ToString().ToUpperInvariant());
             if (!string.IsNullOrEmpty(setting))
                 return setting;
-            bool live = Environment == EEnvironment.Live;
+            string side = Environment == EEnvironment.Live ? "live" : "practice";
             switch (server)
             {
                 case Rest20Credentials.EServer.REST:
-                    return live ? "https://api-fxtrade.oanda.com/v3/" : "https://api-fxpractice.oanda.com/v3/";
+                    return "https://" + side + ".broker.invalid/v3/";
                 case Rest20Credentials.EServer.STREAM:
-                    return live ? "https://stream-fxtrade.oanda.com/v3/" : "https://stream-fxpractice.oanda.com/v3/";
+                    return "https://stream-" + side + ".broker.invalid/v3/";
                 default:
                     return null;
             }

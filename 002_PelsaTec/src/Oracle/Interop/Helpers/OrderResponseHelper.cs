@@ -40,6 +40,8 @@ namespace PelsaTec.Oracle.Interop.Helpers
                         case "REPLACEMENT":
                         case "MARKET_ORDER_TRADE_CLOSE":
                         case "MARKET_ORDER":
+                        // A staged signal removed locally (ExecuteRemoveStagedSignals).
+                        case "Requested":
                             break;
                         // Listed to make the halted reason explicit; it ends up the same as any
                         // unknown reason.
