@@ -292,6 +292,8 @@ public class CustomLink
     public Size? size { get; set; }
     /// <summary>0 tight dock, 1 magnetic dock, 2 undocked.</summary>
     public int dock { get; set; }
+    /// <summary>True while the link's window is open; not saved, since no window is open at start.</summary>
+    [JsonIgnore]
     public bool activated { get; set; }
     public string currencyPair { get; set; }
 }

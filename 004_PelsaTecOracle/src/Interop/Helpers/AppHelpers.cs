@@ -69,11 +69,11 @@ namespace PelsaTec.Interop.Helpers
     public static class TimeZoneHelper
     {
         /// <summary>
-        /// Ids of the system's time zones.
+        /// Display names of the system's time zones (the form the settings store).
         /// </summary>
         public static List<string> GetAllTimeZones()
         {
-            return TimeZoneInfo.GetSystemTimeZones().Select(z => z.Id).ToList();
+            return TimeZoneInfo.GetSystemTimeZones().Select(z => z.DisplayName).ToList();
         }
     }
 }
