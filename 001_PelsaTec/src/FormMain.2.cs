@@ -287,7 +287,8 @@ namespace PelsaTec
             RefreshTerminalMarketPrices(null);
             RefreshTerminalPriceLocal();
             RefreshTerminalTPSLPrice(null, false);
-            timer_accounts.Start();
+            // The start-up sync may end after the window was closed.
+            if (!IsDisposed) timer_accounts.Start();
         }
         private void RefreshTerminalPriceLocal()
         {

@@ -193,7 +193,6 @@ namespace PelsaTec {
             this.toolstrip_trades_FilterView_Positions.Name = "toolstrip_trades_FilterView_Positions";
             this.toolstrip_trades_FilterView_Positions.Size = new System.Drawing.Size(239, 22);
             this.toolstrip_trades_FilterView_Positions.Text = "Open &Positions";
-            this.toolstrip_trades_FilterView_Positions.Visible = false;
             this.toolstrip_trades_FilterView_Positions.Click += new System.EventHandler(this.toolstrip_trades_FilterView_Positions_Click);
             // 
             // toolstrip_trades_FilterView_sep01

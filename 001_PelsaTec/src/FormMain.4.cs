@@ -189,6 +189,8 @@ namespace PelsaTec
 
         void BrokerSynchronizationStartStop(bool forceDown = false)
         {
+            // A sync that ends after the window was closed starts no timer on it.
+            if (IsDisposed) return;
             // forceDown stops only the currency timer; timer_accounts keeps its state. The message
             // is logged only when timer_accounts was running.
             if (forceDown)

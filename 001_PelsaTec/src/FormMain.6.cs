@@ -425,8 +425,9 @@ namespace PelsaTec
                     }
                 }
                 // A staged signal is no broker order: it keeps its own group, by which the
-                // execution layer removes it locally.
-                if (orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.StagedSignal || orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.StagedSignalOrphaned)
+                // execution layer removes it locally. A position row (Positions view) keeps its
+                // group too and is closed as a position.
+                if (orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.StagedSignal || orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.StagedSignalOrphaned || orderDetail2.OrderTypeGroup == OrderEnums.OrderTypeGroup.Position)
                     orderAction2.OrderTypeGroup = orderDetail2.OrderTypeGroup;
                 orderAction2.VolumeReduction = orderAction.VolumeReduction;
                 orderDetail2.OrderAction = orderAction2;

@@ -289,6 +289,7 @@ namespace PelsaTec
                 }
             }
 
+            List<OrderDetail> positionRows = new List<OrderDetail>();
             try
             {
                 foreach (var brokerAccount in MyBrokers.CurrentBrokers.FindAll(x => x.Favorite && x.Enabled))
@@ -299,6 +300,17 @@ namespace PelsaTec
                                     o.Status != OrderEnums.OrderStatus.filled &&
                                     o.Status != OrderEnums.OrderStatus.triggered)
                         .ToList();
+
+                    // The Positions view adds one row per side, instrument and account, keyed by a negative Id no order has.
+                    if (MySettings.CurrentSettings.HomeSettings.ListViews.ShowPositions == true)
+                    {
+                        var positions = OperationHelpers.GetUniquePositions(brokerAccount.Orders.Where(o => specialOrders.Contains(o.OrderType) && o.Instrument?.displayName != null).ToList())
+                            .Select(p => new OrderDetail { Id = -1 - (long)(uint)(p.Instrument + p.Position).GetHashCode(), BrokerAccountId = p.BrokerAccountId, OrderTypeGroup = OrderEnums.OrderTypeGroup.Position,
+                                OrderType = (OrderEnums.OrderType)Enum.Parse(typeof(OrderEnums.OrderType), p.Position), Instrument = brokerAccount.Orders.First(o => o.Instrument?.displayName == p.Instrument).Instrument,
+                                VolumeSize = p.Volume, UnrealizedPL = p.UnrealizedPL }).ToList();
+                        positionRows.AddRange(positions);
+                        orders.AddRange(positions);
+                    }
 
                     foreach (var order in orders)
                     {
@@ -317,6 +329,7 @@ namespace PelsaTec
                             decimal takeProfit = order.TakeProfitDetails?.price ?? 0M;
                             decimal stopLoss = order.StopLossDetails?.price ?? 0M;
                             long orderId = order.Id;
+                            if (order.OrderTypeGroup == OrderEnums.OrderTypeGroup.Position) existingItem.Tag = order;
 
                             // The type column shows a marker overlay by group: a shock icon and
                             // "(Staged)" for group5, a timer icon for conditional orders and none
@@ -392,6 +405,12 @@ namespace PelsaTec
                     object tradeRef = item.Tag;
                     if (tradeRef is OrderDetail order)
                     {
+                        // A position row stays while its position is still listed in this pass.
+                        if (order.OrderTypeGroup == OrderEnums.OrderTypeGroup.Position)
+                        {
+                            if (!positionRows.Any(p => p.Id == order.Id && p.BrokerAccountId == order.BrokerAccountId)) itemsToRemove.Add(item);
+                            continue;
+                        }
                         BrokerAccount parentAccount = MyBrokers.CurrentBrokers
                             .FirstOrDefault(b => b.Orders.Any(o => o.Id == order.Id));
 

@@ -456,7 +456,7 @@ namespace PelsaTec
             // negative span fires almost at once. The cast to int overflows for spans longer than
             // about 24.8 days.
             timer_MarketUpdateUI.Interval = (int)Math.Max(timeSpan.TotalMilliseconds, 1);
-            timer_MarketUpdateUI.Start();
+            if (!IsDisposed) timer_MarketUpdateUI.Start();
         }
 
         /// <summary>

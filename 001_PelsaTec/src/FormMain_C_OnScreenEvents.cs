@@ -509,6 +509,7 @@ namespace PelsaTec
             listview_trades.Items.Clear();
             MySettings.CurrentSettings.HomeSettings.ListViews.ShowPositions = toolstrip_trades_FilterView_Positions.Checked;
             MySettingsHelpers.Save();
+            uiUpdateTradeList(false);
         }
 
 

@@ -61,12 +61,16 @@ namespace PelsaTec.Tests
             Answer(DialogResult.Yes);
             FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
             var list = List(form, "listview_accounts");
-            Ui.WaitFor(() => !FormMain.isLoading && balances.All(b => list.Items.Cast<BetterListViewItem>().Any(i => Texts(i).Contains(b.ToString("$#,##0.00")))));
+            try { Ui.WaitFor(() => !FormMain.isLoading && balances.All(b => list.Items.Cast<BetterListViewItem>().Any(i => Texts(i).Contains(b.ToString("$#,##0.00"))))); }
+            catch { Close(form); throw; } // a window left open at exit crashes the process's shutdown
             return (form, ids.Select(id => MyBrokers.CurrentBrokers.Single(b => b.Broker.Credentials.AccountId == id)).ToArray());
         }
 
+        // Waits first until the window has finished its last order action: that ends by saving the brokers file, which
+        // would overwrite the one the next test writes.
         static void Close(FormMain form)
         {
+            Ui.WaitFor(() => !form.UseWaitCursor);
             DarkMessageBox.AutoAnswer = null;
             Ui.Run(() => form.Dispose());
             // The window listens to the log for its lifetime, which in the program is the process's.
@@ -115,6 +119,10 @@ namespace PelsaTec.Tests
         // Waits until the trade list (kept by the window's background refresh) shows exactly these orders.
         static void WaitRows(FormMain f, params long[] ids) =>
             Ui.WaitFor(() => List(f, "listview_trades").Items.Cast<BetterListViewItem>().Select(i => ((OrderDetail)i.Tag).Id).OrderBy(x => x).SequenceEqual(ids.OrderBy(x => x)));
+
+        // Waits until the window has finished its order action (it shows the wait cursor meanwhile) and lists the trade
+        // at this size in lots, so the next action starts from what the broker holds.
+        static void Shows(FormMain f, long id, string lots) => Ui.WaitFor(() => !f.UseWaitCursor && TradeRows(f).TryGetValue(id, out var row) && row[2] == lots);
 
         // Selects trade-list rows as a click does.
         static void Select(FormMain f, params long[] ids) => Ui.Run(() =>
@@ -473,6 +481,39 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
+        public async Task J8_PositionsViewListsOneRowPerPositionWithItsSummedSizeAndClosesIt()
+        {
+            var (form, accounts) = Open();
+            var a = accounts[0];
+            try
+            {
+                long eur1 = await Send(a, "EUR/USD", OrderType.Long, 1000);
+                long eur2 = await Send(a, "EUR/USD", OrderType.Long, 2000);
+                long gbp = await Send(a, "GBP/USD", OrderType.Short, -500);
+                WaitRows(form, eur1, eur2, gbp);
+
+                // Positions on, active trades off: one row per position, sized by the sum of its trades.
+                void View(string item, bool on) => Ui.Run(() => { Ui.Field<ToolStripMenuItem>(form, item).Checked = on; Ui.Call(form, item + "_Click", null, EventArgs.Empty); });
+                Assert.True(Get<ToolStripMenuItem>(form, "toolstrip_trades_FilterView_Positions").Available);
+                View("toolstrip_trades_FilterView_Positions", true);
+                View("toolstrip_trades_FilterView_Active", false);
+                Ui.WaitFor(() => TradeRows(form).Keys.Count(id => id < 0) == 2 && TradeRows(form).Count == 2);
+                var rows = TradeRows(form).OrderBy(r => r.Value[1]).ToList();
+                Assert.Equal(new[] { "Buy", "EUR/USD", "0.03" }, rows[0].Value.Take(3));
+                Assert.Equal(new[] { "Sell", "GBP/USD", "0.005" }, rows[1].Value.Take(3));
+                Assert.True((bool)SettingsFile()["HomeSettings"]["ListViews"]["ShowPositions"]);
+
+                // Closing the selected EUR/USD position closes both its trades, and its row leaves the list.
+                Select(form, rows[0].Key);
+                Ui.Call(form, "contextmenu_Close_Opening", null, new CancelEventArgs());
+                Click(form, "NewItem_Click", Get<ToolStripMenuItem>(form, "contextmenu_Close_Selected"));
+                Assert.Equal(gbp, Assert.Single(await Until(a, o => o.Count == 1)).Id);
+                WaitRows(form, rows[1].Key);
+            }
+            finally { Close(form); }
+        }
+
+        [Fact]
         public async Task J9_CloseMenuClosesSelectedTradesPendingOrdersPositionsAndThroughTheDialog()
         {
             var (form, accounts) = Open();
@@ -553,6 +594,7 @@ namespace PelsaTec.Tests
                 Ui.Call(form, "contextmenu_ReduceSmall_Opening", null, new CancelEventArgs());
                 Click(form, "NewItem_Click", Ui.Run(() => Item(small.Items, "By 25%")));
                 await Until(a, o => o.Single(x => x.Id == t1).VolumeSize == 3000);
+                Shows(form, t1, "0.03");
 
                 // The trade menu's Reduce: by 50%; Reduce Position: 50% of the whole EUR/USD long position.
                 var reduce = Get<ToolStripMenuItem>(form, "contextmenu_MainTrade_ReduceTrade");
@@ -560,7 +602,7 @@ namespace PelsaTec.Tests
                 Ui.Call(form, "contextmenu_MainTrade_Opening", null, new CancelEventArgs());
                 Click(form, "NewItem_Click", Ui.Run(() => Item(reduce.DropDownItems, "By 50%")));
                 await Until(a, o => o.Single(x => x.Id == t1).VolumeSize == 1500);
-                Ui.WaitFor(() => TradeRows(form)[t1][2] == "0.015");
+                Shows(form, t1, "0.015");
                 Ui.Call(form, "contextmenu_MainTrade_Opening", null, new CancelEventArgs());
                 Click(form, "NewItem_Click", Ui.Run(() => Item(reducePosition.DropDownItems, "By 50%")));
                 await Until(a, o => units(o) == 1750);
@@ -568,10 +610,12 @@ namespace PelsaTec.Tests
                 // Other amount: DialogReduce by units, then by percent.
                 WaitRows(form, (await Broker(a)).Select(o => o.Id).ToArray());
                 long t = TradeRows(form).Keys.Max();
+                Shows(form, t, "0.0175");
                 Select(form, t);
                 Ui.Call(form, "contextmenu_MainTrade_Opening", null, new CancelEventArgs());
                 await Modal<DialogReduce>(() => Click(form, "NewItem_Click", Item(reduce.DropDownItems, "Other Amount")), Reduce(units: 500));
                 await Until(a, o => units(o) == 1250);
+                Shows(form, t, "0.0125");
                 Ui.Call(form, "contextmenu_MainTrade_Opening", null, new CancelEventArgs());
                 await Modal<DialogReduce>(() => Click(form, "NewItem_Click", Item(reducePosition.DropDownItems, "Other Amount")), Reduce("100%"));
                 await Until(a, o => o.Count == 0);

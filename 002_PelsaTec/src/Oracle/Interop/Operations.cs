@@ -963,6 +963,8 @@ namespace PelsaTec.Oracle.Interop
             {
                 if (instrument.price.tradeable)
                 {
+                    // The size is read before the call: a sync while it runs may already show the reduced size.
+                    decimal currentUnits = orderDetail.VolumeSize;
                     var summary = await Rest20.PutTradeCloseAsync(orderDetail.Id, brokerAccount.Broker.Credentials, parameters);
                     if (summary != null)
                     {
@@ -989,7 +991,6 @@ namespace PelsaTec.Oracle.Interop
                             // a short, currentUnits - amountClosed moves away from zero, so the
                             // full-close branch is hit only for longs.
                             decimal amountClosed = Math.Abs(summary.orderFillTransaction.units);
-                            decimal currentUnits = orderDetail.VolumeSize;
                             // On a full close RealizedPL is replaced with this fill's P/L. A
                             // partial close adds to the running total.
                             if (currentUnits - amountClosed == 0)
