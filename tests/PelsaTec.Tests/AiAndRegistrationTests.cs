@@ -89,7 +89,7 @@ namespace PelsaTec.Tests
             finally
             {
                 Ui.Run(() => form.Dispose());
-                typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                Ui.ForgetMainWindow();
                 File.Delete(brokers);
             }
         }

@@ -325,7 +325,7 @@ namespace PelsaTec.Tests
             {
                 DarkMessageBox.AutoAnswer = null;
                 Ui.Run(() => form.Dispose());
-                typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                Ui.ForgetMainWindow();
             }
         }
     }

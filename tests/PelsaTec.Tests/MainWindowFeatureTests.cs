@@ -51,7 +51,7 @@ namespace PelsaTec.Tests
             DarkMessageBox.AutoAnswer = null;
             AppUpdates.CurrentUpdate = new PelsaTec.Updates.AppUpdate.VersionResponse(); // the session's update check
             Ui.Run(() => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) f.Dispose(); form.Dispose(); });
-            typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Ui.ForgetMainWindow();
         }
 
         // Calls a handler that opens a modal dialog: queued on the UI thread, so the test goes on while the dialog is open.
@@ -239,15 +239,12 @@ namespace PelsaTec.Tests
             finally { Close(form); }
         }
 
-        // The update feed of a channel at the stand-in. AppStrings reads PELSATEC_URL_* once, when first used, so the
-        // value it already holds is replaced as well; Restore puts the old one back.
+        // The update feed of a channel at the stand-in (AppStrings reads PELSATEC_URL_* when used); Restore unsets it.
         static Action FeedAt(string field, string url)
         {
-            var f = typeof(AppStrings).GetField(field);
-            object old = f?.GetValue(null);
-            Environment.SetEnvironmentVariable("PELSATEC_URL_" + field.ToUpperInvariant(), url);
-            f?.SetValue(null, url);
-            return () => { Environment.SetEnvironmentVariable("PELSATEC_URL_" + field.ToUpperInvariant(), null); f?.SetValue(null, old); };
+            string name = "PELSATEC_URL_" + field.ToUpperInvariant();
+            Environment.SetEnvironmentVariable(name, url);
+            return () => Environment.SetEnvironmentVariable(name, null);
         }
 
         // The About page's notes of an open settings dialog (null while none is open).

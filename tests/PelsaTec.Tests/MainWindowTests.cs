@@ -43,8 +43,7 @@ namespace PelsaTec.Tests
             finally
             {
                 Ui.Run(() => form.Dispose());
-                // The window listens to the log for its lifetime, which in the program is the process's.
-                typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                Ui.ForgetMainWindow();
             }
         }
     }

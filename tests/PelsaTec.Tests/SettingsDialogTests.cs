@@ -46,7 +46,7 @@ namespace PelsaTec.Tests
             {
                 try { Ui.WaitFor(() => !main.UseWaitCursor); } // its syncs have ended
                 finally { Ui.Run(() => main.Dispose()); }
-                typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                Ui.ForgetMainWindow();
             }
             foreach (var (file, text) in new[] { (SettingsFile, settingsBefore), (BrokersFile, brokersBefore) })
                 if (text == null) File.Delete(file); else File.WriteAllText(file, text);

@@ -74,7 +74,7 @@ namespace PelsaTec.Tests
             DarkMessageBox.AutoAnswer = null;
             Ui.Run(() => form.Dispose());
             // The window listens to the log for its lifetime, which in the program is the process's.
-            typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Ui.ForgetMainWindow();
         }
 
         static CurrencyPairInfo Pair(BrokerAccount a, string name) => MyCurrencies.CurrencyList.Single(c => c.BrokerAccount == a && c.displayName == name);

@@ -43,6 +43,13 @@ namespace PelsaTec.Tests
         /// <summary>A window's control or field, by its name in the code.</summary>
         public static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, All).GetValue(target);
 
+        /// <summary>
+        /// A main window listens to the log for its lifetime, which in the program is the process's: after a test
+        /// disposes one, its handler goes too.
+        /// </summary>
+        public static void ForgetMainWindow() =>
+            typeof(PelsaTec.Interop.Logging.MyLogger).GetField("LogWritten", All).SetValue(null, null);
+
         /// <summary>Waits, with the UI thread free, until the condition (checked on it) holds.</summary>
         public static void WaitFor(Func<bool> condition, int milliseconds = 20000)
         {
