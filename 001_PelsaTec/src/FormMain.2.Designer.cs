@@ -568,7 +568,7 @@ namespace PelsaTec
 				this.toolStripMenuItem4.Name = "toolStripMenuItem4";
 				this.toolStripMenuItem4.Size = new Size(191, 22);
 				this.toolStripMenuItem4.Text = "Sign in";
-				this.toolStripMenuItem4.Visible = false;
+				this.toolStripMenuItem4.Visible = true;
 				this.toolStripMenuItem4.Click += new EventHandler(this.toolStripMenuItem4_Click);
 				this.toolstrip_OrderMain_HelpDocumentation.BackColor = Color.FromArgb(60, 63, 65);
 				this.toolstrip_OrderMain_HelpDocumentation.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
