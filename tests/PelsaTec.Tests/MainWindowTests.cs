@@ -14,8 +14,6 @@ namespace PelsaTec.Tests
         readonly StandInFixture fx;
         public MainWindowTests(StandInFixture fx) { this.fx = fx; }
 
-        static string[] Texts(BetterListViewItem item) => Enumerable.Range(0, item.SubItems.Count).Select(i => item.SubItems[i].Text).ToArray();
-
         [Fact]
         public void StartsWithTheAccountsBalanceAndItsPairsPrices()
         {
@@ -37,8 +35,8 @@ namespace PelsaTec.Tests
             {
                 var accounts = Ui.Field<BetterListView>(form, "listview_accounts");
                 var pairs = Ui.Field<BetterListView>(form, "listview_pairs");
-                Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => Texts(i).Any(t => t.Contains("25,000.00"))));
-                Ui.WaitFor(() => pairs.Items.Cast<BetterListViewItem>().Any(i => Texts(i)[0].Contains("EUR/USD") && Texts(i).Skip(1).Any(t => decimal.TryParse(t, out var p) && p > 1)));
+                Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => Ui.Texts(i).Any(t => t.Contains("25,000.00"))));
+                Ui.WaitFor(() => pairs.Items.Cast<BetterListViewItem>().Any(i => Ui.Texts(i)[0].Contains("EUR/USD") && Ui.Texts(i).Skip(1).Any(t => decimal.TryParse(t, out var p) && p > 1)));
             }
             finally
             {

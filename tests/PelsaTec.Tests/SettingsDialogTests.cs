@@ -77,8 +77,6 @@ namespace PelsaTec.Tests
 
         static void Finish(Task done) => Assert.True(done.Wait(20000), "The dialog did not close.");
 
-        static string[] Texts(BetterListViewItem item) => Enumerable.Range(0, item.SubItems.Count).Select(i => item.SubItems[i].Text).ToArray();
-
         // The brokers file of one stand-in account.
         string OneAccount(string token, string id, decimal balance, string alias, bool enabled = true)
         {
@@ -153,7 +151,7 @@ namespace PelsaTec.Tests
                 saved.Select(a => $"{a["Alias"]}:{a["Enabled"]}:{a["Favorite"]}").OrderBy(t => t));
             Assert.All(saved, a => Assert.Equal("settings-token", (string)a["Broker"]["Credentials"]["AccountToken"]));
             var accounts = Ui.Field<BetterListView>(form, "listview_accounts");
-            Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => Texts(i).Any(t => t.Contains("Settings Two")) && Texts(i).Any(t => t.Contains("7,000.00"))));
+            Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => Ui.Texts(i).Any(t => t.Contains("Settings Two")) && Ui.Texts(i).Any(t => t.Contains("7,000.00"))));
         }
 
         [Fact]
@@ -161,7 +159,7 @@ namespace PelsaTec.Tests
         {
             var form = Main(OneAccount("edit-token", "101-001-0000211-001", 3300m, "Edited"));
             var accounts = Ui.Field<BetterListView>(form, "listview_accounts");
-            Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => i.Text == "Edited" && Texts(i).Any(t => t.Contains("3,300.00"))));
+            Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => i.Text == "Edited" && Ui.Texts(i).Any(t => t.Contains("3,300.00"))));
             Ui.Run(() => { accounts.SelectedItems.Clear(); accounts.Items.Cast<BetterListViewItem>().Single(i => i.Text == "Edited").Selected = true; });
 
             bool polling = Ui.Run(() => Ui.Field<Timer>(form, "timer_accounts").Enabled); // while the market is open
@@ -482,7 +480,7 @@ namespace PelsaTec.Tests
                 Assert.True((bool)JArray.Parse(File.ReadAllText(BrokersFile)).Single(a => (string)a["Alias"] == "Target")["Enabled"]);
                 Assert.Contains("Use Target", Ui.Run(() => Ui.Field<DarkContextMenu>(manager, "menu_accounts").Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray()));
                 var accounts = Ui.Field<BetterListView>(form, "listview_accounts");
-                Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => i.Text == "Target" && Texts(i).Any(t => t.Contains("4,400.00"))));
+                Ui.WaitFor(() => accounts.Items.Cast<BetterListViewItem>().Any(i => i.Text == "Target" && Ui.Texts(i).Any(t => t.Contains("4,400.00"))));
             }
             finally
             {

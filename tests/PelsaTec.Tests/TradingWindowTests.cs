@@ -35,7 +35,6 @@ namespace PelsaTec.Tests
         static int count;
         readonly List<string> prompts = new List<string>();
 
-        static string[] Texts(BetterListViewItem item) => Enumerable.Range(0, item.SubItems.Count).Select(i => item.SubItems[i].Text).ToArray();
         static BetterListView List(FormMain f, string name) => Ui.Field<BetterListView>(f, name);
         static T Get<T>(FormMain f, string name) => Ui.Run(() => Ui.Field<T>(f, name));
         static JArray BrokersFile() => JArray.Parse(File.ReadAllText(Path.Combine(AppStrings.roamingPathFXGP, AppStrings.brokerFilename)));
@@ -61,7 +60,7 @@ namespace PelsaTec.Tests
             Answer(DialogResult.Yes);
             FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
             var list = List(form, "listview_accounts");
-            try { Ui.WaitFor(() => !FormMain.isLoading && balances.All(b => list.Items.Cast<BetterListViewItem>().Any(i => Texts(i).Contains(b.ToString("$#,##0.00"))))); }
+            try { Ui.WaitFor(() => !FormMain.isLoading && balances.All(b => list.Items.Cast<BetterListViewItem>().Any(i => Ui.Texts(i).Contains(b.ToString("$#,##0.00"))))); }
             catch { Close(form); throw; } // a window left open at exit crashes the process's shutdown
             return (form, ids.Select(id => MyBrokers.CurrentBrokers.Single(b => b.Broker.Credentials.AccountId == id)).ToArray());
         }
@@ -114,7 +113,7 @@ namespace PelsaTec.Tests
         }
 
         static Dictionary<long, string[]> TradeRows(FormMain f) => Ui.Run(() =>
-            List(f, "listview_trades").Items.Cast<BetterListViewItem>().ToDictionary(i => ((OrderDetail)i.Tag).Id, Texts));
+            List(f, "listview_trades").Items.Cast<BetterListViewItem>().ToDictionary(i => ((OrderDetail)i.Tag).Id, Ui.Texts));
 
         // Waits until the trade list (kept by the window's background refresh) shows exactly these orders.
         static void WaitRows(FormMain f, params long[] ids) =>
@@ -175,13 +174,13 @@ namespace PelsaTec.Tests
             try
             {
                 var list = List(form, "listview_accounts");
-                Func<BrokerAccount, string[]> row = x => Ui.Run(() => Texts(list.Items.Cast<BetterListViewItem>().Single(i => i.Tag == x)));
+                Func<BrokerAccount, string[]> row = x => Ui.Run(() => Ui.Texts(list.Items.Cast<BetterListViewItem>().Single(i => i.Tag == x)));
                 Func<BrokerAccount, BetterListViewItem> item = x => list.Items.Cast<BetterListViewItem>().Single(i => i.Tag == x);
 
                 // Balance, free margin, P/L and the trade and pending counts follow the broker.
                 long trade = await Send(a, "EUR/USD", OrderType.Long, 10000);
                 await Send(a, "EUR/USD", OrderType.LimitBuy, 1000, 1.05m);
-                Ui.WaitFor(() => Texts(item(a)).Skip(5).SequenceEqual(new[] { "1", "1" }));
+                Ui.WaitFor(() => Ui.Texts(item(a)).Skip(5).SequenceEqual(new[] { "1", "1" }));
                 var figures = row(a);
                 Assert.Equal(("Acct " + a.Broker.Credentials.AccountId.Substring(11, 4), "Stand-in", "$50,000.00"), (figures[0], figures[1], figures[2]));
                 Assert.Equal(a.Summary.marginAvailable.ToString("$#,##0.00"), figures[3]);
@@ -246,7 +245,7 @@ namespace PelsaTec.Tests
             {
                 // Bid, ask and spread follow the price stream.
                 fx.Server.SetPrice("USD_CAD", 1.36000m, 1.36020m);
-                Ui.WaitFor(() => row("USD/CAD") != null && Texts(row("USD/CAD")).SequenceEqual(new[] { "USD/CAD", "2.0", "1.36000", "1.36020" }));
+                Ui.WaitFor(() => row("USD/CAD") != null && Ui.Texts(row("USD/CAD")).SequenceEqual(new[] { "USD/CAD", "2.0", "1.36000", "1.36020" }));
 
                 // A pair with a trade is watched; the others listed are the favourites.
                 await Send(a, "GBP/USD", OrderType.Short, -1000);
@@ -460,7 +459,7 @@ namespace PelsaTec.Tests
                 Ui.Run(() => { list.Columns[1].DisplayIndex = 0; Ui.Call(form, "listview_trades_ColumnReordered", list, null); });
                 var columns = SettingsFile()["HomeSettings"]["Lists"]["TradeColumn"].Select(c => (string)c["Name"]).ToArray();
                 Assert.Equal(new[] { "listview_trades_columnPair", "listview_trades_columnType", "listview_trades_columnSize" }, columns.Take(3));
-                Ui.WaitFor(() => list.Items.Count == 2 && list.Items.Cast<BetterListViewItem>().All(i => Texts(i)[0] == "EUR/USD"));
+                Ui.WaitFor(() => list.Items.Count == 2 && list.Items.Cast<BetterListViewItem>().All(i => Ui.Texts(i)[0] == "EUR/USD"));
 
                 // The status bar totals the selection from the LongStatus template.
                 Select(form, trade, pending);

@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using ComponentOwl.BetterListView;
 
 namespace PelsaTec.Tests
 {
@@ -42,6 +44,9 @@ namespace PelsaTec.Tests
 
         /// <summary>A window's control or field, by its name in the code.</summary>
         public static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, All).GetValue(target);
+
+        /// <summary>The texts of a list row, its sub-items in column order.</summary>
+        public static string[] Texts(BetterListViewItem item) => Enumerable.Range(0, item.SubItems.Count).Select(i => item.SubItems[i].Text).ToArray();
 
         /// <summary>
         /// A main window listens to the log for its lifetime, which in the program is the process's: after a test
