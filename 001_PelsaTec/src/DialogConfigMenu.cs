@@ -153,7 +153,7 @@ namespace PelsaTec
 
         private void move_window(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 ReleaseCapture();
                 // The press is re-sent as a non-client press on a caption, which lets the

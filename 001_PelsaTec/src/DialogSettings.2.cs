@@ -313,7 +313,7 @@ namespace PelsaTec
 		/// </summary>
 		private void MoveWindowMouse(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			if (e.Button == System.Windows.Forms.MouseButtons.Left)
+			if (e.Button == System.Windows.Forms.MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				// The mouse is captured by the control that got the press; capture has to be
 				// released first, or Windows keeps routing the drag to that control and the window

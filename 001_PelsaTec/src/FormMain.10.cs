@@ -326,7 +326,7 @@ namespace PelsaTec
         
         /// <summary>
         /// Returns the signed P/L in quote-currency units. It returns 0 when the entry price, exit
-        /// price or units are 0.
+        /// price or units are 0. Units may be signed (negative for a short); the order type gives the side.
         /// </summary>
         public static decimal CalculatePL(
             decimal units,
@@ -343,7 +343,7 @@ namespace PelsaTec
             if (OperationHelpers.IsSellOrder(orderType))
                 priceDifference = -priceDifference;
      
-            return units * priceDifference;
+            return Math.Abs(units) * priceDifference;
         }
         /// <summary>
         /// This is async void, so exceptions from initialization are not returned to the caller.

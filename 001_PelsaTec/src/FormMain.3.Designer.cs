@@ -302,6 +302,7 @@ namespace PelsaTec {
             this.toolstrip_trades_MainReduce.Size = new System.Drawing.Size(76, 32);
             this.toolstrip_trades_MainReduce.Text = "Reduce";
             this.toolstrip_trades_MainReduce.ButtonClick += new System.EventHandler(this.NewItem_Click);
+            this.toolstrip_trades_MainReduce.DropDownOpening += new System.EventHandler(this.toolstrip_trades_MainReduce_DropDownOpening);
             // 
             // menu_ReduceSmall
             // 

@@ -380,6 +380,10 @@ namespace PelsaTec
                             BetterListviewSubItemSet(existingItem, columnMapping["listview_trades_columnSL"],
                                 stopLoss != 0M ? stopLoss.ToString() : string.Empty);
 
+                            decimal trailing = order.TrailingStopLossDetails?.distance ?? 0M;
+                            BetterListviewSubItemSet(existingItem, columnMapping["listview_trades_columnTrailing"],
+                                trailing != 0M ? trailing.ToString() : string.Empty);
+
                             BetterListviewSubItemSet(existingItem, columnMapping["listview_trades_columnId"],
                                 orderId.ToString());
                         }

@@ -161,6 +161,11 @@ namespace PelsaTec
                             text = sl != 0 ? sl.ToString() : "";
                             break;
 
+                        case "listview_trades_columnTrailing":
+                            var trailing = orderDetail.TrailingStopLossDetails?.distance ?? 0;
+                            text = trailing != 0 ? trailing.ToString() : "";
+                            break;
+
                         case "listview_trades_columnTime":
                             var date = MySettings.CurrentSettings.GeneralSettings.DateFormat;
                             var time = MySettings.CurrentSettings.GeneralSettings.TimeFormat;
@@ -321,7 +326,9 @@ namespace PelsaTec
             }
             else
             {
-                // The save below runs only after this await finishes.
+                // The save below runs only after this await finishes. The sync ends by toggling
+                // polling; stopped first, polling runs again afterwards.
+                timer_accounts.Stop();
                 await Initialize_EnabledAccounts();                
             }
             // Save the updated brokers list

@@ -202,6 +202,12 @@ namespace PelsaTec
             }));
         }
 
+        // Mono opens a split button's drop-down, and raises its Opening, only when it already has items.
+        private void toolstrip_trades_MainReduce_DropDownOpening(object sender, EventArgs e)
+        {
+            contextmenu_ReduceSmall_Opening(sender, new CancelEventArgs());
+        }
+
         // menu_tps serves both the take-profit and the stop-loss item; its Tag tells the Custom
         // item which one opened it (menu_trailing_customPips sets "trailingStop").
         private void menu_mainTrade_takeProfit_DropDownOpening(object sender, EventArgs e)

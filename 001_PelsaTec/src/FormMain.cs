@@ -473,6 +473,8 @@ namespace PelsaTec
 			// ticks from starting during shutdown.
 			timer_accounts.Stop();
 			timer_currencies.Stop();
+			// The tray icon leaves the tray now, while its window still exists.
+			tray_mainTrayIcon.Dispose();
 
 			// This blocks the UI thread for 210 ms, then pumps messages once more before the final
 			// log lines are written.

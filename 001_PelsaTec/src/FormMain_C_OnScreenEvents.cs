@@ -155,7 +155,7 @@ namespace PelsaTec
             {
                 numeric_orders_TPPrice.Minimum = 0;
                 numeric_orders_TPPrice.Maximum = int.MaxValue;
-                numeric_orders_TPPrice.Value = 0;
+                numeric_orders_TPPrice.Value = _order.TakeProfitDetails.price;
 
                 checkbox_orders_TPPrice.Checked = true;
             }
@@ -170,7 +170,7 @@ namespace PelsaTec
             {
                 numeric_orders_SLPrice.Minimum = 0;
                 numeric_orders_SLPrice.Maximum = int.MaxValue;
-                numeric_orders_SLPrice.Value = 0;
+                numeric_orders_SLPrice.Value = _order.StopLossDetails.price;
 
                 checkbox_orders_SLPrice.Checked = true;
             }

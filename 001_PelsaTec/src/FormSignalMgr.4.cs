@@ -206,6 +206,11 @@ namespace PelsaTec
                             text = sl != 0 ? sl.ToString() : "";
                             break;
 
+                        case "listview_trades_columnTrailing":
+                            decimal trailing = orderDetail.TrailingStopLossDetails?.distance ?? 0;
+                            text = trailing != 0 ? trailing.ToString() : "";
+                            break;
+
                         case "listview_trades_columnId":
                             text = orderDetail.Id.ToString();
                             break;

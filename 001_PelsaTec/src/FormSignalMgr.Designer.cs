@@ -243,6 +243,7 @@ namespace PelsaTec
             toolButton_gameplanSidebar_addGameplan.Click += toolButton_planner_addGameplan_Click;
             toolButton_gameplanSidebar_editGameplan.Name = "toolButton_gameplanSidebar_editGameplan";
             toolButton_gameplanSidebar_editGameplan.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            toolButton_gameplanSidebar_editGameplan.Enabled = false;
             toolButton_gameplanSidebar_editGameplan.Click += toolstrip_PairMain_SearchTextClear_Click;
             toolButton_gameplanSidebar_removeGameplan.Name = "toolButton_gameplanSidebar_removeGameplan";
             toolButton_gameplanSidebar_removeGameplan.Text = "Remove Gameplan";

@@ -473,7 +473,8 @@ namespace PelsaTec
                 Image icon = null;
 
                 // Only Oanda and Csv accounts fill any cells. For other provider types every
-                // column stays empty, and Csv fills only alias and broker name.
+                // column stays empty, and Csv fills only alias and broker name. An account whose
+                // summary has not arrived yet leaves its money cells empty.
                 if (brokerAccount.Broker.ProviderType == ProviderType.Oanda)
                 {
                     switch (column.Key)
@@ -497,19 +498,19 @@ namespace PelsaTec
                         case "listview_accounts_columnBrokerName":
                             text = brokerAccount.Broker.Name;
                             break;
-                        case "listview_accounts_columnBalance":
+                        case "listview_accounts_columnBalance" when brokerAccount.Summary != null:
                             text = brokerAccount.Summary.balance.FormatAsCurrency(brokerAccount.BaseCurrency);
                             break;
-                        case "listview_accounts_columnFreeMargin":
+                        case "listview_accounts_columnFreeMargin" when brokerAccount.Summary != null:
                             text = brokerAccount.Summary.marginAvailable.FormatAsCurrency(brokerAccount.BaseCurrency);
                             break;
-                        case "listview_accounts_columnUnrealizedPL":
+                        case "listview_accounts_columnUnrealizedPL" when brokerAccount.Summary != null:
                             text = brokerAccount.Summary.unRealizedPL.FormatAsCurrency(brokerAccount.BaseCurrency);
                             break;
-                        case "listview_accounts_columnTradeCount":
+                        case "listview_accounts_columnTradeCount" when brokerAccount.Summary != null:
                             text = brokerAccount.Summary.openTradeCount.ToString();
                             break;
-                        case "listview_accounts_columnPendingCount":
+                        case "listview_accounts_columnPendingCount" when brokerAccount.Summary != null:
                             text = brokerAccount.Summary.pendingOrderCount.ToString();
                             break;
                     }

@@ -54,7 +54,7 @@ namespace PelsaTec
         
         private void move_window(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // The pressed control holds mouse capture after MouseDown. It has to be released
                 // before Windows can take over the drag.

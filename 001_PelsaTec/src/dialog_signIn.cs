@@ -36,7 +36,7 @@ namespace PelsaTec
         /// </summary>
         private void move_window(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // The pressed control holds mouse capture after MouseDown. Releasing it first lets
                 // the system's move loop take the mouse.

@@ -58,7 +58,7 @@ namespace PelsaTec
         {
 
             // Only the left button drags; other buttons get normal handling.
-            if (e.Button == System.Windows.Forms.MouseButtons.Left)
+            if (e.Button == System.Windows.Forms.MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // The pressed control still holds mouse capture from MouseDown; releasing it lets
                 // the faked caption press below start a system window move.

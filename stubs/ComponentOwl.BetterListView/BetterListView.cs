@@ -151,6 +151,7 @@ namespace ComponentOwl.BetterListView
             SelectedItems = new BetterListViewItemCollection(base.SelectedItems, false);
             Columns = new BetterListViewColumnHeaderCollection(base.Columns);
             Groups = new BetterListViewGroupCollection(this);
+            base.ColumnReordered += ListViewColumnReordered;
         }
 
         public new BetterListViewItemCollection Items { get; }
@@ -223,9 +224,9 @@ namespace ComponentOwl.BetterListView
             ColumnClicked?.Invoke(this, new BetterListViewColumnClickedEventArgs { ColumnHeader = Columns[e.Column] });
         }
 
-        protected override void OnColumnReordered(ColumnReorderedEventArgs e)
+        // Mono's ListView raises its event without OnColumnReordered, so the event itself is listened to.
+        private void ListViewColumnReordered(object sender, ColumnReorderedEventArgs e)
         {
-            base.OnColumnReordered(e);
             // ListView reports before the display indexes change; callers read the new order.
             var args = new BetterListViewColumnReorderedEventArgs { ColumnHeader = e.Header as BetterListViewColumnHeader };
             if (IsHandleCreated) BeginInvoke((Action)(() => ColumnReordered?.Invoke(this, args)));

@@ -44,5 +44,38 @@ namespace PelsaTec.Tests
                 Ui.ForgetMainWindow();
             }
         }
+
+        [Fact]
+        public void ARefusedTokenLeavesTheAccountListedWithEmptyMoneyCells()
+        {
+            const string id = "101-001-0000098-001";
+            Directory.CreateDirectory(AppStrings.roamingPathFXGP);
+            File.WriteAllText(Path.Combine(AppStrings.roamingPathFXGP, AppStrings.brokerFilename), JsonConvert.SerializeObject(new[]
+            {
+                new
+                {
+                    Id = "standin_" + id, Alias = "Refused", BaseCurrency = "USD", Enabled = true, Favorite = true,
+                    Broker = new { Id = "standin", Name = "Stand-in", Provider = "OANDA", ProviderType = "OANDA",
+                        Credentials = new { AccountToken = "wrong-token", AccountId = id, Environment = "Paper" } }
+                }
+            }));
+
+            FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
+            try
+            {
+                // The background refresh runs on its timers while the summary never arrives.
+                var accounts = Ui.Field<BetterListView>(form, "listview_accounts");
+                Ui.WaitFor(() => !FormMain.isLoading);
+                System.Threading.Thread.Sleep(3000);
+                var row = Ui.Run(() => accounts.Items.Cast<BetterListViewItem>().Select(Ui.Texts).Single(t => t[0] == "Refused"));
+                Assert.Equal(new[] { "Refused", "Stand-in", "", "", "", "", "" }, row);
+                Assert.True(Ui.Run(() => form.Visible));
+            }
+            finally
+            {
+                Ui.Run(() => form.Dispose());
+                Ui.ForgetMainWindow();
+            }
+        }
     }
 }

@@ -469,6 +469,19 @@ namespace PelsaTec.Tests
                 Assert.StartsWith("size=0.03 pnl=-$", status);
                 Assert.Contains(" nav=$" + (a.Summary.balance + a.Summary.unRealizedPL).ToString("#,##0.00"), status);
 
+                // A short trade gains at its take profit and loses at its stop loss.
+                var gbp = Pair(a, "GBP/USD").instrument;
+                long sell = Assert.Single(await Operations.ExecuteOmniActionAsync(new OrderDetail
+                {
+                    BrokerAccountId = a.Id, Instrument = gbp, OrderType = OrderType.Short, VolumeSize = -10000,
+                    TakeProfitDetails = new TakeProfitDetails(gbp) { price = 1.26500m, timeInForce = "GTC", action = UpdateStatus.Create },
+                    StopLossDetails = new StopLossDetails(gbp) { price = 1.27500m, timeInForce = "GTC", action = UpdateStatus.Create },
+                    OrderAction = new OrderAction { Activity = Activity.Create, OrderTypeGroup = OrderTypeGroup.MarketOrder }
+                })).Id;
+                WaitRows(form, trade, pending, sell);
+                Select(form, sell);
+                Assert.Contains(" tp=$50.00 sl=-$50.00 ", Ui.Run(() => totals.Text));
+
                 // Prices older than two minutes are fetched again by the refresh (here the price stream is stopped).
                 await Operations.GetCurrencyStream(a, new CurrencyPairInfo[0]);
                 var eur = Pair(a, "EUR/USD");
@@ -523,10 +536,19 @@ namespace PelsaTec.Tests
                 long eur2 = await Send(a, "EUR/USD", OrderType.Long, 2000);
                 long gbp = await Send(a, "GBP/USD", OrderType.Short, -500);
                 long pending = await Send(a, "EUR/USD", OrderType.LimitBuy, 700, 1.05m);
-                WaitRows(form, eur1, eur2, gbp, pending);
+                long chf = await Send(a, "USD/CHF", OrderType.Long, 1000);
+                WaitRows(form, eur1, eur2, gbp, pending, chf);
                 var close = Get<ToolStripMenuItem>(form, "contextmenu_Close_Selected");
                 var position = Get<ToolStripMenuItem>(form, "contextmenu_Close_Position");
                 void Open_() => Ui.Call(form, "contextmenu_Close_Opening", null, new CancelEventArgs());
+
+                // The position submenu has one item per pair and direction; the USD/CHF one closes that position.
+                Select(form, chf);
+                Open_();
+                Assert.Equal(new[] { "Long Position EUR/USD", "Long Position USD/CHF", "Short Position GBP/USD" },
+                    Ui.Run(() => position.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text.Replace(" (" + a.Alias + ")", "")).OrderBy(t => t).ToArray()));
+                Click(form, "NewItem_Click", Ui.Run(() => Item(position.DropDownItems, "Long Position USD/CHF (" + a.Alias + ")")));
+                await Until(a, o => o.Count == 4 && o.All(x => x.Id != chf));
 
                 // Close selected: a declined warning keeps the trade, a confirmed one closes it.
                 Select(form, gbp);
@@ -587,10 +609,11 @@ namespace PelsaTec.Tests
                 WaitRows(form, t1, t2);
                 Func<List<OrderDetail>, decimal> units = o => o.Sum(x => x.VolumeSize);
 
-                // The Reduce split button's menu: by 25%.
+                // The Reduce split button's arrow opens its menu: by 25%.
                 Select(form, t1);
                 var small = Get<ContextMenuStrip>(form, "menu_ReduceSmall");
-                Ui.Call(form, "contextmenu_ReduceSmall_Opening", null, new CancelEventArgs());
+                Ui.Run(() => Ui.Field<ToolStripSplitButton>(form, "toolstrip_trades_MainReduce").ShowDropDown());
+                Assert.True(Ui.Run(() => { bool shown = small.Visible; small.Close(); return shown; }));
                 Click(form, "NewItem_Click", Ui.Run(() => Item(small.Items, "By 25%")));
                 await Until(a, o => o.Single(x => x.Id == t1).VolumeSize == 3000);
                 Shows(form, t1, "0.03");
@@ -635,26 +658,25 @@ namespace PelsaTec.Tests
                 {
                     BrokerAccountId = a.Id, Instrument = pair.instrument, OrderType = OrderType.Short, VolumeSize = -2500,
                     TakeProfitDetails = new TakeProfitDetails(pair.instrument) { price = 1.26000m, timeInForce = "GTC", action = UpdateStatus.Create },
+                    StopLossDetails = new StopLossDetails(pair.instrument) { price = 1.28000m, timeInForce = "GTC", action = UpdateStatus.Create },
                     OrderAction = new OrderAction { Activity = Activity.Create, OrderTypeGroup = OrderTypeGroup.MarketOrder }
                 };
                 long id = Assert.Single(await Operations.ExecuteOmniActionAsync(order)).Id;
                 WaitRows(form, id);
                 Select(form, id);
                 Click(form, "contextmenu_MainTrade_Duplicate_Click");
-                Assert.Equal(("GBP/USD", "GBP/USD", true, 2500m, true, false),
+                Assert.Equal(("GBP/USD", "GBP/USD", true, 2500m, true, true),
                     Ui.Run(() => (MyCurrencies.SelectedCurrency.displayName, Ui.Field<ComboBox>(form, "combobox_orders_QuickPair").SelectedItem.ToString(),
                         Ui.Field<CheckBox>(form, "checkbox_order_SellMarket").Checked, Ui.Field<NumericUpDown>(form, "numeric_orders_Volume").Value,
                         Ui.Field<CheckBox>(form, "checkbox_orders_TPPrice").Checked, Ui.Field<CheckBox>(form, "checkbox_orders_SLPrice").Checked)));
 
-                // The terminal prices the copied take profit in its own pips; CREATE sends the copy: a second GBP/USD short
-                // of 2500 with that take profit.
-                var tp = Ui.Field<NumericUpDown>(form, "numeric_orders_TPPrice");
-                Ui.WaitFor(() => tp.Value > 0);
-                decimal price = Ui.Run(() => tp.Value);
-                Assert.True(price < 1.27000m);
+                // The terminal shows the trade's own take profit and stop loss; CREATE sends the copy: a second GBP/USD
+                // short of 2500 with both.
+                await Task.Delay(500);
+                Assert.Equal((1.26000m, 1.28000m), Ui.Run(() => (Ui.Field<NumericUpDown>(form, "numeric_orders_TPPrice").Value, Ui.Field<NumericUpDown>(form, "numeric_orders_SLPrice").Value)));
                 Click(form, "button_orders_update_Click");
                 var copy = (await Until(a, o => o.Count == 2))[1];
-                Assert.Equal((OrderType.Short, "GBP/USD", -2500m, price), (copy.OrderType, copy.Instrument.displayName, copy.VolumeSize, copy.TakeProfitDetails.price));
+                Assert.Equal((OrderType.Short, "GBP/USD", -2500m, 1.26000m, 1.28000m), (copy.OrderType, copy.Instrument.displayName, copy.VolumeSize, copy.TakeProfitDetails.price, copy.StopLossDetails.price));
             }
             finally { Close(form); }
         }

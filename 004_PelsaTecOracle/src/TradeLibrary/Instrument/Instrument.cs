@@ -10,5 +10,7 @@ namespace PelsaTec.Oracle.TradeLibrary.Instrument
         public string displayName { get; set; }
         public int displayPrecision { get; set; }
         public int tradeUnitsPrecision { get; set; }
+
+        public override string ToString() => displayName;
     }
 }

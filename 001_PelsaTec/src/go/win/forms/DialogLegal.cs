@@ -215,7 +215,7 @@ namespace go.win.forms
         }
         private void move_window(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // Releases the capture held by the pressed control so the caption message can
                 // start the move.
