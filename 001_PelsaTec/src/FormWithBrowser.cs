@@ -123,6 +123,7 @@ namespace PelsaTec
                 }
 
                 topNav_toolstripText_addressBar.Text = tempUrl;
+                FormResize(this, EventArgs.Empty);
                 // webView2 is WebView2 control
                 webView2.CoreWebView2.Settings.IsStatusBarEnabled = false;
                 // An empty URL, including the case of a null pair in ReturnVars, leaves the view
@@ -150,7 +151,8 @@ namespace PelsaTec
             int parentWidth = topNav_toolstripMain.Width; // The width of the toolstrip or container
             int menuButtonWidth = topNav_toolstripDropdown_View.Width+ topNav_toolstripButton_addCustom.Width+ topNav_toolstripButton_addressGo.Width; // The width of the last clickable menu item
             int padding = 38; // Extra space to avoid touching the edges
-            // Resize the editable toolstrip
+            // Resize the editable toolstrip; its box is held to that width, as mono lays a hosted box out at its text's width
+            topNav_toolstripText_addressBar.TextBox.MinimumSize = topNav_toolstripText_addressBar.TextBox.MaximumSize = new Size(parentWidth - menuButtonWidth - padding, 0);
             topNav_toolstripText_addressBar.Width = parentWidth- menuButtonWidth- padding;
         }
         

@@ -190,6 +190,7 @@ namespace go.ui.Controls {
 			FlatStyle = FlatStyle.Flat;
 			BackColor = BackColors.LightBackground;
 			ForeColor = ForeColors.standardLighest_text;
+			ItemHeight = Math.Max(Font.Height + 2, 18); // mono sizes the open list by ItemHeight, not by the measured items
 		}
 
 		protected override void OnMeasureItem (MeasureItemEventArgs e) {

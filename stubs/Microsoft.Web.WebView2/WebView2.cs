@@ -74,7 +74,7 @@ namespace Microsoft.Web.WebView2.WinForms
 {
     public class CoreWebView2CreationProperties { }
 
-    public class WebView2 : Control, ISupportInitialize
+    public class WebView2 : Panel, ISupportInitialize
     {
         private readonly TextBox page = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, BorderStyle = BorderStyle.None };
 
