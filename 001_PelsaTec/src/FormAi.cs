@@ -95,7 +95,17 @@ namespace PelsaTec
                     .Select(c => new { c.displayName, c.precision, c.price, c.LastPriceRefresh }).ToList();
                 if (pairs.Count > 0) data["CurrencyPairs"] = pairs;
             }
-            return data.Count == 0 ? null : JsonConvert.SerializeObject(data, Formatting.Indented);
+            return data.Count == 0 ? null : JsonConvert.SerializeObject(data, Formatting.Indented, new EnumNames());
+        }
+
+        /// <summary>Enums go out by name; an order type by its label (Buy, Sell Limit...), as its names of one value are aliases.</summary>
+        class EnumNames : Newtonsoft.Json.Converters.StringEnumConverter
+        {
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                string label = value is Oracle.Enum.OrderEnums.OrderType type ? OrderHelper.OrderTypeToString(type) : "";
+                if (label != "") writer.WriteValue(label); else base.WriteJson(writer, value, serializer);
+            }
         }
 
         async void ButtonSend_Click(object sender, EventArgs e)

@@ -1,5 +1,5 @@
 // Stand-in, on 127.0.0.1 only, for the outside servers the program reaches:
-//  - the broker's v20-style REST API and pricing stream (/v3/..., see Broker.cs),
+//  - the broker's v20-style REST API and pricing stream (/v3/..., see Broker.cs), with the signals of price-list accounts,
 //  - the price-list service (/pricelist),
 //  - the MetaTrader bridge on the local named pipe "selreria-pipe",
 //  - the AI chat API (/v1/models, /v1/chat/completions; /api/... and /openai/... forms too),
@@ -236,7 +236,7 @@ namespace PelsaTec.StandIn
 
         static int Words(string s) => Regex.Matches(s ?? "", @"\S+").Count;
 
-        // Reads the prompt: counts its lines and the trade lines in it (a pair such as EUR/USD or EUR_USD), by pair and side.
+        // Reads the prompt: counts its lines, the trade lines in it (a pair such as EUR/USD or EUR_USD) by pair, and the lines naming a side.
         static string Summarize(string text, int messageCount, int systemWords)
         {
             var lines = text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
@@ -249,8 +249,8 @@ namespace PelsaTec.StandIn
             if (trades.Count == 0) return sb.Append("No trades were found in the text.").ToString();
             var byPair = trades.Select(l => { var m = pair.Match(l); return m.Groups[1].Value + "/" + m.Groups[2].Value; })
                 .GroupBy(p => p).OrderByDescending(g => g.Count()).ThenBy(g => g.Key).Select(g => g.Key + " x" + g.Count());
-            int buys = trades.Count(l => Regex.IsMatch(l, @"\b(buy|long)\b", RegexOptions.IgnoreCase));
-            int sells = trades.Count(l => Regex.IsMatch(l, @"\b(sell|short)\b", RegexOptions.IgnoreCase));
+            int buys = lines.Count(l => Regex.IsMatch(l, @"\b(buy|long)\b", RegexOptions.IgnoreCase));
+            int sells = lines.Count(l => Regex.IsMatch(l, @"\b(sell|short)\b", RegexOptions.IgnoreCase));
             return sb.Append(trades.Count).Append(" trade line(s): ").Append(string.Join(", ", byPair)).Append("; ")
                 .Append(buys).Append(" buy/long, ").Append(sells).Append(" sell/short.").ToString();
         }

@@ -128,6 +128,7 @@ namespace PelsaTec.Tests
                     string answer = Ui.Run(() => Ui.Field<DarkTextBox>(window, "textAnswer").Text);
                     Assert.StartsWith("Summary: 2 message(s)", answer);
                     Assert.Contains("EUR/USD x", answer);
+                    Assert.EndsWith("1 buy/long, 0 sell/short.", answer); // the trade's side goes out by name
                 }
                 finally { Ui.Run(() => window.Dispose()); }
 
