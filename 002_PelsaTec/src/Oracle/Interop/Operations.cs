@@ -2335,6 +2335,7 @@ namespace PelsaTec.Oracle.Interop
                         {
                             BrokerAccount = brokerAccount,
                             displayName = price.displayName,
+                            precision = price.precision,
                             instrument = new Instrument { displayName = price.displayName, displayPrecision = price.precision },
                             price = new Price
                             {
