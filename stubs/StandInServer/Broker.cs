@@ -1,5 +1,6 @@
 // Stand-in for the broker's v20-style REST API (paths under /v3) on 127.0.0.1: accounts, instruments with moving
-// prices, market/limit/stop orders, trades, TP/SL/trailing stops, positions, transactions and changes.
+// prices, market/limit/stop orders, trades, TP/SL/trailing stops, positions, transactions and changes; and, as the
+// signal provider of price-list accounts, each account's signals (/v3/accounts/{id}/signals).
 // All state lives in memory; one lock guards it.
 using System;
 using System.Collections.Generic;
@@ -27,7 +28,7 @@ namespace PelsaTec.StandIn
         public string Id, Token, Alias, Currency = "USD", Created;
         public decimal Balance, Pl;
         public long LastTx;
-        public List<JObject> Txs = new List<JObject>();
+        public List<JObject> Txs = new List<JObject>(), Signals = new List<JObject>();
         public SortedDictionary<long, Trade> Trades = new SortedDictionary<long, Trade>();
         public SortedDictionary<long, Order> Orders = new SortedDictionary<long, Order>();
     }
@@ -96,7 +97,21 @@ namespace PelsaTec.StandIn
                 Accounts[id] = a;
                 a.Balance = balance;
                 Tx(a, 0, "TRANSFER_FUNDS", new JObject { ["amount"] = M(balance), ["fundingReason"] = "CLIENT_FUNDING", ["accountBalance"] = M(balance) });
+                Signal(a, "EUR_USD", "LimitBuy", -20); Signal(a, "GBP_USD", "LimitSell", 20); Signal(a, "USD_JPY", "StopBuy", 15);
             }
+        }
+
+        // A signal of the provider: a staged order some pips off the instrument's price now, with its take profit and stop loss.
+        void Signal(Acct a, string name, string type, int pips)
+        {
+            var i = Instruments[name];
+            int side = type.EndsWith("Buy") ? 1 : -1;
+            decimal entry = Math.Round(i.Mid + pips * i.Pip, i.Precision);
+            a.Signals.Add(new JObject
+            {
+                ["Id"] = ++nextId, ["Instrument"] = i.Display, ["OrderType"] = type, ["EntryPrice"] = entry, ["VolumeSize"] = 10000, ["TakeProfitPrice"] = entry + side * 40 * i.Pip,
+                ["StopLossPrice"] = entry - side * 20 * i.Pip, ["CreatedOn"] = DateTime.UtcNow, ["ExpiresOn"] = DateTime.UtcNow.AddDays(1), ["ProviderId"] = "standin", ["Note"] = type + " " + i.Display + " " + P(i, entry)
+            });
         }
 
         // ---------- formatting ----------
@@ -416,7 +431,7 @@ namespace PelsaTec.StandIn
 
         // ---------- REST ----------
         // seg: the path after /v3, decoded. Returns the JSON body; a "_status" field (removed by the caller) sets the HTTP status.
-        public JObject Handle(string method, string[] seg, NameValueCollection q, string token, JObject body)
+        public JToken Handle(string method, string[] seg, NameValueCollection q, string token, JObject body)
         {
             lock (Sync)
             {
@@ -438,6 +453,7 @@ namespace PelsaTec.StandIn
                     case "GET openTrades": return new JObject { ["trades"] = new JArray(OpenTrades(a).OrderByDescending(t => t.Id).Select(t => TradeJson(t, true))), ["lastTransactionID"] = a.LastTx.ToString() };
                     case "GET pendingOrders": return new JObject { ["orders"] = new JArray(Pending(a).OrderByDescending(o => o.Id).Select(OrderJson)), ["lastTransactionID"] = a.LastTx.ToString() };
                     case "GET pricing": return Pricing(a, q["instruments"]);
+                    case "GET signals": return new JArray(a.Signals);
                     case "POST orders": return PostOrder(a, body);
                     case "PUT orders/*": return ReplaceOrder(a, id, body);
                     case "PUT orders/*/cancel": return CancelOrder(a, id);

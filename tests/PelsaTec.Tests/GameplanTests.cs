@@ -328,5 +328,40 @@ namespace PelsaTec.Tests
                 Ui.ForgetMainWindow();
             }
         }
+
+        // J24: the start's sync of a price-list account brings its provider's signals, listed as that account's staged signals.
+        [Fact]
+        public void APriceListAccountsSyncListsItsProvidersSignals()
+        {
+            const string id = "101-001-0000778-001";
+            fx.Server.AddAccount("pricelist-token", id, 0m, "Provider");
+            File.WriteAllText(BrokersFile, JsonConvert.SerializeObject(new[]
+            {
+                new
+                {
+                    Id = "pricelist_" + id, Alias = "Price list", BaseCurrency = "USD", Enabled = true, Favorite = true,
+                    Broker = new { Id = "pricelist", Name = "Price list", Provider = "Price list", ProviderType = "IBKR_SELRERIA",
+                        Credentials = new { AccountToken = "pricelist-token", AccountId = id, Environment = "Paper" } }
+                }
+            }));
+            MySettings.CurrentSettings = new Setting();
+            MySettingsHelpers.Save();
+            FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
+            var trades = Ui.Field<BetterListView>(form, "listview_trades");
+            try
+            {
+                Ui.WaitFor(() => trades.Items.Count == 3);
+                var staged = Ui.Run(() => trades.Items.Cast<BetterListViewItem>().Select(i => (OrderDetail)i.Tag).ToList());
+                Assert.All(staged, o => Assert.Equal(("pricelist_" + id, OrderTypeGroup.StagedSignal, OrderStatus.Ready), (o.BrokerAccountId, o.OrderTypeGroup, o.Status)));
+                Assert.Equal(new[] { ("EUR/USD", OrderType.LimitBuy), ("GBP/USD", OrderType.LimitSell), ("USD/JPY", OrderType.StopBuy) },
+                    staged.Select(o => (o.Instrument.displayName, o.OrderType)).OrderBy(o => o.displayName));
+            }
+            finally
+            {
+                Ui.Run(() => form.Dispose());
+                Ui.ForgetMainWindow();
+                MyBrokers.CurrentBrokers.RemoveAll(b => b.Id == "pricelist_" + id); // the manager would list its signals as a plan
+            }
+        }
     }
 }
