@@ -14,23 +14,28 @@ namespace PelsaTec.Tests
         readonly StandInFixture fx;
         public MainWindowTests(StandInFixture fx) { this.fx = fx; }
 
-        [Fact]
-        public void StartsWithTheAccountsBalanceAndItsPairsPrices()
+        // The brokers file holds one account of the stand-in broker, and the main window starts on it.
+        static FormMain Start(string id, string alias, string token)
         {
-            const string id = "101-001-0000099-001";
-            fx.Server.AddAccount("main-token", id, 25000m, "Main");
             Directory.CreateDirectory(AppStrings.roamingPathFXGP);
             File.WriteAllText(Path.Combine(AppStrings.roamingPathFXGP, AppStrings.brokerFilename), JsonConvert.SerializeObject(new[]
             {
                 new
                 {
-                    Id = "standin_" + id, Alias = "Main", BaseCurrency = "USD", Enabled = true, Favorite = true,
+                    Id = "standin_" + id, Alias = alias, BaseCurrency = "USD", Enabled = true, Favorite = true,
                     Broker = new { Id = "standin", Name = "Stand-in", Provider = "OANDA", ProviderType = "OANDA",
-                        Credentials = new { AccountToken = "main-token", AccountId = id, Environment = "Paper" } }
+                        Credentials = new { AccountToken = token, AccountId = id, Environment = "Paper" } }
                 }
             }));
+            return Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
+        }
 
-            FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
+        [Fact]
+        public void StartsWithTheAccountsBalanceAndItsPairsPrices()
+        {
+            const string id = "101-001-0000099-001";
+            fx.Server.AddAccount("main-token", id, 25000m, "Main");
+            FormMain form = Start(id, "Main", "main-token");
             try
             {
                 var accounts = Ui.Field<BetterListView>(form, "listview_accounts");
@@ -48,19 +53,7 @@ namespace PelsaTec.Tests
         [Fact]
         public void ARefusedTokenLeavesTheAccountListedWithEmptyMoneyCells()
         {
-            const string id = "101-001-0000098-001";
-            Directory.CreateDirectory(AppStrings.roamingPathFXGP);
-            File.WriteAllText(Path.Combine(AppStrings.roamingPathFXGP, AppStrings.brokerFilename), JsonConvert.SerializeObject(new[]
-            {
-                new
-                {
-                    Id = "standin_" + id, Alias = "Refused", BaseCurrency = "USD", Enabled = true, Favorite = true,
-                    Broker = new { Id = "standin", Name = "Stand-in", Provider = "OANDA", ProviderType = "OANDA",
-                        Credentials = new { AccountToken = "wrong-token", AccountId = id, Environment = "Paper" } }
-                }
-            }));
-
-            FormMain form = Ui.Run(() => { var f = new FormMain(); f.Show(); return f; });
+            FormMain form = Start("101-001-0000098-001", "Refused", "wrong-token");
             try
             {
                 // The background refresh runs on its timers while the summary never arrives.

@@ -78,14 +78,17 @@ namespace PelsaTec.Tests
 
         static CurrencyPairInfo Pair(BrokerAccount a, string name) => MyCurrencies.CurrencyList.Single(c => c.BrokerAccount == a && c.displayName == name);
 
-        // An order sent straight to the broker, as another terminal would.
-        static async Task<long> Send(BrokerAccount a, string pair, OrderType type, decimal units, decimal entry = 0)
+        // An order sent straight to the broker, as another terminal would, with a take profit and stop loss where given.
+        static async Task<long> Send(BrokerAccount a, string pair, OrderType type, decimal units, decimal entry = 0, decimal tp = 0, decimal sl = 0)
         {
+            var instrument = Pair(a, pair).instrument;
             var order = new OrderDetail
             {
-                BrokerAccountId = a.Id, Instrument = Pair(a, pair).instrument, OrderType = type, VolumeSize = units, EntryPrice = entry,
+                BrokerAccountId = a.Id, Instrument = instrument, OrderType = type, VolumeSize = units, EntryPrice = entry,
                 OrderAction = new OrderAction { Activity = Activity.Create, OrderTypeGroup = entry == 0 ? OrderTypeGroup.MarketOrder : OrderTypeGroup.PendingOrder }
             };
+            if (tp != 0) order.TakeProfitDetails = new TakeProfitDetails(instrument) { price = tp, timeInForce = "GTC", action = UpdateStatus.Create };
+            if (sl != 0) order.StopLossDetails = new StopLossDetails(instrument) { price = sl, timeInForce = "GTC", action = UpdateStatus.Create };
             var result = Assert.Single(await Operations.ExecuteOmniActionAsync(order));
             Assert.Equal("", result.ErrorResponseCode);
             return result.Id;
@@ -470,14 +473,7 @@ namespace PelsaTec.Tests
                 Assert.Contains(" nav=$" + (a.Summary.balance + a.Summary.unRealizedPL).ToString("#,##0.00"), status);
 
                 // A short trade gains at its take profit and loses at its stop loss.
-                var gbp = Pair(a, "GBP/USD").instrument;
-                long sell = Assert.Single(await Operations.ExecuteOmniActionAsync(new OrderDetail
-                {
-                    BrokerAccountId = a.Id, Instrument = gbp, OrderType = OrderType.Short, VolumeSize = -10000,
-                    TakeProfitDetails = new TakeProfitDetails(gbp) { price = 1.26500m, timeInForce = "GTC", action = UpdateStatus.Create },
-                    StopLossDetails = new StopLossDetails(gbp) { price = 1.27500m, timeInForce = "GTC", action = UpdateStatus.Create },
-                    OrderAction = new OrderAction { Activity = Activity.Create, OrderTypeGroup = OrderTypeGroup.MarketOrder }
-                })).Id;
+                long sell = await Send(a, "GBP/USD", OrderType.Short, -10000, tp: 1.26500m, sl: 1.27500m);
                 WaitRows(form, trade, pending, sell);
                 Select(form, sell);
                 Assert.Contains(" tp=$50.00 sl=-$50.00 ", Ui.Run(() => totals.Text));
@@ -653,15 +649,7 @@ namespace PelsaTec.Tests
             try
             {
                 Units(form, 1000);
-                var pair = Pair(a, "GBP/USD");
-                var order = new OrderDetail
-                {
-                    BrokerAccountId = a.Id, Instrument = pair.instrument, OrderType = OrderType.Short, VolumeSize = -2500,
-                    TakeProfitDetails = new TakeProfitDetails(pair.instrument) { price = 1.26000m, timeInForce = "GTC", action = UpdateStatus.Create },
-                    StopLossDetails = new StopLossDetails(pair.instrument) { price = 1.28000m, timeInForce = "GTC", action = UpdateStatus.Create },
-                    OrderAction = new OrderAction { Activity = Activity.Create, OrderTypeGroup = OrderTypeGroup.MarketOrder }
-                };
-                long id = Assert.Single(await Operations.ExecuteOmniActionAsync(order)).Id;
+                long id = await Send(a, "GBP/USD", OrderType.Short, -2500, tp: 1.26000m, sl: 1.28000m);
                 WaitRows(form, id);
                 Select(form, id);
                 Click(form, "contextmenu_MainTrade_Duplicate_Click");
