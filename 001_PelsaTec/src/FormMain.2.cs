@@ -79,10 +79,14 @@ namespace PelsaTec
             {
                 // No account was chosen above, so this picks the first account whose broker name
                 // matches the current environment; FirstOrDefault returns null when none matches,
-                // and .Id then throws.
-                MyBrokers.SelectedAccountId = MyBrokers.CurrentBrokers.FirstOrDefault(x => x.Broker.Name == MyEnvConfig.Current.Name).Id;
-                SetTruncatedAccountAlias(MyBrokers.SelectedAccount.Alias);
-                toolstrip_OrderMain_AccountList.Image = ImageHelper.ByteArrayToImage(MyBrokers.SelectedAccount.Image);
+                // and the selection is then left unset.
+                var fallbackAccount = MyBrokers.CurrentBrokers.FirstOrDefault(x => x.Broker.Name == MyEnvConfig.Current.Name);
+                if (fallbackAccount != null)
+                {
+                    MyBrokers.SelectedAccountId = fallbackAccount.Id;
+                    SetTruncatedAccountAlias(MyBrokers.SelectedAccount.Alias);
+                    toolstrip_OrderMain_AccountList.Image = ImageHelper.ByteArrayToImage(MyBrokers.SelectedAccount.Image);
+                }
             }
             CreateLogNotify();
             OandaLogBridge.Log = Interop.Logging.MyLogger.CreateLogNotify();
