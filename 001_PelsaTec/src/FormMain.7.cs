@@ -406,7 +406,7 @@ namespace PelsaTec
             // Determine what value to load.
             if (menu_volume_DisplayUnits.Checked) // Unit
             {
-                this.numeric_orders_Volume.Value = currentVolumeUnits;
+                this.numeric_orders_Volume.Value = loadValue;
             }
             else if (menu_volume_DisplayLots.Checked) // Lots
             {
