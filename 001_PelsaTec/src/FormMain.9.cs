@@ -62,12 +62,12 @@ namespace PelsaTec
                     // Load the image from brokerAccount.Image
                     if (brokerAccount.Image != null)
                     {
-                        // The stream is disposed right after Image.FromStream. GDI+ usually
-                        // expects the stream to stay open for the image's lifetime, so keep this
-                        // in mind before drawing the image later.
+                        // GDI+ expects the stream to stay open for the image's lifetime, so the
+                        // decoded image is copied into a new bitmap before the stream is disposed.
                         using (var ms = new MemoryStream(brokerAccount.Image))
+                        using (var loaded = Image.FromStream(ms))
                         {
-                            group.Image = Image.FromStream(ms);
+                            group.Image = new Bitmap(loaded);
                         }
                     }
                     else
