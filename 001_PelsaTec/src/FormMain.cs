@@ -503,10 +503,10 @@ namespace PelsaTec
 		{
 			// fix the splitters manually here, because if its done by Anchoring it breaks other things
 			try {
-				// A minimized form reports zero width. Without this return, the splitter math
+				// A minimized form reports zero width. Without this jump, the splitter math
 				// would run on a zero-sized control.
 				if (split_pairs.Width <= 0) {
-					return;
+					goto UpdateTray;
 				}
 				// the original ideal saved distance (user may have dragged since)
 				var ideal = MySettings.CurrentSettings.HomeSettings.PanelDisplay.PairSplitterDistance ?? 0;
@@ -553,6 +553,7 @@ namespace PelsaTec
 			}
 			catch { /* eat till happy events */ }
 
+			UpdateTray:
 			// The tray menu text flips with the window state, so it always offers the opposite of
 			// what the window is doing now.
 			if (menuItem_systemTray_HideShow != null) {
