@@ -232,7 +232,7 @@ namespace PelsaTec
 			// 
 			this.numeric__GameplanOrderSplit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.numeric__GameplanOrderSplit.Font = new System.Drawing.Font("Segoe UI", 11.25F);
-			this.numeric__GameplanOrderSplit.Location = new System.Drawing.Point(32767, 119);
+			this.numeric__GameplanOrderSplit.Location = new System.Drawing.Point(143, 119);
 			this.numeric__GameplanOrderSplit.Maximum = new decimal(new int[] {
             1661992959,
             1808227885,
