@@ -28,21 +28,25 @@ namespace PelsaTec
             decimal basePrice = numeric_orders_PairPrice.Value;
 
             int pricewithpips = (int)numeric_orders_TPPricePips.Value;
+            int minPipsSign = 1;
 
             // For sell orders the pip offset is negated, so the take-profit lands below the base
             // price instead of above it.
             if (orderType == OrderEnums.OrderType.Sell || orderType == OrderEnums.OrderType.SellStop ||
                 orderType == OrderEnums.OrderType.SellLimit)
+            {
                 pricewithpips = -pricewithpips;
+                minPipsSign = -1;
+            }
 
             // The price is recomputed only when it is empty, pips mode is on, or force is set, so
             // a price the user typed is kept otherwise.
             if ((numeric_orders_TPPrice.Value == 0M || checkbox_orders_TPPricePips.Checked) || force)
             {
-                // The configured minimum (default 1 pip) is added on top of the user's pips, and
-                // the result is clamped to the control's range because setting Value outside it
-                // throws.
-                decimal tpprice = Math.Min(Math.Max(CalculationHelper.AdjustPrice(basePrice, (pricewithpips + (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumTakeProfitPips ?? 1))), numeric_orders_TPPrice.Minimum), numeric_orders_TPPrice.Maximum);
+                // The configured minimum (default 1 pip) is applied in the same direction as the
+                // user's pips, and the result is clamped to the control's range because setting
+                // Value outside it throws.
+                decimal tpprice = Math.Min(Math.Max(CalculationHelper.AdjustPrice(basePrice, (pricewithpips + minPipsSign * (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumTakeProfitPips ?? 1))), numeric_orders_TPPrice.Minimum), numeric_orders_TPPrice.Maximum);
                 numeric_orders_TPPrice.Value = tpprice;
             }
 
@@ -68,16 +72,20 @@ namespace PelsaTec
                 return;
 
             int pricewithpips = (int)numeric_orders_SLPricePips.Value;
+            int minPipsSign = 1;
 
             if (orderType == OrderEnums.OrderType.Sell || orderType == OrderEnums.OrderType.SellStop ||
                 orderType == OrderEnums.OrderType.SellLimit)
+            {
                 pricewithpips = -pricewithpips;
+                minPipsSign = -1;
+            }
 
             if ((numeric_orders_SLPrice.Value == 0M || checkbox_orders_SLPricePips.Checked) || force)
             {
-                // The offset is negated and the minimum stop-loss pips subtracted, so a buy stop
-                // sits below the base price and a sell stop above it.
-                decimal sl_price = Math.Min(Math.Max(CalculationHelper.AdjustPrice(basePrice, (-pricewithpips - (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumStopLossPips ?? 1))), numeric_orders_SLPrice.Minimum), numeric_orders_SLPrice.Maximum);
+                // The offset and the minimum stop-loss pips are applied against the order's
+                // direction, so a buy stop sits below the base price and a sell stop above it.
+                decimal sl_price = Math.Min(Math.Max(CalculationHelper.AdjustPrice(basePrice, (-pricewithpips - minPipsSign * (MySettings.CurrentSettings.HomeSettings.OrderTerminal.MinimimumStopLossPips ?? 1))), numeric_orders_SLPrice.Minimum), numeric_orders_SLPrice.Maximum);
                 numeric_orders_SLPrice.Value = sl_price;
             }
 
@@ -179,13 +187,13 @@ namespace PelsaTec
                             else
                                 orderPrice = (CalculationHelper.AdjustPrice(currentBidPrice, 0));
 
-                            // The value is clamped against the old limits before Minimum and
-                            // Maximum are widened, so the assignment cannot throw.
-                            temp = Math.Min(Math.Max(orderPrice, priceNumeric.Minimum), priceNumeric.Maximum);
-                            priceNumeric.Value = temp;
-
+                            // Minimum and Maximum are widened before the value is clamped, so
+                            // the assignment cannot throw.
                             priceNumeric.Minimum = 0;
                             priceNumeric.Maximum = decimal.MaxValue;
+
+                            temp = Math.Min(Math.Max(orderPrice, priceNumeric.Minimum), priceNumeric.Maximum);
+                            priceNumeric.Value = temp;
 
                             // A buy's take-profit must be at least the minimum gap above the entry
                             // and its stop-loss at least the minimum gap below. E.g. entry
@@ -229,11 +237,11 @@ namespace PelsaTec
                             else
                                 orderPrice = (CalculationHelper.AdjustPrice(currentAskPrice, 0));
 
-                            temp = Math.Min(Math.Max(orderPrice, priceNumeric.Minimum), priceNumeric.Maximum);
-                            priceNumeric.Value = temp;
-
                             priceNumeric.Minimum = 0;
                             priceNumeric.Maximum = decimal.MaxValue;
+
+                            temp = Math.Min(Math.Max(orderPrice, priceNumeric.Minimum), priceNumeric.Maximum);
+                            priceNumeric.Value = temp;
 
                             tpPriceNumeric.Minimum = 0;
                             tpPriceNumeric.Maximum = temp - tp_pps;

@@ -402,6 +402,10 @@ namespace PelsaTec.Tests
                 var stop = (await Until(a, o => o.Count == 3))[2];
                 Assert.Equal((OrderType.StopBuy, 1000m, 1.09012m, 0m, 0m), (stop.OrderType, stop.VolumeSize, stop.EntryPrice, stop.TakeProfitDetails?.price ?? 0, stop.StopLossDetails?.price ?? 0));
 
+                // A market sell after the buy stop enters at the bid, below the floor the stop set.
+                var (bid, entry) = Ui.Run(() => { Ui.Call(form, "checkbox_order_SellMarket_Click", null, EventArgs.Empty); return (Pair(a, "EUR/USD").price.bids[0].price, Numeric("PairPrice").Value); });
+                Assert.Equal(bid, entry);
+
                 // The create lock refuses new orders.
                 Click(form, "picture_orderPanel_createLock_DoubleClick");
                 Click(form, "button_orders_update_Click");

@@ -170,12 +170,12 @@ namespace PelsaTec.Helpers.Forms
                                 calculatedPrice = CalculationHelper.AdjustPrice(ask, 0);
                             }
 
-                            // The price is clamped to the current range before it is assigned, and
-                            // only then is the range reopened for later edits.
-                            lastValue = Math.Max(Math.Min(calculatedPrice, priceNumeric.Maximum), priceNumeric.Minimum);
-                            priceNumeric.Value = lastValue;
+                            // The range a pending type narrowed is reopened before the price is
+                            // clamped and assigned.
                             priceNumeric.Minimum = 0;
                             priceNumeric.Maximum = decimal.MaxValue;
+                            lastValue = Math.Max(Math.Min(calculatedPrice, priceNumeric.Maximum), priceNumeric.Minimum);
+                            priceNumeric.Value = lastValue;
                             // For buys, the take-profit must sit at least the minimum above the
                             // entry and the stop-loss at least the minimum below it.
                             tpPriceNumeric.Minimum = lastValue + minimumTPPips;
@@ -216,10 +216,10 @@ namespace PelsaTec.Helpers.Forms
                                 calculatedPrice = CalculationHelper.AdjustPrice(bid, 0);
                             }
 
-                            lastValue = Math.Max(Math.Min(calculatedPrice, priceNumeric.Maximum), priceNumeric.Minimum);
-                            priceNumeric.Value = lastValue;
                             priceNumeric.Minimum = 0;
                             priceNumeric.Maximum = decimal.MaxValue;
+                            lastValue = Math.Max(Math.Min(calculatedPrice, priceNumeric.Maximum), priceNumeric.Minimum);
+                            priceNumeric.Value = lastValue;
                             tpPriceNumeric.Minimum = 0;
                             // For sells the take-profit must be below the entry and the stop-loss
                             // above it.
