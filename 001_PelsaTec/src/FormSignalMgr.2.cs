@@ -331,7 +331,7 @@ namespace PelsaTec
             if (brokerAccount != null)
             {
                 numeric_accountBalance.Value = brokerAccount.Summary.balance;
-                numeric_accountEquity.Value = brokerAccount.Summary.balance - brokerAccount.Summary.unRealizedPL;
+                numeric_accountEquity.Value = brokerAccount.Summary.balance + brokerAccount.Summary.unRealizedPL;
                 // Total margin is shown as available plus used. For example, 800 available and 200
                 // used shows 1000.
                 numeric_accountMargin.Value = brokerAccount.Summary.marginAvailable + brokerAccount.Summary.marginUsed;

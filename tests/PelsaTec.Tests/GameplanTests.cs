@@ -206,10 +206,13 @@ namespace PelsaTec.Tests
         public async Task StagesAPlansEventsToAChosenAccount()
         {
             var account = await AccountAsync();
+            account.Summary.unRealizedPL = -12.5m;
             var plan = Plan("Plan", 5, Event(1, OrderType.MARKET, 1), Event(2, OrderType.LIMIT, 2));
             var form = Open(account, plan);
             try
             {
+                // The target account's equity is its balance plus its open P/L.
+                Assert.Equal(account.Summary.balance - 12.5m, Ui.Run(() => Ui.Field<NumericUpDown>(form, "numeric_accountEquity").Value));
                 Ui.Run(() =>
                 {
                     Ui.Field<BetterListView>(form, "listview_events").Items[1].Selected = true;
