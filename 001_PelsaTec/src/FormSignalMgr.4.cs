@@ -64,7 +64,10 @@ namespace PelsaTec
                     foreach (OrderDetail item in SelectedGameplan.Events.Where(x => includedTypes.Contains(x.OrderType)).ToList())
                     {
                         BetterListViewItem itemCheck = returnTradeItem(item);
-                        item.Instrument.displayName = item.Instrument.displayName;
+                        if (item.Instrument != null)
+                        {
+                            item.Instrument.displayName = item.Instrument.displayName;
+                        }
                         if (itemCheck == null)
                         {
                             BetterListViewItemCreate(listview_events, SelectedGameplan, item, columnMap, true);
