@@ -100,7 +100,7 @@ namespace PelsaTec
                         // fields are never quoted. For example, a note "buy, then hold" is written
                         // as "buy  then hold". Line breaks inside notes are not handled and would
                         // split a row.
-                        return value.ToString().Replace(",", " ");
+                        return (value is IFormattable f ? f.ToString(null, System.Globalization.CultureInfo.InvariantCulture) : value.ToString()).Replace(",", " ");
                     });
                     sb.AppendLine(string.Join(",", values));
                 }
