@@ -335,7 +335,7 @@ namespace PelsaTec
                     // Unlike the combined view, these values are assigned without clamping, so a
                     // figure outside a control's range throws here.
                     numeric_accountBalance.Value = (decimal)broker.Summary.balance;
-                    numeric_accountEquity.Value = (decimal)(broker.Summary.balance - broker.Summary.unRealizedPL);
+                    numeric_accountEquity.Value = (decimal)(broker.Summary.balance + broker.Summary.unRealizedPL);
                     numeric_accountMargin.Value = (decimal)(broker.Summary.marginAvailable + broker.Summary.marginUsed);
                     numeric_accountFreeMargin.Value = (decimal)(broker.Summary.marginAvailable);
                     toolButton_planner_accountSelect.Text = broker.Alias;
@@ -376,7 +376,7 @@ namespace PelsaTec
                             // Summary add nothing.
                             _selectedCount++;
                             _balance += broker.Summary.balance;
-                            _unrealizedPl += broker.Summary.balance - broker.Summary.unRealizedPL;
+                            _unrealizedPl += broker.Summary.balance + broker.Summary.unRealizedPL;
                             _marginUsed += broker.Summary.marginAvailable + broker.Summary.marginUsed;
                             _marginAvailable += broker.Summary.marginAvailable;
                         }
