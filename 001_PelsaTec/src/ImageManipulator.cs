@@ -69,11 +69,11 @@ namespace PelsaTec.Helpers
                 return Resources.fxgp_res_defaultUser;
 
             using (var ms = new MemoryStream(byteArray))
+            using (var loadedImage = Image.FromStream(ms))
             {
-                // The stream is disposed right after loading. GDI+ generally needs its source
-                // stream alive for the image's lifetime, so re-saving or drawing the result may
-                // fail.
-                return Image.FromStream(ms);
+                // The decoded image is copied into a new bitmap so the result does not depend on
+                // the stream that is disposed when this block ends.
+                return new Bitmap(loadedImage);
             }
         }
 
