@@ -421,7 +421,7 @@ namespace PelsaTec
 
                         break;
                     case "listview_pairs_columnSpread":
-                        if (currency.price.bids.Count == 0) break;
+                        if (currency.price.bids.Count == 0 || currency.price.asks.Count == 0) break;
                         text = CalculationHelper.CalculatePipSpread(currency.price.bids[0].price, currency.price.asks[0].price).ToString("0.0");
                         break;
                     case "listview_pairs_columnBid":
