@@ -47,7 +47,7 @@ namespace PelsaTec.Oracle.Interop.Helpers
             {
                 // Sums signed VolumeSize, so short volume may come out negative, unlike the
                 // Math.Abs totals below.
-                var relevantOrders = MyBrokers.CurrentBrokers.Where(b => relevantAccounts.Contains(b.Id)).SelectMany(b => b.Orders).Where(o => !isPendingOrder(o.OrderType) && o.Instrument.displayName == g.Key.InstrumentDisplayName && o.OrderType == g.Key.OrderType && o.BrokerAccountId == g.Key.BrokerAccountId);
+                var relevantOrders = MyBrokers.CurrentBrokers.Where(b => relevantAccounts.Contains(b.Id)).SelectMany(b => b.Orders).Where(o => !isPendingOrder(o.OrderType) && o.Instrument != null && o.Instrument.displayName == g.Key.InstrumentDisplayName && o.OrderType == g.Key.OrderType && o.BrokerAccountId == g.Key.BrokerAccountId);
                 return new OrderPosition { Instrument = g.Key.InstrumentDisplayName, Position = g.Key.OrderType.ToString(), BrokerAccountId = g.Key.BrokerAccountId, UnrealizedPL = relevantOrders.Sum(x => x.UnrealizedPL), Volume = relevantOrders.Sum(x => x.VolumeSize) };
             }).ToList();
         }
@@ -71,7 +71,7 @@ namespace PelsaTec.Oracle.Interop.Helpers
         /// </summary>
         public static decimal GetTotalVolumeForPosition(OrderDetail orderDetail)
         {
-            return MyBrokers.CurrentBrokers.Where(b => b.Id == orderDetail.BrokerAccountId).SelectMany(b => b.Orders).Where(o => o.Instrument.displayName == orderDetail.Instrument.displayName && o.OrderType == orderDetail.OrderType).Sum(o => Math.Abs(o.VolumeSize));
+            return MyBrokers.CurrentBrokers.Where(b => b.Id == orderDetail.BrokerAccountId).SelectMany(b => b.Orders).Where(o => o.Instrument != null && o.Instrument.displayName == orderDetail.Instrument.displayName && o.OrderType == orderDetail.OrderType).Sum(o => Math.Abs(o.VolumeSize));
         }
         
         /// <summary>
@@ -85,7 +85,7 @@ namespace PelsaTec.Oracle.Interop.Helpers
             decimal total = 0;
             foreach (OrderPosition pos in positions)
             {
-                total += MyBrokers.CurrentBrokers.Where(b => relevantAccounts.Contains(b.Id)).SelectMany(b => b.Orders).Where(o => !isPendingOrder(o.OrderType) && (o.Instrument.displayName == pos.Instrument && o.OrderType.ToString() == pos.Position && relevantAccounts.Contains(o.BrokerAccountId))).Sum(o => Math.Abs(o.VolumeSize));
+                total += MyBrokers.CurrentBrokers.Where(b => relevantAccounts.Contains(b.Id)).SelectMany(b => b.Orders).Where(o => !isPendingOrder(o.OrderType) && o.Instrument != null && (o.Instrument.displayName == pos.Instrument && o.OrderType.ToString() == pos.Position && o.BrokerAccountId == pos.BrokerAccountId)).Sum(o => Math.Abs(o.VolumeSize));
             }
             return total;
         }
