@@ -101,18 +101,17 @@ namespace PelsaTec.Oracle.Interop.Helpers
                 
                 }
 
-                // Reached with an empty error reason only when the response reason was
-                // unrecognised or halted; Success stays true and the message is built from the
-                // nugget twice.
+                // Reached with an empty error reason; an error here means the response reason was
+                // unrecognised or halted, and the message is built from the response reason.
                 if (detail.ErrorResponseReason == string.Empty)
                 {
                     list.Add(new OrderResultInfo
                     {
                         OrderId = detail.Id,
                         Activity = "Reduce",
-                        Success = true,
+                        Success = !isError,
                         BrokerAlias = broker.Alias,
-                        ErrorMessage = isError ? detail.ResponseNugget + ": " + detail.ResponseNugget : null
+                        ErrorMessage = isError ? detail.ResponseCode + ": " + detail.ResponseReason : null
                     });
                 } else
                 {
@@ -223,14 +222,13 @@ namespace PelsaTec.Oracle.Interop.Helpers
         }
 
         /// <summary>
-        /// Only the first order per distinct response reason is handled, so a batch where all
-        /// orders share one reason yields a single result; the rest keep their response fields.
+        /// Every order in the batch is handled and yields its own result; each detail's response
+        /// fields are cleared afterward.
         /// </summary>
         public static List<OrderResultInfo> HandleCreateOrderResponse(List<OrderDetail> results)
         {
             var list = new List<OrderResultInfo>();
-            var orderDetails = results.GroupBy(x => x.ResponseReason).Select(g => g.First());
-            foreach (var detail in orderDetails)
+            foreach (var detail in results)
             {
                 var broker = OperationHelpers.BrokerAccountFromID(detail.BrokerAccountId);
                 var isError = false;
