@@ -139,6 +139,13 @@ namespace PelsaTec.Tests
             Assert.Equal(0m, Assert.Single(await Run(trade)).VolumeSize);
             Assert.Empty(await BrokerTrades(a));
             Assert.True(fx.Server.GetBalance(a.Broker.Credentials.AccountId) < 100000m); // the spread was paid
+
+            // A short moves toward zero too: -1000 less 400 units is -600, and closing the rest leaves 0.
+            var shortTrade = await Open(a, "GBP/USD", -1000);
+            shortTrade.OrderAction = new OrderAction { Activity = Activity.Reduce, OrderTypeGroup = OrderTypeGroup.Trade, VolumeReduction = 400 };
+            Assert.Equal(-600m, Assert.Single(await Run(shortTrade)).VolumeSize);
+            shortTrade.OrderAction = new OrderAction { Activity = Activity.Close, OrderTypeGroup = OrderTypeGroup.Trade, PercentReduction = 100 };
+            Assert.Equal(0m, Assert.Single(await Run(shortTrade)).VolumeSize);
         }
 
         [Fact]
@@ -178,6 +185,14 @@ namespace PelsaTec.Tests
             order.OrderAction = new OrderAction { Activity = Activity.Close, OrderTypeGroup = OrderTypeGroup.PendingOrder, PercentReduction = 100 };
             Assert.Equal("ORDER_CANCEL", Assert.Single(await Run(order)).ResponseCode);
             Assert.Empty(await BrokerPending(a));
+
+            // Reduced by units, a sell order keeps its side: -1000 less 400 units leaves -600.
+            var sell = Order(a, "EUR/USD", OrderType.LimitSell, -1000, Activity.Create, OrderTypeGroup.PendingOrder);
+            sell.EntryPrice = 1.1m;
+            await Run(sell);
+            sell.OrderAction = new OrderAction { Activity = Activity.Reduce, OrderTypeGroup = OrderTypeGroup.PendingOrder, VolumeReduction = 400 };
+            await Run(sell);
+            Assert.Equal((sell.Id, -600m), (Assert.Single(await BrokerPending(a)).Id, a.Orders[0].VolumeSize));
         }
 
         [Fact]

@@ -108,54 +108,59 @@ namespace PelsaTec.Oracle.Interop
 
         public static async Task<List<OrderDetail>> ExecuteOmniActionsAsync(List<OrderDetail> orders)
         {
-            // Updates stay suspended for the whole batch. The flag is reset only on a normal
-            // return, so an exception from any action leaves it set to true.
+            // Updates stay suspended for the whole batch. The flag is reset when the batch ends,
+            // whether it returns normally or an action throws.
             MyBrokers.SuspendUpdates = true; // Prevent Updates
-
-            var results = new List<OrderDetail>();
-            // Orders run oldest ExecutedDateTime first, with Id breaking ties, so a fixed batch
-            // always runs in the same sequence.
-            orders = orders.OrderBy(o => o.ExecutedDateTime).ThenBy(o => o.Id).ToList();
-            #region Re-Add Candidate Orders if multiple accounts
-            List<OrderDetail> candidateOrders = new List<OrderDetail>();
-            HashSet<string> addedSymbols = new HashSet<string>(); //Avoid adding the same order twice
-
-            // Position actions are reduced to one per side, instrument and account. The key is
-            // "Short_" or "Long_" plus the display name and the account id. Two Long orders on the
-            // same pair and account yield one key, so only the first is kept.
-            foreach (var order in orders.FindAll(x => x.OrderAction.OrderTypeGroup == OrderEnums.OrderTypeGroup.Position)) //One position action per side, instrument and account
+            try
             {
-                string orderType = "";
-                if (OperationHelpers.IsSellOrder(order.OrderType))
-                    orderType = "Short_" + order.Instrument.displayName + "_" + order.BrokerAccountId;
-                else
-                    orderType = "Long_" + order.Instrument.displayName + "_" + order.BrokerAccountId;
+                var results = new List<OrderDetail>();
+                // Orders run oldest ExecutedDateTime first, with Id breaking ties, so a fixed batch
+                // always runs in the same sequence.
+                orders = orders.OrderBy(o => o.ExecutedDateTime).ThenBy(o => o.Id).ToList();
+                #region Re-Add Candidate Orders if multiple accounts
+                List<OrderDetail> candidateOrders = new List<OrderDetail>();
+                HashSet<string> addedSymbols = new HashSet<string>(); //Avoid adding the same order twice
 
-
-                if (!addedSymbols.Contains(orderType)) //If we haven't added then add it
+                // Position actions are reduced to one per side, instrument and account. The key is
+                // "Short_" or "Long_" plus the display name and the account id. Two Long orders on the
+                // same pair and account yield one key, so only the first is kept.
+                foreach (var order in orders.FindAll(x => x.OrderAction.OrderTypeGroup == OrderEnums.OrderTypeGroup.Position)) //One position action per side, instrument and account
                 {
-                    addedSymbols.Add(orderType);
-                    candidateOrders.Add(order);
+                    string orderType = "";
+                    if (OperationHelpers.IsSellOrder(order.OrderType))
+                        orderType = "Short_" + order.Instrument.displayName + "_" + order.BrokerAccountId;
+                    else
+                        orderType = "Long_" + order.Instrument.displayName + "_" + order.BrokerAccountId;
+
+
+                    if (!addedSymbols.Contains(orderType)) //If we haven't added then add it
+                    {
+                        addedSymbols.Add(orderType);
+                        candidateOrders.Add(order);
+                    }
                 }
-            }
             
-            // When the batch holds no Position actions, every order runs as sorted. When it holds
-            // any, only the kept Position actions run and all other orders in the batch are
-            // dropped.
-            if (candidateOrders.Count == 0)
-                candidateOrders = orders;
-            #endregion
-            foreach (OrderDetail order in candidateOrders)
-            {
-                var accountInstrument = MyCurrencies.CurrencyList.FirstOrDefault(x => x.displayName == order.Instrument.displayName && x.BrokerAccount.Id == order.BrokerAccountId);
-                List<OrderDetail> orderResults = await ExecuteOmniActionAsync(order);
-                if (orderResults != null) results.AddRange(orderResults);
+                // When the batch holds no Position actions, every order runs as sorted. When it holds
+                // any, only the kept Position actions run and all other orders in the batch are
+                // dropped.
+                if (candidateOrders.Count == 0)
+                    candidateOrders = orders;
+                #endregion
+                foreach (OrderDetail order in candidateOrders)
+                {
+                    var accountInstrument = MyCurrencies.CurrencyList.FirstOrDefault(x => x.displayName == order.Instrument.displayName && x.BrokerAccount.Id == order.BrokerAccountId);
+                    List<OrderDetail> orderResults = await ExecuteOmniActionAsync(order);
+                    if (orderResults != null) results.AddRange(orderResults);
                 
-                // A short pause between broker calls spaces out requests within the batch.
-                await Task.Delay(12);
+                    // A short pause between broker calls spaces out requests within the batch.
+                    await Task.Delay(12);
+                }
+                return results;
             }
-            MyBrokers.SuspendUpdates = false; // We are done allow updates.
-            return results;
+            finally
+            {
+                MyBrokers.SuspendUpdates = false; // We are done allow updates.
+            }
         }
 
         #region Brokers
@@ -987,10 +992,9 @@ namespace PelsaTec.Oracle.Interop
                                 { "FinalUnits", Math.Abs(summary.orderFillTransaction.units) - orderDetail.OrderAction.VolumeReduction },
                                 { "Pl", summary.orderFillTransaction.pl }
                             }, MyLogger.LogActionType.OrderReduce);
-                            // amountClosed is always positive while VolumeSize keeps its sign. For
-                            // a short, currentUnits - amountClosed moves away from zero, so the
-                            // full-close branch is hit only for longs.
-                            decimal amountClosed = Math.Abs(summary.orderFillTransaction.units);
+                            // amountClosed takes the sign of VolumeSize, so currentUnits -
+                            // amountClosed moves toward zero for both longs and shorts.
+                            decimal amountClosed = Math.Abs(summary.orderFillTransaction.units) * Math.Sign(orderDetail.VolumeSize);
                             // On a full close RealizedPL is replaced with this fill's P/L. A
                             // partial close adds to the running total.
                             if (currentUnits - amountClosed == 0)
@@ -1191,8 +1195,7 @@ namespace PelsaTec.Oracle.Interop
 
             // Remove any orders not found
             brokerAccount.Orders.RemoveAll(o =>
-                (o.OrderTypeGroup == OrderEnums.OrderTypeGroup.Trade ||
-                o.OrderTypeGroup == OrderEnums.OrderTypeGroup.PendingOrder) &&
+                o.OrderTypeGroup == OrderEnums.OrderTypeGroup.Trade &&
                 !activeIds.Contains(o.Id)
                 );
 
@@ -1645,7 +1648,7 @@ namespace PelsaTec.Oracle.Interop
                 case OrderEnums.OrderType.LimitBuy:
 
                     // The limit path does not check tradeable, unlike the stop paths. Its price
-                    // bound is always entry + 0.01, even for LimitSell.
+                    // bound is entry + 0.01 for LimitBuy and entry - 0.01 for LimitSell.
                     var limitRequest = new LimitOrderRequest(orderDetail.Instrument)
                     {
                         takeProfitOnFill = marketRequest.takeProfitOnFill,
@@ -1653,7 +1656,7 @@ namespace PelsaTec.Oracle.Interop
                         units = orderDetail.VolumeSize,
                         timeInForce = "GTC",
                         price = orderDetail.EntryPrice,
-                        priceBound = orderDetail.EntryPrice + 0.01m
+                        priceBound = orderDetail.OrderType == OrderEnums.OrderType.LimitSell ? orderDetail.EntryPrice - 0.01m : orderDetail.EntryPrice + 0.01m
                     };
                     try
                     {
@@ -2026,7 +2029,7 @@ namespace PelsaTec.Oracle.Interop
 
 
             var brokerAccount = OperationHelpers.BrokerAccountFromID(pendingOrder.BrokerAccountId);
-            if (pendingOrder.VolumeSize == pendingOrder.OrderAction.VolumeReduction || pendingOrder.OrderAction.PercentReduction == 100) //Close out entire order
+            if (Math.Abs(pendingOrder.VolumeSize) == pendingOrder.OrderAction.VolumeReduction || pendingOrder.OrderAction.PercentReduction == 100) //Close out entire order
             {
                 try
                 {
@@ -2075,8 +2078,11 @@ namespace PelsaTec.Oracle.Interop
 
 
 
-                //Determine how the reduction works.
-                pendingOrder.OrderAction.VolumeReduction = pendingOrder.VolumeSize * (pendingOrder.OrderAction.PercentReduction / 100);
+                //Determine how the reduction works: a share of the order, or the units given, with the order's sign.
+                if (pendingOrder.OrderAction.VolumeReduction == 0)
+                    pendingOrder.OrderAction.VolumeReduction = pendingOrder.VolumeSize * (pendingOrder.OrderAction.PercentReduction / 100);
+                else
+                    pendingOrder.OrderAction.VolumeReduction *= Math.Sign(pendingOrder.VolumeSize);
 
 
                 // Only TP and SL prices above zero are carried over to the replacement order.
