@@ -25,22 +25,22 @@ namespace PelsaTec.Oracle.Framework.JsonConverters
             var properties = value.GetType().GetRuntimeProperties();
 
             var pricedObj = value as IHasPrices;
-            if (pricedObj == null || pricedObj.priceInformation == null)
+            if (pricedObj == null)
             {
-                // No priceInformation -> just serialize normally
+                // Not a priced object -> just serialize normally
                 serializer.Serialize(writer, value);
                 return;
             }
 
             // Missing lists count as empty so Contains works; a missing instrument gives precision
             // 0, meaning whole numbers.
-            var priceProperties = pricedObj.priceInformation.priceProperties ?? new List<string>();
+            var priceProperties = pricedObj.priceInformation?.priceProperties ?? new List<string>();
             // displayPrecision can be 0, so we handle that
-            var displayPrecision = Math.Abs(pricedObj.priceInformation.instrument?.displayPrecision ?? 0);
+            var displayPrecision = Math.Abs(pricedObj.priceInformation?.instrument?.displayPrecision ?? 0);
 
-            var unitsProperties = pricedObj.priceInformation.unitsProperties ?? new List<string>();
+            var unitsProperties = pricedObj.priceInformation?.unitsProperties ?? new List<string>();
             // Abs keeps the F format specifier valid if a precision arrives negative.
-            var tradeUnitsPrecision = Math.Abs(pricedObj.priceInformation.instrument?.tradeUnitsPrecision ?? 0);
+            var tradeUnitsPrecision = Math.Abs(pricedObj.priceInformation?.instrument?.tradeUnitsPrecision ?? 0);
 
             // Every readable property of the runtime type is written unless skipped below; output
             // names are the C# property names, since no contract resolver or JsonProperty name is

@@ -31,25 +31,9 @@ namespace PelsaTec.Oracle.TradeLibrary.REST
             NullValueHandling = NullValueHandling.Ignore,
             // Times stay the broker's strings instead of being reformatted as DateTime.
             DateParseHandling = DateParseHandling.None,
-            Converters = { new OrderConverter(), new PriceConverter(), new TransactionConverter() }
+            Converters = { new OrderConverter(), new PriceObjectConverter(), new TransactionConverter() }
         };
         private static readonly JsonSerializer Serializer = JsonSerializer.Create(Settings);
-        private static readonly JsonSerializer Plain = JsonSerializer.Create(new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
-
-        /// <summary>
-        /// Details made without an instrument (e.g. new TakeProfitDetails()) have no
-        /// priceInformation; PriceObjectConverter would loop on them, so they go out as plain objects.
-        /// </summary>
-        private class PriceConverter : PriceObjectConverter
-        {
-            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-            {
-                if (((IHasPrices)value).priceInformation != null)
-                    base.WriteJson(writer, value, serializer);
-                else
-                    JObject.FromObject(value, Plain).WriteTo(writer);
-            }
-        }
 
         static Rest20()
         {
