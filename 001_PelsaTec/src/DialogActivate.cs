@@ -58,8 +58,8 @@ namespace PelsaTec
                 return;
             }
 
-            // "password" is the key string of most checks (DialogSettings.5, FormMain.4,
-            // timer_updater_Tick); FormMain.11 CreateLogNotify decrypts with another one.
+            // "password" is the key string of most checks (DialogSettings.Brokers, FormMain.BrokerLoading,
+            // timer_updater_Tick); FormMain.WindowsAndTray CreateLogNotify decrypts with another one.
             MySettings.CurrentSettings.GeneralSettings.registerEmail = CryptographyHelpers.Encrypt(email, "password");
             MySettings.CurrentSettings.GeneralSettings.register = CryptographyHelpers.Encrypt(key, "password");
             MySettingsHelpers.Save();

@@ -137,7 +137,7 @@ namespace PelsaTec
             textAnswer.Text = LanguageManager.ReplaceTokens(lang.SendingToModel, new Dictionary<string, string> { { "modelName", model } });
             try
             {
-                // Decrypted with the key string DialogSettings.3 tests the connection with.
+                // Decrypted with the key string DialogSettings.Links tests the connection with.
                 string apiKey = CryptographyHelpers.Decrypt(ai.JwtToken, "password");
                 string answer = await AppAi.SendPromptToOpenAIAsync(apiKey, ai.Endpoint, ai.EndpointType, request);
                 textAnswer.Text = (answer ?? "").Replace("\r\n", "\n").Replace("\n", Environment.NewLine);

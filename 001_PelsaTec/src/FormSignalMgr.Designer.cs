@@ -9,7 +9,7 @@ namespace PelsaTec
     {
         /// <summary>
         /// Creates, places and wires the Gameplan manager's controls. The fields are declared in
-        /// FormSignalMgr.cs, Dispose is in FormSignalMgr.6.cs. Texts that the code sets from the
+        /// FormSignalMgr.cs, Dispose is in FormSignalMgr.ExportAndCheckboxes.cs. Texts that the code sets from the
         /// language at load are left out here.
         /// </summary>
         private void InitializeComponent()

@@ -1,4 +1,4 @@
-// Serves FormMain.Designer.cs and FormMain.11.cs, which have no using lines.
+// Serves FormMain.Designer.cs and FormMain.WindowsAndTray.cs, which have no using lines.
 global using System;
 global using System.Collections.Generic;
 global using System.Drawing;

@@ -14,7 +14,7 @@ namespace PelsaTec.Oracle.Enum
             Close,
             // REDUCE (dialog_TPS) sends a 0% reduction with new TP/SL actions: a modify.
             Modify, REDUCE = Modify,
-            // UpdateTradeSetup (FormMain.5 CreateOrder, TargetGroup AddTradeIntoBroker) opens an order.
+            // UpdateTradeSetup (FormMain.RefreshAndOrders CreateOrder, TargetGroup AddTradeIntoBroker) opens an order.
             Create, UpdateTradeSetup = Create
         }
 
