@@ -19,7 +19,7 @@ using Activity = PelsaTec.Oracle.Enum.OrderActionEnums.Activity;
 
 namespace PelsaTec.Tests
 {
-    // J20 the AI toolkit against the stand-in's chat API (the AI settings page: SettingsDialogTests); J21 the unregistered state.
+    // The AI toolkit against the stand-in's chat API (the AI settings page: SettingsDialogTests); the unregistered state.
     [Collection("stand-in")]
     public class AiAndRegistrationTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PelsaTec.Tests
 {
-    // J1: the command-line program as a user runs it, with its settings file in a private roaming folder.
+    // The command-line program as a user runs it, with its settings file in a private roaming folder.
     public class CliTests : IDisposable
     {
         readonly string home = Path.Combine(Path.GetTempPath(), "pelsatec-cli-" + Guid.NewGuid().ToString("N"));

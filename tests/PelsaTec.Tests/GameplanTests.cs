@@ -20,7 +20,7 @@ using static PelsaTec.Oracle.Enum.OrderEnums;
 
 namespace PelsaTec.Tests
 {
-    // J19: the Gameplan manager as the main window's buttons open it, driven through its own handlers; the outcome is
+    // The Gameplan manager as the main window's buttons open it, driven through its own handlers; the outcome is
     // read from the settings and brokers files the program keeps.
     [Collection("stand-in")]
     public class GameplanTests
@@ -332,7 +332,7 @@ namespace PelsaTec.Tests
             }
         }
 
-        // J24: the start's sync of a price-list account brings its provider's signals, listed as that account's staged signals.
+        // The start's sync of a price-list account brings its provider's signals, listed as that account's staged signals.
         [Fact]
         public void APriceListAccountsSyncListsItsProvidersSignals()
         {

@@ -13,7 +13,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace PelsaTec.Tests
 {
-    // The main window's own menus (J14-J17, J22, J23), driven through its handlers against the stand-in.
+    // The main window's own menus, driven through its handlers against the stand-in.
     [Collection("stand-in")]
     public class MainWindowFeatureTests
     {
@@ -60,7 +60,7 @@ namespace PelsaTec.Tests
 
         static Setting Saved() => JsonConvert.DeserializeObject<Setting>(File.ReadAllText(Roaming(AppStrings.settingsFilename)));
 
-        // J14: the selector lists the files found in Assets/Languages; choosing one saves it and rebuilds the texts.
+        // The selector lists the files found in Assets/Languages; choosing one saves it and rebuilds the texts.
         // A file that is no pack of this version (it does not decrypt) leaves the English texts.
         [Fact]
         public void LanguageSelectorListsTheFilesFoundAndSavesTheChoice()
@@ -93,7 +93,7 @@ namespace PelsaTec.Tests
             }
         }
 
-        // J23: the help menu's Sign in item opens the sign-in dialog; its Retry ("Create an account") switches to
+        // The help menu's Sign in item opens the sign-in dialog; its Retry ("Create an account") switches to
         // sign-up, whose Retry ("Sign-in to account") switches back; Abort (guest, cancel) leaves.
         [Fact]
         public void SignInItemOpensTheSignInDialogAndRetrySwitchesBetweenSignInAndSignUp()
@@ -116,7 +116,7 @@ namespace PelsaTec.Tests
 
         static string Page(Form browser) => Ui.Run(() => Ui.Field<Control>(browser, "webView2").Controls[0].Text);
 
-        // J15: a custom link of the research menu opens the browser window on the selected pair, docked beside the main
+        // A custom link of the research menu opens the browser window on the selected pair, docked beside the main
         // window and following it; the address bar goes to a typed search or address, and the page can be added to the
         // menu.
         [Fact]
@@ -164,7 +164,7 @@ namespace PelsaTec.Tests
             finally { Close(form); }
         }
 
-        // J16: the layout menu's Compact, Restore, Compact tower and Always on top; the size, position, splitter and
+        // The layout menu's Compact, Restore, Compact tower and Always on top; the size, position, splitter and
         // panel state are saved and come back at the next start.
         [Fact]
         public void WindowLayoutIsSavedAndRestoredAtTheNextStart()
@@ -206,7 +206,7 @@ namespace PelsaTec.Tests
             finally { Close(form); }
         }
 
-        // J16: the tray icon shows per the setting (always, or only while minimised); a double-click on the icon
+        // The tray icon shows per the setting (always, or only while minimised); a double-click on the icon
         // minimises the window; Generate password copies a password; Exit closes and saves.
         [Fact]
         public void TrayIconFollowsTheSettingAndItsMenuWorks()
@@ -253,7 +253,7 @@ namespace PelsaTec.Tests
 
         static void CloseSettings() => Ui.Run(() => { foreach (var d in Application.OpenForms.OfType<DialogSettings>().ToList()) d.DialogResult = DialogResult.Cancel; });
 
-        // J17: Help > Check for updates finds a newer release on the chosen channel (the stand-in's beta, 1.1.0, is newer
+        // Help > Check for updates finds a newer release on the chosen channel (the stand-in's beta, 1.1.0, is newer
         // than the program's 1.0.0.0): the toolbar shows it, and the About page opens with its release notes; the
         // toolbar label opens them again.
         [Fact]
@@ -287,7 +287,7 @@ namespace PelsaTec.Tests
             }
         }
 
-        // J17: with no newer release on the feed the menu check says so and records when it checked.
+        // With no newer release on the feed the menu check says so and records when it checked.
         [Fact]
         public void MenuUpdateCheckWithoutANewerReleaseSaysSoAndRecordsTheCheck()
         {
@@ -312,7 +312,7 @@ namespace PelsaTec.Tests
             }
         }
 
-        // J17: the check at start follows the schedule (here every 12 hours, the last 13 hours ago) and opens the
+        // The check at start follows the schedule (here every 12 hours, the last 13 hours ago) and opens the
         // About page on the notes of a newer release (the stand-in's alpha, 1.2.0).
         [Fact]
         public void ScheduledCheckAtStartOpensTheNotesOfANewerRelease()
@@ -337,7 +337,7 @@ namespace PelsaTec.Tests
             }
         }
 
-        // J22: Help > Documentation opens the guide's page in the documentation window and Contact support the support
+        // Help > Documentation opens the guide's page in the documentation window and Contact support the support
         // page; Homepage asks before it opens the system browser (answered Cancel here); the About page's Terms of use
         // link shows the legal dialog on the terms shipped in Assets/Prompts.
         [Fact]

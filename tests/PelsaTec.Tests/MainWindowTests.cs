@@ -7,7 +7,7 @@ using Xunit;
 
 namespace PelsaTec.Tests
 {
-    // J2: the program's main window starts against the stand-in broker, filled from the brokers file.
+    // The program's main window starts against the stand-in broker, filled from the brokers file.
     [Collection("stand-in")]
     public class MainWindowTests
     {

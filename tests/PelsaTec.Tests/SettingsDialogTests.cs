@@ -14,7 +14,7 @@ using Xunit;
 
 namespace PelsaTec.Tests
 {
-    // J3/J13: the Settings dialog as the main window opens it, each page driven through its own handlers; what a page
+    // The Settings dialog as the main window opens it, each page driven through its own handlers; what a page
     // changes is read back from the settings (or brokers) file the next start loads.
     [Collection("stand-in")]
     public class SettingsDialogTests : IDisposable

@@ -23,7 +23,7 @@ using Activity = PelsaTec.Oracle.Enum.OrderActionEnums.Activity;
 
 namespace PelsaTec.Tests
 {
-    // The trading jobs of the main window (J4-J10, J12), run through the window's own handlers against the stand-in
+    // The trading jobs of the main window, run through the window's own handlers against the stand-in
     // broker; each test checks what the broker then holds. Message boxes are answered through DarkMessageBox.AutoAnswer,
     // which also records their texts.
     [Collection("stand-in")]
@@ -170,7 +170,7 @@ namespace PelsaTec.Tests
         });
 
         [Fact]
-        public async Task J4_AccountsPanelShowsTheBrokersFiguresAndSelectsFavoursSynchronizesAndHidesAccounts()
+        public async Task AccountsPanelShowsTheBrokersFiguresAndSelectsFavoursSynchronizesAndHidesAccounts()
         {
             var (form, accounts) = Open(50000m, 20000m);
             var (a, b) = (accounts[0], accounts[1]);
@@ -237,7 +237,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J5_PairsPanelKeepsPricesLiveGroupsSearchesAndPicksTheTerminalsPair()
+        public async Task PairsPanelKeepsPricesLiveGroupsSearchesAndPicksTheTerminalsPair()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
@@ -302,7 +302,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J6_BidAndAskButtonsSendInstantMarketOrdersThroughTheOrderWarnings()
+        public async Task BidAndAskButtonsSendInstantMarketOrdersThroughTheOrderWarnings()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
@@ -348,7 +348,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J7_OrderTerminalCreatesMarketLimitAndStopOrdersAndUpdatesTheSelectedTrade()
+        public async Task OrderTerminalCreatesMarketLimitAndStopOrdersAndUpdatesTheSelectedTrade()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
@@ -430,7 +430,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J8_TradeListShowsTheAccountsTradesAndOrdersByViewWithSavedColumnsStatusTotalsAndBackgroundRefresh()
+        public async Task TradeListShowsTheAccountsTradesAndOrdersByViewWithSavedColumnsStatusTotalsAndBackgroundRefresh()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
@@ -493,7 +493,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J8_PositionsViewListsOneRowPerPositionWithItsSummedSizeAndClosesIt()
+        public async Task PositionsViewListsOneRowPerPositionWithItsSummedSizeAndClosesIt()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
@@ -526,7 +526,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J9_CloseMenuClosesSelectedTradesPendingOrdersPositionsAndThroughTheDialog()
+        public async Task CloseMenuClosesSelectedTradesPendingOrdersPositionsAndThroughTheDialog()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
@@ -598,7 +598,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J10_ReduceMenusAndDialogReduceTradesAndPositionsByPercentOrUnits()
+        public async Task ReduceMenusAndDialogReduceTradesAndPositionsByPercentOrUnits()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
@@ -646,7 +646,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task J12_CopyTradeFillsTheTerminalWhichSendsTheSameOrder()
+        public async Task CopyTradeFillsTheTerminalWhichSendsTheSameOrder()
         {
             var (form, accounts) = Open();
             var a = accounts[0];
