@@ -63,7 +63,7 @@ namespace PelsaTec
         {
 
             var tbSL = numeric_orders_SLPrice.Controls[1] as TextBox;
-            int tpcursor = tbSL?.SelectionStart ?? 0;
+            int slcursor = tbSL?.SelectionStart ?? 0;
 
             decimal basePrice = numeric_orders_PairPrice.Value;
             // Without a base price there is nothing to measure from, so the control is left
@@ -92,7 +92,7 @@ namespace PelsaTec
             if (tbSL != null)
             {
                 tbSL.Text = numeric_orders_SLPrice.Value.ToString(string.Format("F{0}", numeric_orders_SLPrice.DecimalPlaces));
-                tbSL.SelectionStart = Math.Min(tpcursor, tbSL.Text.Length);
+                tbSL.SelectionStart = Math.Min(slcursor, tbSL.Text.Length);
             }
         }
 
@@ -175,7 +175,7 @@ namespace PelsaTec
                 pips = (int)pricePipsNumeric.Value;
 
                 var tbPrice = priceNumeric.Controls[1] as TextBox;
-                int tpcursor = tbPrice?.SelectionStart ?? 0;
+                int pricecursor = tbPrice?.SelectionStart ?? 0;
 
 
                 switch (orderType)
@@ -322,8 +322,8 @@ namespace PelsaTec
                 if (tbPrice != null)
                 {
                     // The caret is restored only if it still fits inside the current text.
-                    if (tpcursor <= tbPrice.Text.Length)
-                        tbPrice.SelectionStart = tpcursor;
+                    if (pricecursor <= tbPrice.Text.Length)
+                        tbPrice.SelectionStart = pricecursor;
                 }
             }
         }

@@ -334,10 +334,10 @@ namespace PelsaTec
                 {
                     // Unlike the combined view, these values are assigned without clamping, so a
                     // figure outside a control's range throws here.
-                    numeric_accountBalance.Value = (decimal)broker.Summary.balance;
-                    numeric_accountEquity.Value = (decimal)(broker.Summary.balance + broker.Summary.unRealizedPL);
-                    numeric_accountMargin.Value = (decimal)(broker.Summary.marginAvailable + broker.Summary.marginUsed);
-                    numeric_accountFreeMargin.Value = (decimal)(broker.Summary.marginAvailable);
+                    numeric_accountBalance.Value = broker.Summary.balance;
+                    numeric_accountEquity.Value = broker.Summary.balance + broker.Summary.unRealizedPL;
+                    numeric_accountMargin.Value = broker.Summary.marginAvailable + broker.Summary.marginUsed;
+                    numeric_accountFreeMargin.Value = broker.Summary.marginAvailable;
                     toolButton_planner_accountSelect.Text = broker.Alias;
                 }
 
@@ -353,8 +353,8 @@ namespace PelsaTec
         private void BrokerAccountMenuSelectCombine(object sender, EventArgs e)
         {
             decimal _balance = default(decimal);         //The client's balance
-            decimal _unrealizedPl = default(decimal);
-            decimal _marginUsed = default(decimal);
+            decimal _equity = default(decimal);
+            decimal _margin = default(decimal);
             decimal _marginAvailable = default(decimal);      // The margin available.
 
             int _selectedCount = 0;
@@ -376,8 +376,8 @@ namespace PelsaTec
                             // Summary add nothing.
                             _selectedCount++;
                             _balance += broker.Summary.balance;
-                            _unrealizedPl += broker.Summary.balance + broker.Summary.unRealizedPL;
-                            _marginUsed += broker.Summary.marginAvailable + broker.Summary.marginUsed;
+                            _equity += broker.Summary.balance + broker.Summary.unRealizedPL;
+                            _margin += broker.Summary.marginAvailable + broker.Summary.marginUsed;
                             _marginAvailable += broker.Summary.marginAvailable;
                         }
                     }
@@ -391,8 +391,8 @@ namespace PelsaTec
             // All four totals pass through the clamp, since summing several accounts can exceed a
             // control's range.
             numeric_accountBalanceCombined.Value = ClampToNumericUpDown(numeric_accountBalanceCombined, _balance);
-            numeric_accountEquityCombined.Value = ClampToNumericUpDown(numeric_accountEquityCombined, _unrealizedPl);
-            numeric_accountMarginCombined.Value = ClampToNumericUpDown(numeric_accountMarginCombined, _marginUsed);
+            numeric_accountEquityCombined.Value = ClampToNumericUpDown(numeric_accountEquityCombined, _equity);
+            numeric_accountMarginCombined.Value = ClampToNumericUpDown(numeric_accountMarginCombined, _margin);
             numeric_accountFreeMarginCombined.Value = ClampToNumericUpDown(numeric_accountFreeMarginCombined, _marginAvailable);
         }
 

@@ -154,8 +154,8 @@ namespace PelsaTec.Helpers.Forms
 
                 var pips = (int)pricePipsNumeric.Value;
 
-                var pricePipsTextBox = priceNumeric.Controls[1] as TextBox;
-                var pricePipsCursorPos = pricePipsTextBox?.SelectionStart ?? 0;
+                var priceTextBox = priceNumeric.Controls[1] as TextBox;
+                var priceCursorPos = priceTextBox?.SelectionStart ?? 0;
 
                 switch (orderType)
                 {
@@ -297,8 +297,8 @@ namespace PelsaTec.Helpers.Forms
                 }
 
                 // The caret is restored only if it still fits within the current text.
-                if (pricePipsTextBox != null && pricePipsCursorPos <= pricePipsTextBox.Text.Length)
-                    pricePipsTextBox.SelectionStart = pricePipsCursorPos;
+                if (priceTextBox != null && priceCursorPos <= priceTextBox.Text.Length)
+                    priceTextBox.SelectionStart = priceCursorPos;
             }
         }
     }
