@@ -564,7 +564,7 @@ namespace PelsaTec
 			// Tray setting values: 2 shows the icon at all times, 1 shows it only while minimized,
 			// and 0, null or anything else hides it. The && binds before ||, so this reads as (2)
 			// || (1 && minimized).
-			var showTray = ((intSystemTray == 2) || ((intSystemTray == 1)) && (WindowState == FormWindowState.Minimized));
+			var showTray = ((intSystemTray == (int)TrayActions.Always) || ((intSystemTray == 1)) && (WindowState == FormWindowState.Minimized));
 			SetTrayIconVisible(showTray);
 
 			var intTaskbar = MySettings.CurrentSettings.HomeSettings.displayTaskbar ?? 0;

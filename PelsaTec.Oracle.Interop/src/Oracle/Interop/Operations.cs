@@ -148,7 +148,6 @@ namespace PelsaTec.Oracle.Interop
                 #endregion
                 foreach (OrderDetail order in candidateOrders)
                 {
-                    var accountInstrument = MyCurrencies.CurrencyList.FirstOrDefault(x => x.displayName == order.Instrument.displayName && x.BrokerAccount.Id == order.BrokerAccountId);
                     List<OrderDetail> orderResults = await ExecuteOmniActionAsync(order);
                     if (orderResults != null) results.AddRange(orderResults);
                 
