@@ -20,7 +20,7 @@ using static PelsaTec.Oracle.Enum.OrderEnums;
 
 namespace PelsaTec.Tests
 {
-    // J19: the Gameplan manager as the main window's buttons open it, driven through its own handlers; the outcome is
+    // The Gameplan manager as the main window's buttons open it, driven through its own handlers; the outcome is
     // read from the settings and brokers files the program keeps.
     [Collection("stand-in")]
     public class GameplanTests
@@ -206,10 +206,13 @@ namespace PelsaTec.Tests
         public async Task StagesAPlansEventsToAChosenAccount()
         {
             var account = await AccountAsync();
+            account.Summary.unRealizedPL = -12.5m;
             var plan = Plan("Plan", 5, Event(1, OrderType.MARKET, 1), Event(2, OrderType.LIMIT, 2));
             var form = Open(account, plan);
             try
             {
+                // The target account's equity is its balance plus its open P/L.
+                Assert.Equal(account.Summary.balance - 12.5m, Ui.Run(() => Ui.Field<NumericUpDown>(form, "numeric_accountEquity").Value));
                 Ui.Run(() =>
                 {
                     Ui.Field<BetterListView>(form, "listview_events").Items[1].Selected = true;
@@ -329,7 +332,7 @@ namespace PelsaTec.Tests
             }
         }
 
-        // J24: the start's sync of a price-list account brings its provider's signals, listed as that account's staged signals.
+        // The start's sync of a price-list account brings its provider's signals, listed as that account's staged signals.
         [Fact]
         public void APriceListAccountsSyncListsItsProvidersSignals()
         {
