@@ -62,13 +62,8 @@ namespace PelsaTec
                     // Load the image from brokerAccount.Image
                     if (brokerAccount.Image != null)
                     {
-                        // GDI+ expects the stream to stay open for the image's lifetime, so the
-                        // decoded image is copied into a new bitmap before the stream is disposed.
-                        using (var ms = new MemoryStream(brokerAccount.Image))
-                        using (var loaded = Image.FromStream(ms))
-                        {
-                            group.Image = new Bitmap(loaded);
-                        }
+                        // The helper copies the decoded image, so it does not depend on a disposed stream.
+                        group.Image = ImageHelper.ByteArrayToImage(brokerAccount.Image);
                     }
                     else
                     {
