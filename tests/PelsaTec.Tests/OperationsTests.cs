@@ -345,7 +345,7 @@ namespace PelsaTec.Tests
         }
 
         [Fact]
-        public async Task BatchKeepsOneCloseForEachPositionAndDropsTheRest()
+        public async Task BatchKeepsOneCloseForEachPositionAndRunsTheRest()
         {
             var a = await fx.NewAccountAsync();
             await Open(a, "EUR/USD", 1000);
@@ -360,11 +360,11 @@ namespace PelsaTec.Tests
             other.OrderAction = new OrderAction { Activity = Activity.Close, OrderTypeGroup = OrderTypeGroup.Trade, PercentReduction = 100 };
 
             var results = await Operations.ExecuteOmniActionsAsync(new List<OrderDetail> { CloseLongs(2), other, first });
-            Assert.Same(first, Assert.Single(results));
+            Assert.Same(first, results[0]);
+            Assert.Equal(2, results.Count);
             Assert.Equal(-1000m, first.VolumeSize);
             Assert.False(MyBrokers.SuspendUpdates);
-            var left = Assert.Single(await BrokerTrades(a));
-            Assert.Equal((other.Id, 500m), (left.Id, left.VolumeSize));
+            Assert.Empty(await BrokerTrades(a));
         }
     }
 }

@@ -140,11 +140,9 @@ namespace PelsaTec.Oracle.Interop
                     }
                 }
             
-                // When the batch holds no Position actions, every order runs as sorted. When it holds
-                // any, only the kept Position actions run and all other orders in the batch are
-                // dropped.
-                if (candidateOrders.Count == 0)
-                    candidateOrders = orders;
+                // Every order that is no Position action runs as well, with the kept Position
+                // actions, in the sorted order.
+                candidateOrders = orders.FindAll(x => x.OrderAction.OrderTypeGroup != OrderEnums.OrderTypeGroup.Position || candidateOrders.Contains(x));
                 #endregion
                 foreach (OrderDetail order in candidateOrders)
                 {
