@@ -372,7 +372,8 @@ namespace PelsaTec
                     // IndexOf is read again on each pass because earlier swaps may have shifted
                     // this item.
                     int idx = list.IndexOf(item);
-                    if (idx > 0)
+                    // A selected event that is stuck at the top holds the ones below it in place.
+                    if (idx > 0 && !theseToMove.Contains(list[idx - 1]))
                     {
                         var above = list[idx - 1];
                         list[idx - 1] = item;
@@ -386,7 +387,7 @@ namespace PelsaTec
                 foreach (var item in theseToMove.OrderByDescending(t => list.IndexOf(t)))
                 {
                     int idx = list.IndexOf(item);
-                    if (idx < list.Count - 1)
+                    if (idx < list.Count - 1 && !theseToMove.Contains(list[idx + 1]))
                     {
                         var below = list[idx + 1];
                         list[idx + 1] = item;

@@ -73,7 +73,8 @@ namespace PelsaTec.Tests
         [Fact]
         public void ListsThePlansNewestFirstOnTheLastUsedWithItsEvents()
         {
-            var old = Plan("Old plan", 60, Event(1, OrderType.MARKET, 1), Event(2, OrderType.LIMIT, 2));
+            var old = Plan("Old plan", 60, Event(1, OrderType.MARKET, 1), Event(2, OrderType.LIMIT, 2), Event(3, OrderType.MARKET, 3));
+            old.Events[2].Instrument.displayName = "GBP/USD";
             var form = Open(null, Plan("Newest plan", 1), old, Plan("Middle plan", 30));
             try
             {
@@ -87,6 +88,17 @@ namespace PelsaTec.Tests
                 var rows = Rows(form);
                 Assert.Equal(new[] { "1", "Market", "EUR/USD" }, rows[0].Take(3));
                 Assert.Equal(new[] { "2", "Limit", "EUR/USD" }, rows[1].Take(3));
+
+                // Selected events already at the top (or bottom) stay together in their order; the others move past them.
+                string[] Moved(string button, params int[] rows_)
+                {
+                    Ui.Run(() => { var events = Ui.Field<BetterListView>(form, "listview_events"); for (int n = 0; n < events.Items.Count; n++) events.Items[n].Selected = rows_.Contains(n); });
+                    Ui.Call(form, button, null, EventArgs.Empty);
+                    return Rows(form).Select(r => r[1] + " " + r[2]).ToArray();
+                }
+                Assert.Equal(new[] { "Market EUR/USD", "Limit EUR/USD", "Market GBP/USD" }, Moved("toolButton_subHeader_moveEventUp_Click", 0, 1));
+                Assert.Equal(new[] { "Market EUR/USD", "Limit EUR/USD", "Market GBP/USD" }, Moved("toolButton_subHeader_moveEventDown_Click", 1, 2));
+                Assert.Equal(new[] { "Market GBP/USD", "Market EUR/USD", "Limit EUR/USD" }, Moved("toolButton_subHeader_moveEventDown_Click", 0, 1));
             }
             finally { Close(form); }
         }
