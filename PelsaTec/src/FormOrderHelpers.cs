@@ -298,9 +298,7 @@ namespace PelsaTec
                     {
                         orderPrice = CalculationHelper.AdjustPrice(orderPrice, pips);
 
-                        // Minimum is set before Maximum; the clamp then picks Maximum, so the
-                        // value ends up equal to orderPrice.
-                        priceNumeric.Minimum = decimal.MaxValue;
+                        priceNumeric.Minimum = 0;
                         priceNumeric.Maximum = orderPrice;
 
                         temp = Math.Min(Math.Max(orderPrice, priceNumeric.Minimum), priceNumeric.Maximum);

@@ -388,6 +388,18 @@ namespace PelsaTec.Tests
                 Assert.Equal((OrderType.LimitSell, -5000m, 1.08800m, 1.08800m - 0.0023m, 1.08800m + 0.0017m),
                     (limit.OrderType, limit.VolumeSize, limit.EntryPrice, limit.TakeProfitDetails.price, limit.StopLossDetails.price));
 
+                // A sell stop set 10 pips below the bid leaves its entry free to be typed lower.
+                var (pipEntry, typed) = Ui.Run(() =>
+                {
+                    Ui.Call(form, "checkbox_order_SellStop_Click", null, EventArgs.Empty);
+                    Numeric("PairPricePips").Value = 10;
+                    var set = Numeric("PairPrice").Value;
+                    Box("PairPrice").Checked = true;
+                    Numeric("PairPrice").Value = set - 0.001m;
+                    return (set, Numeric("PairPrice").Value);
+                });
+                Assert.Equal(pipEntry - 0.001m, typed);
+
                 // Buy stop, 1000 units, entry as a price, no TP or SL.
                 Units(form, 1000);
                 Ui.Run(() =>

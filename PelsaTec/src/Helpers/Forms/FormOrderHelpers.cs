@@ -277,7 +277,7 @@ namespace PelsaTec.Helpers.Forms
                             if (pricePipsCheckbox.Checked)
                             {
                                 calculatedPrice = CalculationHelper.AdjustPrice(calculatedPrice, pips);
-                                priceNumeric.Minimum = decimal.MaxValue;
+                                priceNumeric.Minimum = 0;
                                 priceNumeric.Maximum = calculatedPrice;
                                 lastValue = Math.Max(Math.Min(calculatedPrice, priceNumeric.Maximum), priceNumeric.Minimum);
                                 priceNumeric.Value = lastValue;
