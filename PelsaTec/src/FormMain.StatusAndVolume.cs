@@ -98,7 +98,7 @@ namespace PelsaTec
                     // If no pair links the account currency and USD on the same broker account,
                     // that order's P/L is left out of the total instead of being added
                     // unconverted.
-                    if (conversionPair != null && conversionPair.price.asks != null)
+                    if (conversionPair != null && conversionPair.price?.asks != null)
                     {
                         // For a direct pair the bid is used as the multiplier; for an inverse pair
                         // it is the reciprocal of the ask. For example, 100 EUR with an EUR_USD
@@ -439,10 +439,10 @@ namespace PelsaTec
             try
             {
                 decimal num = numeric_orders_TPPricePips.Value;
-                // The stop-loss price is the pair price moved down by the pip count. Setting a
+                // The take-profit price is the pair price moved up by the pip count. Setting a
                 // NumericUpDown value outside its range throws, and that exception is swallowed,
                 // leaving the old value in place.
-                numeric_orders_SLPrice.Value = CalculationHelper.AdjustPrice(numeric_orders_PairPrice.Value, -(int)num);
+                numeric_orders_TPPrice.Value = CalculationHelper.AdjustPrice(numeric_orders_PairPrice.Value, (int)num);
             }
             catch
             {

@@ -494,6 +494,16 @@ namespace PelsaTec.Tests
                 Select(form, sell);
                 Assert.Contains(" tp=$50.00 sl=-$50.00 ", Ui.Run(() => totals.Text));
 
+                // An account in another currency whose conversion pair has no price yet adds nothing.
+                var jpy = Pair(a, "USD/JPY");
+                var jpyPrice = jpy.price;
+                Assert.Contains(" tp=$0.00 sl=$0.00 ", Ui.Run(() =>
+                {
+                    (a.BaseCurrency, jpy.price) = ("JPY", null);
+                    try { Select(form, sell); return totals.Text; }
+                    finally { (a.BaseCurrency, jpy.price) = ("USD", jpyPrice); }
+                }));
+
                 // Prices older than two minutes are fetched again by the refresh (here the price stream is stopped).
                 await Operations.GetCurrencyStream(a, new CurrencyPairInfo[0]);
                 var eur = Pair(a, "EUR/USD");
