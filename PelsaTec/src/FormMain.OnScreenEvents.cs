@@ -119,7 +119,8 @@ namespace PelsaTec
             }
 
            
-            SetTruncatedAccountAlias(MyBrokers.SelectedAccount.Alias);
+            if (MyBrokers.SelectedAccount != null)
+                SetTruncatedAccountAlias(MyBrokers.SelectedAccount.Alias);
 
             MySettingsHelpers.Save();
         }

@@ -85,6 +85,11 @@ namespace PelsaTec.Tests
                 Ui.Run(() => form.Close());
                 form = Open(keepSettings: true);
                 Assert.False(Ui.Run(() => Ui.Field<ToolStripDropDownButton>(form, "toolstrip_OrderMain_Language").Visible));
+
+                // With no account selected it shows again and is saved.
+                PelsaTec.Oracle.Helpers.MyBrokers.SelectedAccountId = null;
+                Ui.Run(() => Ui.Field<ToolStripMenuItem>(form, "toolstrip_OrderMain_hideLanguages").PerformClick());
+                Assert.False(Saved().HomeSettings.hideLanguageSelect);
             }
             finally
             {
