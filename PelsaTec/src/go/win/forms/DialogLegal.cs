@@ -146,7 +146,7 @@ namespace go.win.forms
 
             if (AgreeText == string.Empty)
             {
-                button_legalAgree.Text = PelsaTec.Languages.MyLanguage.CurrentLanguage.WindowHome.LossOfCapital;
+                button_legalAgree.Text = PelsaTec.Languages.MyLanguage.CurrentLanguage.WindowLegal.UnderstandAgree;
             }
             else
             {
